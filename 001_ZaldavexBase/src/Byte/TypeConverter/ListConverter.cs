@@ -1,0 +1,86 @@
+using System;
+using System.Collections;
+
+namespace Zaldavex.Base.Byte.TypeConverter
+{
+    /// <summary>
+    /// Binary list: items are produced one after another by Child's converter, with no count
+    /// prefix.
+    /// </summary>
+    public class ListConverter : IByteConverter
+    {
+        public int GetLength(object obj, ByteTangible tangible)
+        {
+            IList list = (IList)obj;
+
+            ByteTangible tangible2 = tangible.Child;
+
+            int output = 0;
+
+            if (list != null)
+            {
+                foreach (object item in list)
+                {
+                    output += tangible2.Converter.GetLength(item, tangible2);
+                }
+            }
+
+            return output;
+        }
+
+        public byte[] Produce(object obj, ByteTangible tangible)
+        {
+            IList list = (IList)obj;
+
+            ByteTangible tangible2 = tangible.Child;
+
+            // Each item's bytes are gathered first and joined once at the end.
+            byte[][] results = new byte[list != null ? list.Count : 0][];
+
+            int i = 0;
+
+            if (list != null)
+            {
+                foreach (object item in list)
+                {
+                    results[i] = tangible2.Converter.Produce(item, tangible2);
+                    i++;
+                }
+            }
+
+            return ZaldavexByteState.Concat(results);
+        }
+
+        public void Consume(ZaldavexByteState state, ZaldavexObject parent, ref object obj, ByteTangible tangible)
+        {
+            ByteTangible tangible2 = tangible.Child;
+            IList list;
+
+            if (obj == null)
+            {
+                list = (IList)Activator.CreateInstance(tangible.UnderlyingType);
+                obj = list;
+            }
+            else
+            {
+                list = (IList)obj;
+                list.Clear();
+            }
+
+            object nextObj;
+
+            // The item count comes entirely from Child.Next, since the data itself carries no
+            // length.
+            while (tangible2.Next(parent, out nextObj, state) && state.Result)
+            {
+                tangible2.Converter.Consume(state, parent, ref nextObj, tangible2);
+                list.Add(nextObj);
+            }
+        }
+
+        public override string ToString()
+        {
+            return "ListConverter";
+        }
+    }
+}

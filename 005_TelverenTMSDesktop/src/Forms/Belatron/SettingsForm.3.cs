@@ -1,0 +1,93 @@
+using System;
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Schedule;
+using DevComponents.DotNetBar.SuperGrid;
+using DevComponents.DotNetBar.SuperGrid.Style;
+using DevComponents.DotNetBar.Tabs;
+using Telveren.TMS.Core;
+using Telveren.TMS.Core.Belatron;
+using Valtevel.Gui;
+using Valtevel.Gui.Forms;
+using Valtevel.Gui.Services;
+using Valtevel.Gui.Visual;
+
+namespace Telveren.TMS.Desktop.Forms.Belatron
+{
+    public partial class SettingsForm : PanForm
+    {
+        /// <summary>
+        /// Each session getter reads through the current settings set on every call, so when that
+        /// set is switched, these properties and the checks below follow it with no refresh here.
+        /// </summary>
+        public ChargingSession ChargingSessionDefault
+        {
+            get { return this.Control.CurrentSettingsSet.ChargingSessionDefault; }
+        }
+
+        public ChargingSession ChargingSessionHWCoded1
+        {
+            get { return this.Control.CurrentSettingsSet.ChargingSessionHWCoded1; }
+        }
+
+        public ChargingSession ChargingSessionHWCoded2
+        {
+            get { return this.Control.CurrentSettingsSet.ChargingSessionHWCoded2; }
+        }
+
+        public ChargingSession ChargingSessionHWCoded3
+        {
+            get { return this.Control.CurrentSettingsSet.ChargingSessionHWCoded3; }
+        }
+
+        /// <summary>
+        /// A characteristic counts as a session's choice when its Index equals that session's
+        /// ChargingCharacteristicId. Object identity plays no part.
+        /// </summary>
+        private bool IsDefaultCharacteristic(ChargingCharacteristic characteristic)
+        {
+            return characteristic.Index == this.ChargingSessionDefault.ChargingCharacteristicId;
+        }
+
+        /// <summary>
+        /// Uses the same comparison as IsDefaultCharacteristic, so the two always agree.
+        /// </summary>
+        private bool IsDefaultCharacteristicSelected(ChargingCharacteristic characteristic)
+        {
+            return characteristic.Index == this.ChargingSessionDefault.ChargingCharacteristicId;
+        }
+
+        /// <summary>
+        /// The hardware-coded checks apply the same Index rule to sessions 1 to 3. Each ...Selected
+        /// variant below returns the same result as its counterpart here.
+        /// </summary>
+        private bool IsHWCoded1Characteristic(ChargingCharacteristic characteristic)
+        {
+            return characteristic.Index == this.ChargingSessionHWCoded1.ChargingCharacteristicId;
+        }
+
+        private bool IsHWCoded2Characteristic(ChargingCharacteristic characteristic)
+        {
+            return characteristic.Index == this.ChargingSessionHWCoded2.ChargingCharacteristicId;
+        }
+
+        private bool IsHWCoded3Characteristic(ChargingCharacteristic characteristic)
+        {
+            return characteristic.Index == this.ChargingSessionHWCoded3.ChargingCharacteristicId;
+        }
+
+        private bool IsHWCoded1CharacteristicSelected(ChargingCharacteristic characteristic)
+        {
+            return characteristic.Index == this.ChargingSessionHWCoded1.ChargingCharacteristicId;
+        }
+
+        private bool IsHWCoded2CharacteristicSelected(ChargingCharacteristic characteristic)
+        {
+            return characteristic.Index == this.ChargingSessionHWCoded2.ChargingCharacteristicId;
+        }
+
+        private bool IsHWCoded3CharacteristicSelected(ChargingCharacteristic characteristic)
+        {
+            return characteristic.Index == this.ChargingSessionHWCoded3.ChargingCharacteristicId;
+        }
+    }
+}

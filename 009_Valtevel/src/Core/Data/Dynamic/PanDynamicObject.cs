@@ -1,0 +1,12 @@
+using Valtevel.Core.Data.Dynamic;
+using Valtevel.Core.Data.Attributes;
+using System.Windows.Forms;
+using System.Dynamic;
+
+namespace Valtevel.Core.Data.Dynamic {
+    /// <summary>
+    /// Adds no members of its own.
+    /// </summary>
+    public class PanDynamicObject : MultiClientObject {
+	}
+}

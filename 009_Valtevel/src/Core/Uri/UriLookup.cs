@@ -1,0 +1,14 @@
+using Valtevel.Core.Data;
+using Valtevel.Core.Integrity;
+using Valtevel.Core.Model;
+using System;
+
+namespace Valtevel.Core.Uri
+{
+    [DbTable(Name = "ToDo")]
+    public class UriLookup : PersistentObject
+    {
+        [DbPrimaryKey]
+        public int Id { get; set; }
+    }
+}

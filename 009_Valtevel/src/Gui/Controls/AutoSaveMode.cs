@@ -1,0 +1,14 @@
+namespace Valtevel.Gui.Controls
+{
+    public enum AutoSaveMode
+    {
+        /// <summary>
+        /// Choices for handling unsaved changes: save automatically, ask when dirty, ask when
+        /// edited, or do nothing.
+        /// </summary>
+        AutoSave = 0,
+        AskIfDirty = 1,
+        AskIfEdited = 2,
+        Disabled = 3
+    }
+}

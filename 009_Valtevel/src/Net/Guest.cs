@@ -1,0 +1,10 @@
+namespace Valtevel.Net
+{
+    public class Guest : IServiceUser
+    {
+        public Guest()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Windows.Forms;
+
+namespace Valtevel.Tools
+{
+	public enum ImageEffect
+	{
+		NoEffect,
+		Sepia,
+		Transparency,
+		BlackAndWhite
+	}
+	/// <summary>
+	/// Returns an alpha for colour c at pixel x, y within bounds mx, my.
+	/// </summary>
+	public delegate int GetAlphaDelegate(Color c, int x, int y, int mx, int my);
+}

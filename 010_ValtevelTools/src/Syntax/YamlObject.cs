@@ -1,0 +1,6 @@
+namespace Valtevel.Tools.Syntax
+{
+    public partial class YamlObject : ISymbol
+    {
+    }
+}
