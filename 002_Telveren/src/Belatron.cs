@@ -239,6 +239,7 @@ namespace Telveren
         {
             FIRMWARE,
             CHARGING_CHARACTERISTIC,
+            FileTypeFirmware = FIRMWARE, FileTypeCharacteristics = CHARGING_CHARACTERISTIC, // names of another version
         }
 
         public enum LightsState
@@ -260,6 +261,7 @@ namespace Telveren
             DEVICE_STATISTICS,          
             CHANGELOG,          
             NOT_DEFINED,            
+            DataTypeEventLog = EVENTS, DataTypeChargingCharacteristics = CHARGING_CHARACTERISTICS, DataTypeEndOfChargingReport = END_OF_CHARGE_STATS, DataTypeDisplayLangTexts = LANGUAGES, // names of another version
         }
 
 
@@ -286,6 +288,8 @@ namespace Telveren
             DOWNLOAD,   // download status
             STOPPED,    // call BelatronCom::Stop()
             ERROR,      // error
+            DeviceStateServiceRequest, // of another version, never set here
+            DeviceStateError = ERROR, stERROR = ERROR, stNORMAL = SYNC, // names of another version
         }
 
         private Belatron.RemotePartner _remote = RemotePartner.UNKNOWN;

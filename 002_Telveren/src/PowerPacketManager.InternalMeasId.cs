@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using ValueType=Telveren.Belatron.ValueType;
+using ValueType=Telveren.ValueType;
 
 namespace Telveren
 {

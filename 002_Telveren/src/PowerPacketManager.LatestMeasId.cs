@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Telveren;
-using ValueType=Telveren.Belatron.ValueType;
+using ValueType=Telveren.ValueType;
 
 namespace Telveren
 {
