@@ -50,7 +50,7 @@ namespace Telveren.TMS.Core.Batcom
         /// The offset is captured once, when the type is first used. It is not recalculated across
         /// a daylight-saving change.
         /// </summary>
-        public static TimeSpan UtcOffset { get; set; } = TimeZoneInfo.Local.GetUtcOffset(DateTime.Now);
+        public static TimeSpan UtcOffset { get; set; } = System.TimeZoneInfo.Local.GetUtcOffset(DateTime.Now);
         
         public static DateTime GetLocalFromUTC(DateTime utc)
         {

@@ -1,5 +1,5 @@
 using Telveren.TMS.Core.Message;
-using Config;
+using static Telveren.TMS.Core.Config;
 using System;
 using System.Linq;
 

@@ -9,44 +9,44 @@ namespace Telveren.TMS.Core.Batcom
 	/// </summary>
 	public class KeyValueMsg : BatcomBase
 	{
-		public static KeyValueMsg ReadRequest(byte id)
+		public static KeyValueMsg ReadRequest(byte key)
 		{
-			return new KeyValueMsg(0x32, id, null);
+			return new KeyValueMsg(0x32, key, null);
 		}
 
-		public static KeyValueMsg ReadResponse(byte id, MessageObject data)
+		public static KeyValueMsg ReadResponse(byte key, MessageObject value)
 		{
-			return new KeyValueMsg(0x33, id, data);
+			return new KeyValueMsg(0x33, key, value);
 		}
 
-		public static KeyValueMsg WriteRequest(byte id, MessageObject data)
+		public static KeyValueMsg WriteRequest(byte key, MessageObject value)
 		{
-			return new KeyValueMsg(0x34, id, data);
+			return new KeyValueMsg(0x34, key, value);
 		}
 
-		public static KeyValueMsg WriteResponse(byte id)
+		public static KeyValueMsg WriteResponse(byte key)
 		{
-			return new KeyValueMsg(0x35, id, null);
+			return new KeyValueMsg(0x35, key, null);
 		}
 
-		public static KeyValueMsg StructRequest(byte id, MessageObject data = null)
+		public static KeyValueMsg StructRequest(byte key, MessageObject value = null)
 		{
-			return new KeyValueMsg(0x3a, id, data);
+			return new KeyValueMsg(0x3a, key, value);
 		}
 
-		public static KeyValueMsg StructResponse(byte id, MessageObject data = null)
+		public static KeyValueMsg StructResponse(byte base_key, MessageObject value = null)
 		{
-			return new KeyValueMsg(0x3b, id, data);
+			return new KeyValueMsg(0x3b, base_key, value);
 		}
 
-        public static KeyValueMsg ParameterRequest(byte id, MessageObject data = null)
+        public static KeyValueMsg ParameterRequest(byte key, MessageObject value = null)
         {
-            return new KeyValueMsg(0x40, id, data);
+            return new KeyValueMsg(0x40, key, value);
         }
 
-        public static KeyValueMsg ParameterResponse(byte id, MessageObject data = null)
+        public static KeyValueMsg ParameterResponse(byte key, MessageObject value = null)
         {
-            return new KeyValueMsg(0x41, id, data);
+            return new KeyValueMsg(0x41, key, value);
         }
 
         public KeyValueMsg()
@@ -63,7 +63,7 @@ namespace Telveren.TMS.Core.Batcom
 		/// </summary>
 		public T GetValue<T>()
 		{
-			return (T)((KeyValueBasePayload)Data).Data;
+			return (T)(object)((KeyValueBasePayload)Data).Data;
 		}
 
 		#region parsing of KV message

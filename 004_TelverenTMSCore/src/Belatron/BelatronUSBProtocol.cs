@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using Belatron;
-using Utilities;
 using Telveren.TMS.Core.Message;
-using Utilities.Extensions;
 using System.Diagnostics;
-using IO.BQC1100;
 
 namespace Telveren.TMS.Core.Belatron
 {

@@ -6,6 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Telveren.TMS.Core.Batcom;
 using System.Diagnostics;
+using EventLog = Telveren.TMS.Core.Batcom.EventLog;
 
 namespace Telveren.TMS.Core.Devices
 {
@@ -14,6 +15,15 @@ namespace Telveren.TMS.Core.Devices
         public static int Seed = 0;
         public List<int> CurrentMeasurementProbeOemTypes;
         public virtual int MinVersion { get; set; }
+
+        public BatcomDevice(ISocket socket) : base(socket)
+        {
+            KnownEventLogs = new List<EventLog>();
+            KnownMeasures = new List<Measure>();
+            CurrentMeasurementProbeOemTypes = new List<int>();
+            Protocol = new BatcomProtocol() { Superior = socket };
+            socket.OnReceive += (obj, args) => ((BatcomProtocol)Protocol).ReceiveData(obj, args);
+        }
 
         /// <summary>
         /// Every get on these live values sends a command, so reading a property twice can give two

@@ -1,4 +1,3 @@
-using Telveren.TMS.Core.Managers;
 using System;
 
 namespace Telveren.TMS.Core.Devices

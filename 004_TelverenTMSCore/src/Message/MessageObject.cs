@@ -1,4 +1,3 @@
-using Telveren.TMS.Core.Config;
 using System;
 using System.Collections.Generic;
 using System.Linq;

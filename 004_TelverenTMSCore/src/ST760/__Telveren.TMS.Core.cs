@@ -41,8 +41,8 @@ namespace Telveren.TMS.Core.ST760
         public byte[] MarshalledBase64
         {
             // Empty Data gives an empty string, so this part is just "{}" after the name.
-            get => RemoteBase.ToBytes(Convert.ToBase64String(Data));
-            set => Data = Convert.FromBase64String(RemoteBase.ToString(value));
+            get => RemoteBase.ToBytes(System.Convert.ToBase64String(Data));
+            set => Data = System.Convert.FromBase64String(RemoteBase.ToString(value));
         }
         [Telveren.TMS.Core.Message.MsgPart]
         public byte[] QuoteSuffix
