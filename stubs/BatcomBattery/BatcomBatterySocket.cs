@@ -3,7 +3,11 @@
 // Connect, HELORequest -> HELOResponse, key-value reads (0x32) and writes (0x34) on the values it holds
 // (a key it does not hold gets no answer), and the struct reads of its event log (keys 1-3) and
 // measures (keys 4-6). Replies are built from the requests and come back asynchronously in chunks of
-// at most 20 bytes, like BLE notifications. Bootloader commands (0x38) are not answered yet.
+// at most 20 bytes, like BLE notifications. Bootloader commands (0x38) are answered with the
+// bootloader Response (0x39): Init opens an update (length, CRC), Data blocks follow in order (they
+// carry no index or address, so their order is the address), Start checks length and CRC and takes
+// the image, Stop drops the update, Reset (with its password) ends it unanswered. Result 0x30 is
+// success; the error codes and the CRC (CRC-16/CCITT-FALSE) are this stand-in's own choice.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -35,10 +39,20 @@ namespace BatcomBattery
         };
         public List<EventLog> EventLogs { get; } = new List<EventLog>();
         public List<Measure> Measures { get; } = new List<Measure>();
+        /// <summary>0-based index of a data block the bootloader refuses every time it comes.</summary>
+        public int? RefuseBlock { get; set; }
+        /// <summary>The image last taken by the bootloader at Start (length and CRC checked).</summary>
+        public byte[] Image { get; private set; }
 
         public bool IsConnected { get; private set; }
         public event EventHandler<ReceiveEventArgs> OnReceive;
         public event EventHandler<EventArgs> OnDisconnect;
+
+        const byte Ok = 0x30, Refused = 0x31, NoUpdate = 0x32, BadImage = 0x33;
+        List<byte> received;
+        uint announcedLength;
+        ushort announcedCrc;
+        int blocks;
 
         byte[] inBuffer = new byte[0];
         Task sending = Task.FromResult(0);
@@ -99,6 +113,9 @@ namespace BatcomBattery
                     Values[key] = value;
                     Send(KeyValueMsg.WriteResponse(key));
                     break;
+                case 0x38:
+                    Bootloader(frame);
+                    break;
                 case 0x3a:
                     var reply = Struct(key, value);
                     if (reply != null)
@@ -131,6 +148,65 @@ namespace BatcomBattery
                     return new KeyValueMsg.UINT8Array();
             }
             return null;
+        }
+
+        void Bootloader(byte[] frame)
+        {
+            byte cmd = frame[2], result = Ok;
+            switch (cmd)
+            {
+                case 0x31: // Init: u32 image length, u16 CRC, little-endian
+                    announcedLength = BitConverter.ToUInt32(frame, 3);
+                    announcedCrc = BitConverter.ToUInt16(frame, 7);
+                    received = new List<byte>();
+                    blocks = 0;
+                    break;
+                case 0x41: // Data: up to 17 bytes, appended in order up to the announced length
+                    var payload = frame.Skip(3).ToArray();
+                    if (received == null)
+                        result = NoUpdate;
+                    else if (blocks == RefuseBlock || payload.Length == 0 || payload.Length > 17 || received.Count + payload.Length > announcedLength)
+                        result = Refused;
+                    else
+                    {
+                        received.AddRange(payload);
+                        blocks++;
+                    }
+                    break;
+                case 0x51: // Start: the whole image with the announced CRC boots
+                    if (received == null)
+                        result = NoUpdate;
+                    else if (received.Count != announcedLength || Crc16(received) != announcedCrc)
+                        result = BadImage;
+                    else
+                    {
+                        Image = received.ToArray();
+                        received = null;
+                    }
+                    break;
+                case 0x61: // Stop
+                    received = null;
+                    break;
+                case 0x71: // Reset: restarts without answering
+                    if (BitConverter.ToUInt16(frame, 3) == 0x2A42)
+                        received = null;
+                    return;
+                default:
+                    return;
+            }
+            Send(new BatcomBase(0x39, new Telveren.TMS.Core.Batcom.Bootloader.Response { CMD = cmd, Result = result }));
+        }
+
+        public static ushort Crc16(IEnumerable<byte> data)
+        {
+            ushort crc = 0xFFFF;
+            foreach (var b in data)
+            {
+                crc ^= (ushort)(b << 8);
+                for (var i = 0; i < 8; i++)
+                    crc = (ushort)((crc & 0x8000) != 0 ? (crc << 1) ^ 0x1021 : crc << 1);
+            }
+            return crc;
         }
 
         static MessageObject Items<T>(ushort start, List<T> items) where T : MessageObject

@@ -2493,7 +2493,7 @@ namespace Telveren.TMS.Core.Batcom
 
             if (BootloaderResponse.GetData<Bootloader.Response>().Result != 0x30)
             {
-                throw new Exception(Config.Translator.Translate("Error (Code: 0x$1)", BootloaderResponse.GetData<Bootloader.Response>().Result.ToString("X2")));
+                throw new Exception(Config.Translator.Translate("Error (Code: 0x$1)", new object[] { BootloaderResponse.GetData<Bootloader.Response>().Result.ToString("X2") }));
             }
         }
 
@@ -2551,16 +2551,16 @@ namespace Telveren.TMS.Core.Batcom
                             t = sw1.ElapsedMilliseconds;
                             // The remaining time is estimated from the average rate so far:
                             // unsent/sent × elapsed. Example: 600 of 1000 bytes sent after 30 s
-                            // gives 400/600 × 30 ≈ 20 s. Math.Max keeps the first report from
-                            // dividing by zero when i is 0.
-                            _BootloaderUpdateProgressChanged?.Invoke(this, new BootloaderUpdateProgressEventArgs(String.Format(Config.Translator.Translate("Sende Daten $1s", "{0:N0}"), (data.Length - (float)i) / Math.Max(1, i) * sw.ElapsedMilliseconds / 1000.0f), i, data.Length));
+                            // gives 400/600 × 30 ≈ 20 s. Sent counts the block just acknowledged.
+                            var sent = i + BootloaderData.GetData<Bootloader.Data>().Payload.Length;
+                            _BootloaderUpdateProgressChanged?.Invoke(this, new BootloaderUpdateProgressEventArgs(String.Format(Config.Translator.Translate("Sende Daten $1s", new object[] { "{0:N0}" }), (data.Length - (float)sent) / Math.Max(1, sent) * sw.ElapsedMilliseconds / 1000.0f), sent, data.Length));
                         }
                     }
                     catch(Exception e)
                     {
                         Debug.WriteLine("MessageLog:");
 
-                        foreach(var x in MessageLog.Logs)
+                        lock (MessageLog.Sync) foreach(var x in MessageLog.Logs)
                         {
                             Debug.WriteLine(x.Name + " " + x.ByteArrayRepresentation + " " + x.FullName);
                         }
@@ -2568,7 +2568,7 @@ namespace Telveren.TMS.Core.Batcom
                         // A Retry answer reconnects the socket and resends the same chunk. Cancel,
                         // or a failing reconnect, aborts the update and leads into the outer
                         // catch.
-                        if (Config.Ask(Config.Translator.Translate("Fehler beim Update"), Config.Translator.Translate("Während dem Update ist ein Fehler aufgetreten: $1", e.Message), Config.Translator.Translate("Wiederholen"), Config.Translator.Translate("Abbrechen")))
+                        if (Config.Ask(Config.Translator.Translate("Fehler beim Update"), Config.Translator.Translate("Während dem Update ist ein Fehler aufgetreten: $1", new object[] { e.Message }), Config.Translator.Translate("Wiederholen"), Config.Translator.Translate("Abbrechen")))
                         {
                             try
                             {

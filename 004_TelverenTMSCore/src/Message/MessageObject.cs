@@ -12,7 +12,7 @@ namespace Telveren.TMS.Core.Message
     public class MessageObject
     {
         #region StaticMembers
-        internal static Dictionary<Type, MessagePartType> Types;
+        internal static System.Collections.Concurrent.ConcurrentDictionary<Type, MessagePartType> Types;
        
         /// <summary>
         /// Returns the first index of needle in haystack or -1; an empty needle matches at 0.
@@ -46,7 +46,7 @@ namespace Telveren.TMS.Core.Message
         /// </summary>
         static MessageObject()
         {
-            MessageObject.Types = new Dictionary<Type, MessagePartType>();
+            MessageObject.Types = new System.Collections.Concurrent.ConcurrentDictionary<Type, MessagePartType>();
             var tester = new MessageObjectTester();
             tester.Test();
         }
@@ -62,7 +62,7 @@ namespace Telveren.TMS.Core.Message
 
         internal static void CacheType(Type t)
         {
-            // Locks on the Type object; the dictionary itself is written without a shared lock.
+            // Locks on the Type object; the dictionary is a concurrent one, as the receive and UI threads share it.
             lock (t)
             {
 

@@ -15,11 +15,11 @@ namespace Telveren.TMS.Core.Message
         /// Shared by every stack and keyed by runtime type, so each type's reflection data is built
         /// once and reused.
         /// </summary>
-        internal static Dictionary<Type, MessageType> Types;
+        internal static System.Collections.Concurrent.ConcurrentDictionary<Type, MessageType> Types;
 
         static MessageStack()
         {
-            Types = new Dictionary<Type, MessageType>();
+            Types = new System.Collections.Concurrent.ConcurrentDictionary<Type, MessageType>();
         }
 
         /// <summary>
