@@ -1592,7 +1592,10 @@ namespace Telveren
                     setErrorDeviceState(ErrorCause.INVALID_PARAMETER);
             }
             else
+            {
+                _fileTask = null;
                 setErrorDeviceState(ErrorCause.CRC32_CHECK_FAILED);
+            }
         }
 
         private void processJumpToMsg(Message _msg)
@@ -1631,9 +1634,12 @@ namespace Telveren
                     break;
             }
 
-            // do not trigger if already resumed
+            // do not trigger if already resumed; the transfer has ended, so the next upload may start
             if (ID_NOTHING != _msg.Id)
+            {
+                _fileTask = null;
                 _wait4Task.Set();
+            }
         }
 
         /// <summary>
@@ -2198,7 +2204,7 @@ namespace Telveren
 
                     if (8 <= buffer.Length)
                     {
-                        SystemCurrent = BufferUtilities.BufferToUInt16(ref buffer, 6);
+                        SystemCurrent = BufferUtilities.BufferToUInt16(ref buffer, 4);
                     }
                     else
                     {
