@@ -509,7 +509,7 @@ namespace Valtevel {
 		}
 
 		private void editDesignButtonItem_Click(object sender, EventArgs e) {
-			SettingsForm f = new SettingsForm();
+			PanSettingsForm f = new PanSettingsForm();
 			f.ShowDialog();
 		}
 

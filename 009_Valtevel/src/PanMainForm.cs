@@ -145,7 +145,7 @@ namespace Valtevel
             this.RefreshRibbonControl();
             if (PanConfig.FixColors)
             {
-                var controls = this.GetAll().ToList();
+                var controls = this.GetSubControls().ToList();
                 foreach (ExpandableSplitter ex in controls.OfType<ExpandableSplitter>())
                 {
                     ex.FixColor();
@@ -877,7 +877,7 @@ namespace Valtevel
 
         private void editDesignButtonItem_Click(object sender, EventArgs e)
         {
-            SettingsForm designForm = new SettingsForm();
+            PanSettingsForm designForm = new PanSettingsForm();
             designForm.ShowDialog();
         }
 
@@ -965,7 +965,7 @@ namespace Valtevel
                             contains = true;
                             break;
                         }
-                        if (searchMode == SearchMode.Startswith && searchKey.StartsWith(key))
+                        if (searchMode == SearchMode.StartsWith && searchKey.StartsWith(key))
                         {
                             contains = true;
                             break;

@@ -9,7 +9,6 @@ using Valtevel.Gui.Controls;
 using Valtevel.Gui.Controls.Dashboard;
 using Valtevel.Gui.Controls.Modules;
 using Valtevel.Gui.Forms;
-using Valtevel.i18n;
 using Valtevel.Properties;
 using System;
 using System.Collections.Generic;
@@ -17,7 +16,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Valtevel.Init;
 using Valtevel.Core.Tools;
 using Valtevel.Tools;
 
@@ -102,7 +100,7 @@ namespace Valtevel
         /// <summary>
         /// Symbol des Moduls als Bild
         /// </summary>
-        public virtual Image ModuleImage => Icon != DefaultIcon ? ImageTools.Icon2Image(Icon, Resources.Apps_16x16, 16, 16) : Resources.Apps_16x16;
+        public virtual Image ModuleImage => Icon != DefaultIcon ? Valtevel.Tools.ImageTools.Icon2Image(Icon, Resources.Apps_16x16, 16, 16) : Resources.Apps_16x16;
         /// <summary>
         /// Sucht nach Elementen, die dem Modul zugrunde liegen
         /// </summary>

@@ -12,12 +12,10 @@ using Valtevel.Gui.Forms;
 using System.Net.Mime;
 using DevComponents.DotNetBar;
 using Valtevel.Core.Data;
-using Valtevel.Core.Configuration;
 using Valtevel.Gui.Controls;
 using Valtevel.Core.Tools;
 using Valtevel.Core.Model;
 using DevComponents.DotNetBar.Keyboard;
-using Valtevel.Api;
 
 namespace Valtevel {
     public partial class PanSubModule : Form, IExtendedForm {

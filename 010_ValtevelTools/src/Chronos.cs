@@ -154,6 +154,46 @@ namespace Valtevel.Tools
         /// Takes out only the earliest group under the lock and re-arms before running, so jobs run
         /// outside the lock and Add may be called from them.
         /// </summary>
+        /// <summary>
+        /// Adds a job under a label. Unless existing is true, pending jobs of the same label are
+        /// removed first, so the label is scheduled once.
+        /// </summary>
+        public ChronosJob Add(Action job, long interval, string label, bool existing)
+        {
+            if (!existing)
+                Remove(label);
+            return Add(job, TimeSpan.FromMilliseconds(interval), label, true);
+        }
+
+        /// <summary>
+        /// Removes every pending job with this name; returns how many there were.
+        /// </summary>
+        public int Remove(string name)
+        {
+            int count = 0;
+            lock (sync)
+            {
+                foreach (var key in chronosJobs.Keys.ToList())
+                {
+                    foreach (var job in chronosJobs[key].Where(j => j.Name == name).ToList())
+                    {
+                        job.Remove();
+                        chronosJobs[key].Remove(job);
+                        count++;
+                    }
+                }
+            }
+            return count;
+        }
+
+        /// <summary>
+        /// Runs the action once after the given milliseconds. The job is held strongly, so a
+        /// method group passed here is not collected before it runs.
+        /// </summary>
+        public static ChronosJob AddJob(Action job, int milliseconds, string name) => Instance.Add(job, milliseconds, name, false);
+
+        public static int RemoveJob(string name) => Instance.Remove(name);
+
         void Work(object stateInfo)
         {
             List<ChronosJob> jobs;

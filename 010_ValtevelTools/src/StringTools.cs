@@ -251,7 +251,7 @@ namespace Valtevel.Tools
                 var objects = parameters.ToList();
                 objects.Insert(0, value);
 
-                mainObject = ClassTools.InvokeStaticMethod<T>("Parse", objects.ToArray());
+                mainObject = (T)ClassTools.InvokeStaticMethod<T>("Parse", objects.ToArray());
             }
             catch
             {
@@ -918,6 +918,15 @@ namespace Valtevel.Tools
         {
             decimal? d = ExtractDecimal(str, '.');
             return d != null ? (int?)d : null;
+        }
+
+        /// <summary>
+        /// The part after the first c ("asdfhjkl", 'h' gives "jkl"); the whole text without c.
+        /// </summary>
+        public static string QuickSplit(string val, char c)
+        {
+            int pos = val?.IndexOf(c) ?? -1;
+            return pos == -1 ? val : val.Substring(pos + 1);
         }
 
         public static bool ContainsViceVersa(string first, string second)

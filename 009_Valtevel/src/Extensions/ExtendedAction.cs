@@ -1,4 +1,3 @@
-using Valtevel.Gui.Controls.DataGridViews;
 using Valtevel.Tools.Tasker;
 using System;
 

@@ -14,7 +14,6 @@ using Valtevel.Gui.Forms;
 using Valtevel.Gui.Forms.Input;
 using System.Linq.Expressions;
 using Valtevel.Core.Model;
-using NorneNia.Modules;
 
 namespace Valtevel.Modules
 {
@@ -509,7 +508,7 @@ namespace Valtevel.Modules
             string name = StringInputForm.GetValue("Geben Sie den Namen des Algorithmus ein.");
             if (!string.IsNullOrEmpty(name))
             {
-                SearchEquivalenceAlgorithm s = SearchEquivalenceAlgorithm.Create(name);
+                SearchEquivalenceAlgorithm s = SearchEquivalenceAlgorithm.Create(name, null);
                 s.Save();
                 SearchJob.EquivalenceAlgorithm = s;
                 SearchJob.Save();

@@ -1,5 +1,4 @@
 using Valtevel.Core.Data;
-using Valtevel.Core.Model.Organisation;
 
 namespace Valtevel.Net
 {

@@ -56,6 +56,8 @@ namespace Valtevel.Tools
         /// <summary>
         /// Program Files (x64)
         /// </summary>
-        ProgramFiles
+        ProgramFiles,
+        ApplicationData,
+        DesktopBatcom
     }
 }

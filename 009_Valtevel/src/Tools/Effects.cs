@@ -9,7 +9,12 @@ namespace Valtevel.Tools
 		NoEffect,
 		Sepia,
 		Transparency,
-		BlackAndWhite
+		BlackAndWhite,
+		None = NoEffect,
+		SelectiveSepia,
+		SimpleBlackAndWhite,
+		SetAlpha,
+		Polaroid
 	}
 	/// <summary>
 	/// Returns an alpha for colour c at pixel x, y within bounds mx, my.

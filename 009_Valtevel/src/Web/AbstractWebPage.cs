@@ -111,13 +111,13 @@ namespace Valtevel.Web {
                         Files = new Dictionary<string, List<FileUpload>>();
                         key = key.EndsWith("\r") ? key.Substring(0, key.Length - 1) : key;
                         string[] fields = StringTools.Split(form_body, key);
-                        foreach (var field in fields) {
-                            if (field.Length > 0 && field[0] != '-' && field[1] != '-') {
+                        foreach (var @field in fields) {
+                            if (@field.Length > 0 && @field[0] != '-' && @field[1] != '-') {
                                 Dictionary<string, string> options = new Dictionary<string, string>();
                                 StringBuilder content = new StringBuilder();
                                 bool parsingMainHeader = true;
                                 bool first = true;
-                                string fieldText = field;
+                                string fieldText = @field;
                                 if (fieldText.StartsWith("\r\n")) {
                                     fieldText = fieldText.Substring(2);
                                 } else if(fieldText.StartsWith("\n")) {

@@ -1,5 +1,4 @@
 using Valtevel.Core.Data;
-using Valtevel.Core.Data.Mongo;
 using Valtevel.Core.Tools;
 using Valtevel.Tools;
 using System;
@@ -53,7 +52,7 @@ namespace Valtevel.Web
 
                         try
                         {
-                            IWebPage errorPage = (IWebPage)ClassTools.NewInstance(Server.ErrorPageType);
+                            IWebPage errorPage = (IWebPage)Valtevel.Tools.ClassTools.NewInstance(Server.ErrorPageType);
                             Cookie cookie = request.Cookies["panId"];
 
                             string id = cookie == null ? null : cookie.Value;
@@ -63,7 +62,7 @@ namespace Valtevel.Web
                                 session = new Session(null);
                                 do
                                 {
-                                    id = StringTools.GUID();
+                                    id = Valtevel.Tools.StringTools.GUID();
                                 }
                                 while (!Server.Sessions.TryAdd(id, session));
                                 session.Id = id;

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Net;
 using Valtevel.Tools;
 using Valtevel.Core.Logging;
-using Valtevel.Core.Model.Organisation;
-using PanTools = Valtevel.Tools.Tools;
 
 namespace Valtevel.Web
 {

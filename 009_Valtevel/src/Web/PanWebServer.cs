@@ -1,6 +1,5 @@
 using Valtevel.Core;
 using Valtevel.Core.Data;
-using Valtevel.Core.Data.Mongo;
 using Valtevel.Core.Tools;
 using Valtevel.Extensions;
 using Valtevel.Tools;
@@ -278,9 +277,13 @@ namespace Valtevel.Web
                     }
                 }
 
-                Listener.TimeoutManager.RequestQueue = new TimeSpan(0, 0, 10);
-                Listener.TimeoutManager.HeaderWait = new TimeSpan(0, 0, 5);
-                Listener.TimeoutManager.EntityBody = new TimeSpan(0, 0, 10);
+                try // Mono's HttpListener has no TimeoutManager (NotImplementedException)
+                {
+                    Listener.TimeoutManager.RequestQueue = new TimeSpan(0, 0, 10);
+                    Listener.TimeoutManager.HeaderWait = new TimeSpan(0, 0, 5);
+                    Listener.TimeoutManager.EntityBody = new TimeSpan(0, 0, 10);
+                }
+                catch (NotImplementedException) { }
 
                 if (EnableValidator)
                 {
@@ -365,7 +368,7 @@ namespace Valtevel.Web
                     session = new Session(null);
                     do
                     {
-                        id = StringTools.GUID();
+                        id = Valtevel.Tools.StringTools.GUID();
                     }
                     while (!Sessions.TryAdd(id, session));
                     session.Id = id;

@@ -405,7 +405,7 @@ namespace Valtevel.Web
                         {
                             // Reverse, Take and Reverse keep the last five lines in their original
                             // order.
-                            foreach (String l in lines.Reverse().Take(5).Reverse())
+                            foreach (String l in Enumerable.Reverse(lines).Take(5).Reverse())
                             {
                                 info += WebUtility.HtmlEncode(l) + Environment.NewLine;
                             }

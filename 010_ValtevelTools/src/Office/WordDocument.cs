@@ -725,7 +725,7 @@ namespace Valtevel.Tools.Office
                             // Takes the text between the first '(' and the last ')', e.g. "orders
                             // as o" gives the collection "orders" and the item name "o".
                             string args = cmd.SplitFirst('(')[1].SplitLast(')')[0];
-                            var split = args.Split(" as ");
+                            var split = args.Split(new[] { " as " }, StringSplitOptions.None);
 
                             // "name" uses the registered value list itself. "name.prop" resolves
                             // prop on the registered value. Deeper paths are rejected.

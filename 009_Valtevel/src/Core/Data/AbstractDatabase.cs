@@ -1,4 +1,3 @@
-using Valtevel.Core.Data.Cache;
 using Valtevel.Core.Model;
 using Valtevel.Gui.Forms;
 using Valtevel.Tools;

@@ -51,13 +51,13 @@ namespace Valtevel.Core.Data {
                 // The column name falls back to the property name when the attribute does not give
                 // one.
                 columnDefinitions.Add(new SqlColumnDefinition(kvp.Key.PropertyType, kvp.Value.Name ?? kvp.Key.Name,
-                    isNullable: kvp.Value.IsNullable, isPrimaryKey: kvp.Value.IsPrimaryKey,
-                    isAutoIncrement: kvp.Value.IsGeneratedKey));
+                    isNullable: kvp.Value.IsNullable, isPrimary: kvp.Value.IsPrimaryKey,
+                    isGeneratedKey: kvp.Value.IsGeneratedKey));
             }
             foreach (var kvp in PersistentType.Get(t).DbReferences) {
                 // References are stored as int foreign keys, and the referenced type's table is
                 // checked on its own data manager.
-                columnDefinitions.Add(new SqlColumnDefinition(typeof(int), kvp.Value.MyField, isNullable: kvp.Value.IsNullable, isPrimaryKey: kvp.Value.IsPrimaryKey));
+                columnDefinitions.Add(new SqlColumnDefinition(typeof(int), kvp.Value.MyField, isNullable: kvp.Value.IsNullable, isPrimary: kvp.Value.IsPrimaryKey));
                 CheckTable(kvp.Key.PropertyType, GetDataManager(dataManager, kvp.Value.DataManager));
             }
             // Lists without Over keep their foreign key in the child table, so the child is
@@ -71,14 +71,14 @@ namespace Valtevel.Core.Data {
             // OverTo).
             foreach (var kvp in PersistentType.Get(t).DbLists.Where(kvp => !string.IsNullOrWhiteSpace(kvp.Value.Over))) {
                 var columnDefinitions2 = new List<SqlColumnDefinition>();
-                columnDefinitions2.Add(new SqlColumnDefinition(typeof(int), kvp.Value.OverFrom, isPrimaryKey: true));
-                columnDefinitions2.Add(new SqlColumnDefinition(typeof(int), kvp.Value.OverTo, isPrimaryKey: true));
+                columnDefinitions2.Add(new SqlColumnDefinition(typeof(int), kvp.Value.OverFrom, isPrimary: true));
+                columnDefinitions2.Add(new SqlColumnDefinition(typeof(int), kvp.Value.OverTo, isPrimary: true));
                 // This checks the declaring type of the list property, which is normally t and
                 // already in CheckedTypes.
                 CheckTable(kvp.Key.ReflectedType, GetDataManager(dataManager, kvp.Value.DataManager));
                 // The link table is only created, never altered, so later changes to OverFrom or
                 // OverTo are not applied to an existing table.
-                if (!Meta.TABLE.Exists(kvp.Value.Over)) {
+                if (!Model.Meta.TABLE.Exists(kvp.Value.Over)) {
                     dataManager.Db.CreateTable(kvp.Value.Over, columnDefinitions2);
                     Log("Creating generic reference table " + kvp.Value.Over + " with following columns: { " + columnDefinitions2.Select(c => c.Name).Join(", ") + " }");
                 }

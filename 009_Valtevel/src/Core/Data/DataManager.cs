@@ -1,8 +1,6 @@
 using Valtevel;
 using Valtevel.Core;
 using Valtevel.Core.Data.CodeFirst;
-using Valtevel.Core.Data.Db;
-using Valtevel.Core.Data.Events;
 using Valtevel.Core.Logging;
 using Valtevel.Core.Model;
 using Valtevel.Core.Tools;
@@ -11,7 +9,6 @@ using Valtevel.Extensions;
 using Valtevel.Gui.Forms;
 using Valtevel.Tools;
 using Valtevel.Tools.Json;
-using Valtevel.Translation;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -3665,5 +3662,32 @@ namespace Valtevel.Core.Data
             return Name;
         }
 
+        /// <summary>
+        /// Calls one of the generic methods (Get, GetWhere, Create...) with a type known only at
+        /// run time; missing optional arguments take their defaults.
+        /// </summary>
+        public object GenericInvoke(string method, Type genericType, params object[] parameters)
+        {
+            var mi = GetType().GetMethods().FirstOrDefault(m => m.Name == method && m.IsGenericMethodDefinition
+                && m.GetGenericArguments().Length == 1 && m.GetParameters().Length >= parameters.Length
+                && m.GetParameters().Skip(parameters.Length).All(p => p.IsOptional));
+            if (mi == null)
+                throw new MissingMethodException(GetType().Name, method);
+            var args = parameters.Concat(mi.GetParameters().Skip(parameters.Length).Select(p => p.DefaultValue)).ToArray();
+            try
+            {
+                return mi.MakeGenericMethod(genericType).Invoke(this, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
+            }
+        }
+
+        public object GenericInvoke(string method, Type[] types, Type genericType, params object[] parameters)
+        {
+            return Valtevel.Tools.ClassTools.GenericInvoke(this, method, types, genericType, parameters);
+        }
     }
 }

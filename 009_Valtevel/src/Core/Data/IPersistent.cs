@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
-using Valtevel.Core.Model.Organisation;
 
 namespace Valtevel.Core.Data
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using Valtevel.Core.Data;
-using Valtevel.Core.Data.Attributes;
 using Valtevel.Core.Model;
 
 namespace Valtevel.Core.Data {

@@ -9,11 +9,8 @@ using MySql.Data.MySqlClient;
 using MySql.Data.Types;
 using Valtevel.Core.Logging;
 using Valtevel.Core.Model;
-using Valtevel.Core.ProgressOutput;
 using Valtevel.Extensions;
 using Valtevel.Gui.Forms;
-using Valtevel.Module.Database.Common;
-using Valtevel.Module.Database.Schema;
 using Valtevel.Tools;
 
 namespace Valtevel.Core.Data

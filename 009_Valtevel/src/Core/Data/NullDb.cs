@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using Valtevel.Core.Model;
-using Valtevel.Module.Database.Schema;
 
 namespace Valtevel.Core.Data
 {

@@ -554,7 +554,7 @@ namespace Valtevel.Core.Data {
         }
 
         public virtual Control CreatePreviewControl() {
-            Valtevel.Core.Data.Globals.Warn(string.Format("{0} does not implement CreatePreviewControl!", GetType()), false);
+            Globals.Warn(string.Format("{0} does not implement CreatePreviewControl!", GetType()), false);
             return null;
         }
 

@@ -1,7 +1,6 @@
 using System;
 using Valtevel.Extensions;
 using System.Reflection;
-using Trans = Valtevel.Core.Globals.Translator;
 using System.Collections.Generic;
 using Valtevel.Gui.Forms;
 using System.Linq;
@@ -394,7 +393,7 @@ namespace Valtevel.Core.Data
                     {
                         // Any error while reading a property is wrapped so the failing property's
                         // name shows in the message.
-                        throw new Exception(Trans.Translate("Unable to parse property ${prop}!", new Dictionary<string, object> { { "prop", prop.Name } }), e);
+                        throw new Exception(Globals.Translator.Translate("Unable to parse property ${prop}!", new Dictionary<string, object> { { "prop", prop.Name } }), e);
                     }
 
                 }
@@ -402,7 +401,7 @@ namespace Valtevel.Core.Data
             }
             // A cacheable table without any primary key only shows an error dialog; construction
             // still carries on.
-            if (this.PrimeColumns.Count == 0 && this.PrimeRefs.Count == 0 && this.DbTable.Cachable) ErrorForm.ShowError(Trans.Translate("No primary key specified for " + Type.Name + "!"), Trans.Translate("You need to specify a primary key! Else you may run into several errors when using the PersistentObject's Persistence-Engine. Please set the isPrimaryKey field in your DbField annotation for at least one property, identifying an unique instance or disable caching within the DbTable annotation."), null);
+            if (this.PrimeColumns.Count == 0 && this.PrimeRefs.Count == 0 && this.DbTable.Cachable) ErrorForm.ShowError(Globals.Translator.Translate("No primary key specified for " + Type.Name + "!"), Globals.Translator.Translate("You need to specify a primary key! Else you may run into several errors when using the PersistentObject's Persistence-Engine. Please set the isPrimaryKey field in your DbField annotation for at least one property, identifying an unique instance or disable caching within the DbTable annotation."), null);
         }
 
         public bool IsPOSetterDisabled { get; set; }

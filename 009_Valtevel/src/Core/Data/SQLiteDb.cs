@@ -129,6 +129,41 @@ namespace Valtevel.Core.Data {
 			return result;
 		}
 
+		public override int Count(string from, string where) {
+			return Convert.ToInt32(GetValueByQuery("SELECT COUNT(*) FROM " + from + " WHERE " + where, 0));
+		}
+
+		public override string Concat(string alias, params string[] values) {
+			return "(" + string.Join(" || ' ' || ", values) + ") AS " + alias;
+		}
+
+		public override void BulkInsert(string tablename, System.Collections.Generic.List<string> selectionFields, System.Collections.Generic.List<System.Collections.Generic.List<string>> values) {
+			BulkInsert(tablename, selectionFields, values, false);
+		}
+
+		/// <summary>
+		/// Inserts all rows in one transaction; each value is a parameter, the text "null" (any case)
+		/// is stored as NULL.
+		/// </summary>
+		public override void BulkInsert(string tablename, System.Collections.Generic.List<string> selectionFields, System.Collections.Generic.List<System.Collections.Generic.List<string>> values, bool replace) {
+			var conn = (SQLiteConnection)this.Connection;
+			using (var tx = conn.BeginTransaction())
+			using (SQLiteCommand cmd = new SQLiteCommand(conn)) {
+				cmd.Transaction = tx;
+				foreach (var row in values) {
+					cmd.Parameters.Clear();
+					var names = new System.Collections.Generic.List<string>();
+					for (int i = 0; i < row.Count; i++) {
+						names.Add("@p" + i);
+						cmd.Parameters.AddWithValue("@p" + i, row[i] == null || row[i].ToLower() == "null" ? (object)DBNull.Value : row[i]);
+					}
+					cmd.CommandText = (replace ? "INSERT OR REPLACE" : "INSERT") + " INTO " + tablename + (selectionFields != null ? " (" + string.Join(", ", selectionFields) + ")" : "") + " VALUES (" + string.Join(", ", names) + ")";
+					cmd.ExecuteNonQuery();
+				}
+				tx.Commit();
+			}
+		}
+
 		/// <summary>
 		/// Ermittelt die zuletzt in die Datenbank angelegte ID eines AUTO_INCREMENT Fields
 		/// Achtung: Achtung: Funktioniert nur, wenn die PRIMARY der Tabelle ein AUTO_INCREMENT ist

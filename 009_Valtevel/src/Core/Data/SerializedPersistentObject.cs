@@ -1,4 +1,3 @@
-using Valtevel.Core.Data.Lazy;
 using Valtevel.Tools;
 using System;
 using System.Collections.Concurrent;

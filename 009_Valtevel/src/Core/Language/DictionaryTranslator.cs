@@ -44,6 +44,24 @@ namespace Valtevel.Core.Language
             return key;
         }
 
+        public string Translate(string key, params object[] substitutions)
+        {
+            // "$1", "$2"... are replaced by the substitutions in the translated text.
+            var res = Translate(key);
+            for (int i = 0; i < substitutions.Length; i++)
+                if (substitutions[i] != null) res = res.Replace("$" + (i + 1), substitutions[i].ToString());
+            return res;
+        }
+
+        // The dictionary has no categories: the category is not used.
+        public string TranslateC(string category, object key) => key == null ? null : Translate(key.ToString());
+
+        public string TranslateC(string category, object key, params object[] substitutions) => key == null ? null : Translate(key.ToString(), substitutions);
+
+        public string TranslateC(string category, object key, Dictionary<string, object> parameters) => key == null ? null : Translate(key.ToString(), parameters);
+
+        public string FormatCurrency(decimal? value) => (value ?? 0).ToString("#,##0.00 €");
+
         public void ClearCache()
         {
             

@@ -1,6 +1,5 @@
 using System;
 using Valtevel.Core.Model;
-using Valtevel.Core.DAO;
 
 namespace Valtevel.Core.Logging
 {

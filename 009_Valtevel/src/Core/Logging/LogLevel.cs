@@ -24,6 +24,10 @@ namespace Valtevel.Core.Logging
         public static LogLevel Trace = new LogLevel(8, "Trace");
         public static LogLevel Spam = new LogLevel(9, "Spam");
 
+        // An explicit static constructor: Mono otherwise builds these fields ahead of time (while
+        // compiling Globals' initializer), before Globals.Translator is set.
+        static LogLevel() { }
+
         public int Level { get; set; }
         public string Name { get; set; }
 

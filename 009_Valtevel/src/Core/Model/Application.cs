@@ -84,7 +84,7 @@ namespace Valtevel.Core.Model {
         // Waits at most about one second (100 × 10 ms), then continues even if the listener has
         // not stopped.
         while (!Globals.Application.PanApplicationListener.IsStopped && repCount < 100) {
-          Thread.Sleep(10);
+          System.Threading.Thread.Sleep(10);
           repCount++;
         }
       }

@@ -104,7 +104,7 @@ namespace Valtevel.Core.Model
 		public static CfgDbClass Create(CfgDatabase db, Type t)
 		{
 			DataManager dm = db.DataManager;
-			CfgDbClass cfg_cl = dm.Create<CfgDbClass>(useBuffer: true);
+			CfgDbClass cfg_cl = dm.Create<CfgDbClass>(true);
 			PersistentType pt = GetPersistentType(t);
 
 			cfg_cl.CfgDatabase = db;
@@ -118,7 +118,7 @@ namespace Valtevel.Core.Model
                 var info = kv.Key;
                 var col = kv.Value;
 
-                CfgDbClassProp prop = dm.Create<CfgDbClassProp>(useBuffer: true);
+                CfgDbClassProp prop = dm.Create<CfgDbClassProp>(true);
                 SqlType st = dm.MapType2Sql(info.PropertyType);
                 prop.CfgDbClass = cfg_cl;
                 // Falls back to the property name when the column attribute gives no explicit
@@ -139,7 +139,7 @@ namespace Valtevel.Core.Model
 				var info = kv.Key;
 				var col = kv.Value;
 
-				CfgDbClassProp prop = dm.Create<CfgDbClassProp>(useBuffer: true);
+				CfgDbClassProp prop = dm.Create<CfgDbClassProp>(true);
                 CfgDbClassProp refProp = null;
                 SqlType st = dm.MapType2Sql(info.PropertyType);
 
@@ -191,7 +191,7 @@ namespace Valtevel.Core.Model
                 var info = kv.Key;
                 var col = kv.Value;
 
-                CfgDbClassProp prop = dm.Create<CfgDbClassProp>(useBuffer: true);
+                CfgDbClassProp prop = dm.Create<CfgDbClassProp>(true);
                 CfgDbClassProp refProp = null;
                 SqlType st = dm.MapType2Sql(info.PropertyType);
 

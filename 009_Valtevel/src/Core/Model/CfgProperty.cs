@@ -51,7 +51,7 @@ namespace Valtevel.Core.Model
                 {
                     // A missing setting is created and saved with the default value, so each later
                     // lookup finds it.
-                    p = Globals.DataManager.Create<CfgProperty>(useBuffer: true);
+                    p = Globals.DataManager.Create<CfgProperty>(true);
                     p.UserId = userId;
                     p.Type = type;
                     p.Category = category;

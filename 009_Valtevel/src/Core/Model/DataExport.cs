@@ -1,5 +1,4 @@
 using Valtevel.Core.Data;
-using Valtevel.Core.UI;
 using Valtevel.Tools;
 using Valtevel.Web;
 using System;

@@ -1,5 +1,4 @@
 using Valtevel.Core.Data;
-using Valtevel.Core.Server;
 using Valtevel.Core.Tools;
 using System;
 using System.Collections.Concurrent;

@@ -1,6 +1,5 @@
 using Valtevel.Core.Data;
 using Valtevel.Core.Model.FileSystem;
-using Valtevel.Core.UI;
 using Valtevel.Tools;
 using System;
 using System.Data.SQLite;

@@ -1,6 +1,5 @@
 using Valtevel.Core.Data;
 using Valtevel.Core.Model.FileSystem;
-using Valtevel.Core.UI;
 using Valtevel.Properties;
 using System;
 using System.Collections.Generic;

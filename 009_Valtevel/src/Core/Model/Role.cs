@@ -1,7 +1,5 @@
 using Valtevel.Core.Data;
 using System.Collections.Generic;
-using Valtevel.Core.Helper;
-using Valtevel.Core.Controller;
 
 namespace Valtevel.Core.Model
 {

@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Collections.Concurrent;
 using System.Windows.Forms;
 using Valtevel.Core.Data;
-using Valtevel.Core.Server;
 using Valtevel.Core.Tools;
 using Valtevel.Core.Model;
 

@@ -7,7 +7,6 @@ using DevComponents.DotNetBar;
 using Valtevel.Core.Data;
 using Valtevel.Net;
 using Valtevel.Gui.Controls;
-using Valtevel.Gui.Periphery.Barcode;
 using System.Windows.Forms;
 using System.Reflection;
 using Valtevel.Tools;
@@ -15,7 +14,6 @@ using Valtevel.Web;
 using Valtevel.Extensions;
 using System.Web;
 using System.Web.Util;
-using Valtevel.Media;
 
 namespace Valtevel.Core.Model
 {

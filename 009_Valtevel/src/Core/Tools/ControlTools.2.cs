@@ -10,7 +10,7 @@ using Valtevel.Gui.Controls.Input;
 
 namespace Valtevel.Core.Tools
 {
-	public partial class ControlTools
+	public static partial class ControlTools
 	{
 		public static class Animator
 		{

@@ -12,7 +12,7 @@ using Valtevel.Gui.Controls.Input;
 
 namespace Valtevel.Core.Tools
 {
-	public partial class ControlTools
+	public static partial class ControlTools
 	{
 		static public string DoNotTranslateKey{ get; set; } = "DNT:";
 		delegate void FocusOnParent(object o, EventArgs e);
@@ -156,7 +156,7 @@ namespace Valtevel.Core.Tools
 		}
 
 		/// <summary> For the given node we return a list of all parent nodes in order from the immediate parent of the given node to the root node. </summary>
-		public static List<Node> GetParentNodes(Node node)
+		public static List<Node> GetParentNodes(this Node node)
 		{
 			List<Node> parents = new List<Node>();
 			Node parent = node.Parent;
@@ -178,7 +178,7 @@ namespace Valtevel.Core.Tools
 		}
 
 		/// <summary> Get a list with all subcontrolls including their controlls. </summary>
-		public static List<Control> GetSubControls(Control parent)
+		public static List<Control> GetSubControls(this Control parent)
 		{
 			List<Control> cList = new List<Control>();
 			foreach (Control c in parent.Controls)
@@ -231,7 +231,7 @@ namespace Valtevel.Core.Tools
 			return nodes;
 		}
 
-		public static List<Node> GetAllNodes(Node root)
+		public static List<Node> GetAllNodes(this Node root)
 		{
 			List<Node> nodes = new List<Node>();
 			foreach (Node n in root.Nodes)

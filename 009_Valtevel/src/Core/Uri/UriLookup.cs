@@ -1,5 +1,4 @@
 using Valtevel.Core.Data;
-using Valtevel.Core.Integrity;
 using Valtevel.Core.Model;
 using System;
 

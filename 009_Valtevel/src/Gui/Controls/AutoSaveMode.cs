@@ -9,6 +9,12 @@ namespace Valtevel.Gui.Controls
         AutoSave = 0,
         AskIfDirty = 1,
         AskIfEdited = 2,
-        Disabled = 3
+        Disabled = 3,
+        /// <summary>
+        /// Names the host program's designers use: both save every change at once, like AutoSave
+        /// (with nothing left unsaved, there is nothing to ask about).
+        /// </summary>
+        SaveOnUpdate = AutoSave,
+        Both = AutoSave
     }
 }

@@ -133,7 +133,8 @@ namespace Valtevel.Gui.Controls
 			// GetAssemblies below.
 			foreach (string file in System.IO.Directory.GetFiles(Globals.WorkingDirectory, "*.dll"))
 			{
-				loaded.Add(Assembly.LoadFile(file));
+				try { loaded.Add(Assembly.LoadFile(file)); }
+				catch (BadImageFormatException) { } // a native library beside the program, e.g. SQLite.Interop.dll under Mono
 			}
 			// Assemblies are listed in name order; one is added only if at least one of its types
 			// passes the filter.

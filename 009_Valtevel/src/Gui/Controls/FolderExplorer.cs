@@ -4,7 +4,6 @@ using Valtevel.Extensions;
 using Valtevel.Gui.Controls.Folder;
 using Valtevel.Gui.Controls.Tree;
 using Valtevel.Gui.Forms;
-using Valtevel.Gui.Wpf.Popups;
 using Valtevel.Tools;
 using System;
 using System.Collections.Generic;

@@ -1,8 +1,6 @@
 using Valtevel.Core;
 using Valtevel.Core.Data;
 using Valtevel.Core.Net;
-using Valtevel.Core.Settings;
-using Valtevel.Exceptions.Core;
 using System.Windows.Forms;
 
 

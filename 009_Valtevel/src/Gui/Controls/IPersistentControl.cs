@@ -2,8 +2,6 @@ using System.Windows.Forms;
 using Valtevel.Gui.Controls.DataGrid;
 using Valtevel.Core;
 using Valtevel.Core.Data;
-using Valtevel.Core.Settings;
-using Valtevel.Core.Login;
 
 
 namespace Valtevel.Gui.Controls

@@ -3,9 +3,7 @@ using System.CodeDom;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using PanToolsShared;
 
-using TimeDateConverter = Valtevel.Tools.Converters.TimeDateConverter;
 
 
 namespace Valtevel.Gui.Controls

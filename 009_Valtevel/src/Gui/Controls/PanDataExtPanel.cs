@@ -2,7 +2,6 @@ using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using Valtevel.Core.Data;
 using Valtevel.Core.Model.DynTables;
-using Valtevel.Core.Util;
 using Valtevel.Tools;
 using System;
 using System.Data;

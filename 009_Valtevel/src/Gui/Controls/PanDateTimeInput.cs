@@ -199,7 +199,8 @@ namespace Valtevel.Gui.Controls
             if(e.KeyData == Keys.OemPeriod)
             {
                 // send a right arrow key press to move on to the next date part
-                keybd_event(0x27, 0, 0x0001 | 0x0000, 0);
+                try { keybd_event(0x27, 0, 0x0001 | 0x0000, 0); }
+                catch (DllNotFoundException) { } // no user32 (Mono outside Windows)
             }
         }
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Valtevel.Core.Model;
 using DevComponents.DotNetBar;
 using Valtevel.Gui.Forms;
-using Valtevel.Gui.Dialogs;
 using Valtevel.Tools;
 using Valtevel.Gui.Controls.Input;
 using Valtevel.Gui.Controls.Preview;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Valtevel.Core.Model;
 using DevComponents.DotNetBar;
 using Valtevel.Gui.Forms;
-using Valtevel.Gui.Dialogs;
 using Valtevel.Tools;
 using Valtevel.Gui.Controls.Input;
 using System.Windows.Documents;

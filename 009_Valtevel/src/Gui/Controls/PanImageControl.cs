@@ -6,7 +6,6 @@ using System.IO;
 using System.Windows.Forms;
 
 using Valtevel.Core.Model.FileSystem;
-using Valtevel.Gui.Tools;
 using File = Valtevel.Core.Model.FileSystem.File;
 
 namespace Valtevel.Gui.Controls

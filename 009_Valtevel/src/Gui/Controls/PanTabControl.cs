@@ -169,6 +169,11 @@ namespace Valtevel.Gui.Controls
         }
 
         /// <summary>
+        /// The module panel this tab control lies in, or null.
+        /// </summary>
+        public Control GetModulePanel() => GetModule(this)?.modulePanel;
+
+        /// <summary>
         /// Extracts the module from a panel, IMPORTANT: We are extracting from PanelEx modulePanel
         /// </summary>
         public static PanModule GetModule(Control control)
@@ -259,7 +264,9 @@ namespace Valtevel.Gui.Controls
         private Control GetFocusedControl()
         {
             Control focused = null;
-            IntPtr handle = GetFocus();
+            IntPtr handle;
+            try { handle = GetFocus(); }
+            catch (DllNotFoundException) { return null; } // no user32 (Mono outside Windows)
             if (handle != IntPtr.Zero)
             {
                 focused = Control.FromHandle(handle);

@@ -1,6 +1,5 @@
 using DevComponents.DotNetBar;
 using Valtevel.Core.Data;
-using Valtevel.Core.Util;
 using Valtevel.Extensions;
 using Valtevel.Gui.Controls.RTE;
 using Valtevel.Gui.Forms;
@@ -238,7 +237,7 @@ namespace Valtevel.Gui.Controls
                         _dragForm.Text = Text;
                         _dragForm.StartPosition = FormStartPosition.Manual;
                         _dragForm.Size = new Size(300, 300);
-                        _dragForm.Location = new Point(MousePosition.X - e.Location.X, MousePosition.Y - 15);
+                        _dragForm.Location = new Point(Control.MousePosition.X - e.Location.X, Control.MousePosition.Y - 15);
                         _dragForm.Icon = Image != null ? ((Bitmap)Image).ImageToIcon(false) : null;
                         _dragForm.ShowInTaskbar = false;
                         // The form is shown fully transparent and then set to 0.7, so it appears
@@ -255,7 +254,7 @@ namespace Valtevel.Gui.Controls
                 }
                 else
                 {
-                    _dragForm.Location = new Point(MousePosition.X - 100, MousePosition.Y - 15);
+                    _dragForm.Location = new Point(Control.MousePosition.X - 100, Control.MousePosition.Y - 15);
                 }
             }
         }

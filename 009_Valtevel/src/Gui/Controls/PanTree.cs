@@ -14,6 +14,7 @@ using Valtevel.Gui.Controls.Tree;
 using Valtevel.Gui.Controls.Modules;
 using Valtevel.Gui.Forms;
 using Valtevel.Extensions;
+using ColumnHeader = DevComponents.AdvTree.ColumnHeader;
 
 namespace Valtevel.Gui.Controls
 {
@@ -1250,9 +1251,9 @@ namespace Valtevel.Gui.Controls
             if (orderColumn != null)
             {
                 if (orderMode == OrderMode.Asc)
-                    orderColumn.Image = Icons.bullet_arrow_up;
+                    orderColumn.Image = Properties.Resources.ArrowDropUp_16x16;
                 else
-                    orderColumn.Image = Icons.bullet_arrow_down;
+                    orderColumn.Image = Properties.Resources.ArrowDropDown_16x16;
             }
             // The column index is the header's position in Columns. If the header is not found,
             // colIndex ends at Columns.Count, and every node then sorts on the empty string

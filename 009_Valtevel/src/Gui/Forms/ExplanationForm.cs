@@ -250,8 +250,12 @@ namespace Valtevel.Gui.Forms
         {
             this.Close();
             System.Drawing.Point pos = System.Windows.Forms.Cursor.Position;
-            mouse_event(MOUSEEVENTF_LEFTDOWN, pos.X, pos.Y, 0, 0);
-            mouse_event(MOUSEEVENTF_LEFTUP, pos.X, pos.Y, 0, 0);
+            try
+            {
+                mouse_event(MOUSEEVENTF_LEFTDOWN, pos.X, pos.Y, 0, 0);
+                mouse_event(MOUSEEVENTF_LEFTUP, pos.X, pos.Y, 0, 0);
+            }
+            catch (DllNotFoundException) { } // no user32 (Mono outside Windows): the click is not passed on
         }       
 
         private void ExplanationForm_Click(object sender, EventArgs e)

@@ -3,7 +3,6 @@ using System.Drawing;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using Valtevel.Core.Log;
 using Valtevel.Gui.Controls;
 using Valtevel.Gui.Controls.Tree;
 using System.Windows.Forms;

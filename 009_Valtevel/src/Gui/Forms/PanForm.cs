@@ -1,10 +1,8 @@
 using DevComponents.DotNetBar;
 using Valtevel.Core.Data;
-using Valtevel.Core.Extensions;
 using Valtevel.Core.Uri;
 using Valtevel.Extensions;
 using Valtevel.Gui.Controls;
-using Valtevel.InteropServices;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -11,10 +11,7 @@ using Valtevel.Core.Model.DynTables;
 using Valtevel.Gui;
 using Valtevel.Gui.Controls;
 using Valtevel.Gui.Controls.DataGrid;
-using Valtevel.Gui.Controls.Node;
-using Valtevel.Gui.Controls.Trees;
 using Valtevel.Gui.Forms;
-using Valtevel.Modules.Extern;
 
 
 namespace Valtevel.Modules.Administration

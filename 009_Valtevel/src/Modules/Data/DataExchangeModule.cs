@@ -1,5 +1,4 @@
 using DevComponents.DotNetBar;
-using Valtevel.Core.Controller;
 using Valtevel.Core.Data;
 using Valtevel.Core.Model.DataExchange;
 using Valtevel.Gui.Controls;

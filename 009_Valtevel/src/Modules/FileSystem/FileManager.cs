@@ -1,7 +1,6 @@
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using Valtevel.Core;
-using Valtevel.Core.Auth;
 using Valtevel.Core.Data;
 using Valtevel.Core.Model.FileSystem;
 using Valtevel.Gui.Controls;

@@ -41,9 +41,12 @@ namespace Valtevel.Tools.Tasker
             }
         }
 
-        public static void AddJob(Action<TaskJob> job, string name = "Task", string group = "general")
+        public static TaskJob AddJob(Action<TaskJob> job, string name = "Task", string group = "general", TaskPacket packet = null, bool isPrivileged = false)
         {
-            Instance.Add(job, name, group);
+            TaskJob taskJob = Instance.Add(job, name, group);
+            taskJob.IsPrivileged = isPrivileged;
+            packet?.Add(taskJob);
+            return taskJob;
         }
 
         public static void AddJob(TaskJob job, string group)
@@ -94,7 +97,7 @@ namespace Valtevel.Tools.Tasker
             Add(job, name, "general");
         }
 
-        public void Add(Action<TaskJob> job, string name, string group)
+        public TaskJob Add(Action<TaskJob> job, string name, string group)
         {
             lock (this)
             {
@@ -102,7 +105,7 @@ namespace Valtevel.Tools.Tasker
                 {
                     TaskGroups.Add(group, new TaskGroup(group));
                 }
-                TaskGroups[group].Add(job, name);
+                return TaskGroups[group].Add(job, name);
             }
         }
     }

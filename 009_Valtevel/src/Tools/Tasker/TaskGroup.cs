@@ -40,9 +40,9 @@ namespace Valtevel.Tools.Tasker
             this.Tasker = new Tasker(name);
         }
 
-        public void Add(Action<TaskJob> job,string name)
+        public TaskJob Add(Action<TaskJob> job,string name)
         {
-            this.Tasker.Add(job, name, this);
+            return this.Tasker.Add(job, name, this);
         }
 
         public override string ToString()

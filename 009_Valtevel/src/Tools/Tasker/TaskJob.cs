@@ -20,6 +20,13 @@ namespace Valtevel.Tools.Tasker
         public int CurrentProgress { get; set; }
         public int? MaxProgress { get; set; }
         public String State { get; set; }
+        public bool IsPrivileged { get; set; }
+        public ThreadTools.ThreadJumpInfo JumpInfo { get; set; }
+
+        /// <summary>
+        /// False once the tasker running the job is stopped; long jobs check it to end early.
+        /// </summary>
+        public bool ShouldRun => Tasker?.IsRunning ?? true;
 
         /// <summary>
         /// Running means started but not yet ended; a job that was never started is neither running
@@ -47,6 +54,7 @@ namespace Valtevel.Tools.Tasker
         {
             Task = task;
             Name = name;
+            JumpInfo = ThreadTools.StartJump();
             StartExecution = null;
             EndExecution = null;
             // Without an owner the job is tied to the shared Tasker.Instance, which creates and

@@ -32,6 +32,19 @@ namespace Valtevel.Tools.Tasker
                 return _instance;
             }
         }
+        /// <summary>
+        /// An error of a job, with the jump that handed the job to the tasker thread.
+        /// </summary>
+        public class TaskerException : Exception
+        {
+            public ThreadTools.ThreadJumpInfo JumpInfo { get; }
+
+            public TaskerException(Exception inner, ThreadTools.ThreadJumpInfo jumpInfo) : base(inner.Message, inner)
+            {
+                JumpInfo = jumpInfo;
+            }
+        }
+
         public string Name { get; set; }
         public List<TaskJob> QueuedJobs = new List<TaskJob>();
         public TaskJob CurrentJob { get; set; }
@@ -229,12 +242,13 @@ namespace Valtevel.Tools.Tasker
                     job.StartExecution = DateTime.Now;
                     if (OnJobStarted != null)
                         OnJobStarted.Invoke(this, job);
+                    job.JumpInfo?.MarkEnd();
                     job.SetProgress("Initialisiere Task");
                     job.Task(job);
                 }
                 catch (Exception ex)
                 {
-                    ErrorForm.ShowError(ex);
+                    ErrorForm.ShowError(new TaskerException(ex, job.JumpInfo));
                 }
                 finally
                 {

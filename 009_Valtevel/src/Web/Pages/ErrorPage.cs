@@ -1,4 +1,3 @@
-using Valtevel.Html;
 using System;
 using Valtevel.Core;
 

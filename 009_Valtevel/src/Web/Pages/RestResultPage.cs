@@ -4,8 +4,6 @@ using System.Net;
 using Valtevel.Core;
 using Valtevel.Core.Data;
 using System.Data.SqlClient;
-using Valtevel.Data.Sql;
-using Valtevel.Tools.String;
 
 namespace Valtevel.Web.Pages
 {

@@ -20,6 +20,10 @@ namespace Valtevel.Web.Rest
         
         public int? AllowedPathLength { get; set; } = null;
         public bool CreateOnPut { get; set; } = true;
+        /// <summary>
+        /// Lets a search value start with "<" or ">" to compare instead of LIKE.
+        /// </summary>
+        public bool AllowCustomOperator { get; set; } = false;
 
         public ApiClass ApiClass { get; set; }
 

@@ -1,8 +1,6 @@
-using Valtevel.Core.Data.Attributes;
 using Valtevel.Core.Data.Dynamic;
 using Valtevel.Core.Data;
 using Valtevel.Core.Model;
-using Valtevel.Api;
 using Valtevel.Gui;
 using System.Windows.Forms;
 using System.Windows;

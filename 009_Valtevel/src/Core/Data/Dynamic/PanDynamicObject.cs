@@ -1,5 +1,4 @@
 using Valtevel.Core.Data.Dynamic;
-using Valtevel.Core.Data.Attributes;
 using System.Windows.Forms;
 using System.Dynamic;
 

@@ -80,7 +80,7 @@ namespace Valtevel.Core.Model.FileSystem {
                 '.'
             );
             name = name.Replace("/", "-").Replace(@"\", "-");
-            name = StringTools.MaxLength(name, 40, "");
+            name = Valtevel.Tools.StringTools.MaxLength(name, 40, "");
             return name;
         }
 

@@ -1,12 +1,10 @@
 using System;
 using System.Windows.Forms;
-using Valtevel.Gui.Dialogs;
 using Valtevel.Tools;
 using Valtevel.Gui.Controls.Tree;
 using System.Collections.Generic;
 using System.Linq;
 using DevComponents.AdvTree;
-using Valtevel.Core.Testing.Controls.Dialogs;
 using System.Reflection;
 
 namespace Valtevel.Core.Testing.Controls

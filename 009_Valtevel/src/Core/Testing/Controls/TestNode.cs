@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
-using Valtevel.Gui.Dialogs;
 using Valtevel.Tools;
 using Valtevel.Gui.Controls.Tree;
 using DevComponents.AdvTree;
-using Valtevel.Core.Testing.Controls.Dialogs;
 
 namespace Valtevel.Core.Testing.Controls
 {

@@ -4,12 +4,9 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Valtevel.Core.Model.DataBase;
-using Valtevel.Core.Model.DataBase.Enums;
 using Valtevel.Core.Model.FileSystem;
 using Valtevel.Extensions;
 using Valtevel.Gui.Forms;
-using Valtevel.Gui.Widgets;
 using Valtevel.Tools;
 using Valtevel.Tools.Excel;
 

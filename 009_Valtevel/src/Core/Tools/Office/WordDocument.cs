@@ -1,6 +1,5 @@
 using Microsoft.Office.Interop.Word;
 using Valtevel.Core.Language;
-using Valtevel.Core.Out;
 
 namespace Valtevel.Core.Tools.Office
 {

@@ -1,5 +1,4 @@
 using Valtevel.Extensions;
-using Valtevel.Gui.Controls.DataGridViews.Cells;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -3,11 +3,9 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Collections;
 
-using Valtevel.IO.Ftp;
 using Valtevel.Gui.Forms;
 using Valtevel.Gui.Forms.Input;
 using System.Drawing.Text;
-using Valtevel.Gui.Forms.Dialog;
 using Valtevel.Gui.Controls;
 using Valtevel.Tools;
 using DevComponents.DotNetBar;

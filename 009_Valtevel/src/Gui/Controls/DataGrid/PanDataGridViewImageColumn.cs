@@ -3,18 +3,15 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.ComponentModel;
 
-using Valtevel.IO.Ftp;
 using Valtevel.Gui.Forms;
 using Valtevel.Gui.Forms.Input;
 using System.Drawing.Text;
-using Valtevel.Gui.Forms.Dialog;
 using Valtevel.Gui.Controls;
 using Valtevel.Tools;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.SuperGrid.Style;
-using Valtevel.IO.Files;
 using Valtevel.Core.Data;
 using Valtevel.Gui.Controls.DataGrid;
 

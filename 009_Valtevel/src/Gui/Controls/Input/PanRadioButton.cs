@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Valtevel.Core.Modules;
 using Valtevel.Core.Data;
 using Valtevel.Gui.Forms;
 using Valtevel.Tools;

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Valtevel.Core.Tools;
+using Valtevel.Tools;
 using DevComponents.DotNetBar;
 
 namespace Valtevel.Gui.Forms.Input

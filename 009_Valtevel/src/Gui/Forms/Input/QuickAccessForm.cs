@@ -1,6 +1,5 @@
 using DevComponents.DotNetBar;
 using Valtevel.Extensions;
-using Valtevel.ManagerForms;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

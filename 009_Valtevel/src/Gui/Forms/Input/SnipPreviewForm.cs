@@ -1,5 +1,4 @@
 using DevComponents.DotNetBar.Controls;
-using Valtevel.Controls;
 using Valtevel.Extensions;
 using Valtevel.Tools;
 using System;

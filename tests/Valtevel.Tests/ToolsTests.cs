@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using Valtevel.Tools;
+using Valtevel.Tools.Excel;
+using Valtevel.Tools.HTML;
+using Valtevel.Tools.Json;
+using Valtevel.Tools.Syntax;
+using Valtevel.Tools.Xml;
+using Xunit;
+
+namespace Valtevel.Tests
+{
+    public class ToolsTests
+    {
+        public class Row
+        {
+            public string Name { get; set; }
+            public decimal Value { get; set; }
+        }
+
+        static string Temp(string ext) => Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ext);
+
+        [Fact]
+        public void Json_ReadsAndWritesBack()
+        {
+            string text = "{ \"a\": [1, 2.5, -3], \"b\" : {\"c\": \"x\\\"y\\u0041\", \"d\": null, \"e\": true} }\n";
+            JsonBase json = JsonBase.ParseFromString(text);
+            Assert.Equal(text, json.Build());
+            Assert.Equal("x\"yA", (string)json["b"]["c"]);
+            Assert.Equal(3, json["a"].Length);
+            Assert.False(json["missing"].Exists);
+            Assert.Throws<ParseException>(() => JsonBase.ParseFromString("{\"a\": [1, 2"));
+            Assert.Throws<ParseException>(() => new JsonObject("{\"a\": 1} x"));
+        }
+
+        [Fact]
+        public void Html_ReadsAndWritesBack()
+        {
+            string text = "<!DOCTYPE html><html><body class=\"x y\" id=main><p>Hi <b>there</b><br/>&amp;</p><!-- c --><div data-x='1'>a</div></body></html>";
+            HTMLDoc doc = new HTMLDoc(text);
+            Assert.Equal(text, doc.ToString());
+            Assert.Equal("there", doc.Query("body p b").Single().ContentText);
+            Assert.Equal("main", doc.Query(".y").Single().Id);
+            Assert.Throws<ParseException>(() => new HTMLTag().Parse(BufferedReader.Create("<a href=\"x>")));
+        }
+
+        [Fact]
+        public void Xml_ReadsAndWritesBack()
+        {
+            string text = "<?xml version=\"1.0\"?>\n<pkg:package><w:p a=\"1 &amp; 2\"><w:t>Hello</w:t><w:t xml:space='preserve'> W</w:t></w:p><w:br/></pkg:package>";
+            XmlDoc doc = new XmlDoc(text);
+            Assert.Equal(text, doc.ToString());
+            Assert.Equal(new[] { "Hello", " W" }, doc.Query("w\\:p w\\:t").Select(t => t.Text));
+            Assert.Equal("1 & 2", doc.Query("w\\:p").Single()["a"]);
+            Assert.Throws<ParseException>(() => new XmlDoc("<a><b></a>"));
+        }
+
+        [Fact]
+        public void Csv_ExportsObjects()
+        {
+            var csv = new CsvFile(';', '"');
+            csv.SetData(new[] { new Row { Name = "A", Value = 1.5m } }, new List<XlsColumnInfo> { new XlsColumnInfo("Name", "N", true), new XlsColumnInfo("Value", "V", "0.00") }, true);
+            Assert.Equal("\"N\";\"V\"\r\n=\"A\";\"" + 1.5m.ToString("0.00") + "\"\r\n", csv.CsvString);
+        }
+
+        [Fact]
+        public void Excel_ExportsObjectsAndReadsThemBack()
+        {
+            string file = Temp(".xls");
+            var excel = new ExcelFile();
+            excel.SetData(new[] { new Row { Name = "A", Value = 1.5m }, new Row { Name = "B", Value = 2 } }, new List<XlsColumnInfo> { new XlsColumnInfo("Name", "N"), new XlsColumnInfo("Value", "V") }, true);
+            excel.SaveAs(file);
+            excel.Close();
+            var back = new ExcelFile(file);
+            Assert.Equal(3, back.ActiveRowCount);
+            Assert.Equal("N", (string)back.ActiveSheet.Range["A1"].Value2);
+            Assert.Equal(2.0, (double)back.ActiveSheet.Range["B3"].Value2);
+        }
+
+        [Fact]
+        public void IniFile_WritesAndReads()
+        {
+            string file = Temp(".ini");
+            var ini = new IniFile();
+            ini["server"]["url"] = "http://x/?a=b";
+            ini.Save(file);
+            var back = new IniFile(file);
+            Assert.Equal("http://x/?a=b", back.GetValue("server", "url"));
+            Assert.Equal(7, back.GetInt("server", "port", 7));
+        }
+
+        [Fact]
+        public void Aes_EncryptsAndDecrypts()
+        {
+            var aes = new AESCrypt(1000);
+            var encrypted = new MemoryStream();
+            aes.Encrypt(new MemoryStream(Encoding.UTF8.GetBytes("secret text")), encrypted, "pw");
+            var decrypted = new MemoryStream();
+            aes.Decrypt(new MemoryStream(encrypted.ToArray()), decrypted, "pw");
+            Assert.Equal("secret text", Encoding.UTF8.GetString(decrypted.ToArray()));
+            Assert.NotEqual("secret text", Encoding.UTF8.GetString(encrypted.ToArray()));
+        }
+
+        /// <summary>
+        /// The parser's SQL is MySQL's; SQLite empties a table with DELETE FROM.
+        /// </summary>
+        class DocDb : Valtevel.Core.Data.SQLiteDb
+        {
+            public DocDb(string file) : base(file) { }
+            public override void ExecuteStatement(string statement) => base.ExecuteStatement(statement.Replace("TRUNCATE TABLE", "DELETE FROM"));
+        }
+
+        [Fact]
+        public void DocParser_ReadsCommentFile()
+        {
+            var db = new DocDb(Temp(".db"));
+            foreach (string sql in new[] {
+                "CREATE TABLE Types (Id INTEGER PRIMARY KEY, Name TEXT)",
+                "INSERT INTO Types VALUES (1, 'Assembly'), (2, 'Class'), (3, 'Method'), (4, 'Property')",
+                "CREATE TABLE Members (Id INTEGER PRIMARY KEY AUTOINCREMENT, Name TEXT, Summary TEXT, Returns TEXT, Example TEXT, Remarks TEXT, TypeId INTEGER, ParentId INTEGER, Invokable INTEGER)",
+                "CREATE TABLE Parameters (Id INTEGER PRIMARY KEY AUTOINCREMENT, Name TEXT, Description TEXT, MethodId INTEGER)",
+                "CREATE TABLE similarities (memberId INTEGER, similarToId INTEGER)" })
+                db.ExecuteStatement(sql);
+            var dm = new Valtevel.Core.Data.DataManager("DOC", db, new Valtevel.Core.Logging.ConsoleLogger());
+            string file = Temp(".xml");
+            File.WriteAllText(file, "<?xml version=\"1.0\"?><doc><assembly><name>Lib</name></assembly><members>"
+                + "<member name=\"T:Lib.Calc\"><summary>Adds numbers.</summary></member>"
+                + "<member name=\"M:Lib.Calc.Add(System.Int32)\"><summary>Adds one.</summary><param name=\"x\">The number.</param><returns>x + 1</returns></member>"
+                + "</members></doc>");
+            new Valtevel.Doc.Parser(dm).ParseXml(file);
+            var members = dm.GetAll<Valtevel.Doc.Model.Member>();
+            Assert.Equal(new[] { "Lib", "Lib.Calc", "Lib.Calc.Add(System.Int32)" }, members.Select(m => m.Name));
+            Assert.Equal("x + 1", members[2].Returns);
+            Assert.Equal("The number.", dm.GetAll<Valtevel.Doc.Model.Parameter>().Single().Description);
+        }
+
+        [Fact]
+        public void Chronos_FiresJobAndRemovesByName()
+        {
+            var fired = new ManualResetEventSlim();
+            bool removedRan = false;
+            Chronos.AddJob(() => fired.Set(), 50, "ToolsTests.fire");
+            Chronos.AddJob(() => removedRan = true, 100, "ToolsTests.remove");
+            Assert.Equal(1, Chronos.RemoveJob("ToolsTests.remove"));
+            Assert.True(fired.Wait(5000));
+            Thread.Sleep(300);
+            Assert.False(removedRan);
+        }
+    }
+}
