@@ -355,14 +355,14 @@ namespace Telveren.TMS.Core.Belatron
                 case "GetBatteryI50CutinTemperature":
                     ret = Belatron.GetPersonalityElementInt16(24);
                     break;
-                case "SetGetBatteryI50CutinTemperature":
-                    SetPersonalityWrapper(24, (ushort)parameters[0]);
+                case "SetBatteryI50CutinTemperature":
+                    SetPersonalityWrapper(24, (short)parameters[0]);
                     break;
                 case "GetBatteryI50CutoutTemperature":
                     ret = Belatron.GetPersonalityElementInt16(25);
                     break;
                 case "SetBatteryI50CutoutTemperature":
-                    SetPersonalityWrapper(25, (ushort)parameters[0]);
+                    SetPersonalityWrapper(25, (short)parameters[0]);
                     break;
                 case "GetDisplayViewSuppressMask":
                     ret = Belatron.GetPersonalityElementUInt16(26);

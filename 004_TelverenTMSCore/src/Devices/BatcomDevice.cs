@@ -221,7 +221,7 @@ namespace Telveren.TMS.Core.Devices
         public virtual double FourthQuarterLoadingTime { get { return SendCommand<double>("GetFourthQuarterLoadingTime"); } set { SendCommand("SetFourthQuarterLoadingTime", value); } }
         public virtual double OverFourthQuarterLoadingTime { get { return SendCommand<double>("GetOverFourthQuarterLoadingTime"); } set { SendCommand("SetOverFourthQuarterLoadingTime", value); } }
 
-        public virtual double FirstQuarterUnloadingTime { get { return SendCommand<double>("GetFirstQuarterLoadingTime"); } set { SendCommand("SetFirstQuarterLoadingTime", value); } }
+        public virtual double FirstQuarterUnloadingTime { get { return SendCommand<double>("GetFirstQuarterUnloadingTime"); } set { SendCommand("SetFirstQuarterUnloadingTime", value); } }
         public virtual double SecondQuarterUnloadingTime { get { return SendCommand<double>("GetSecondQuarterUnloadingTime"); } set { SendCommand("SetSecondQuarterUnloadingTime", value); } }
         public virtual double ThirdQuarterUnloadingTime { get { return SendCommand<double>("GetThirdQuarterUnloadingTime"); } set { SendCommand("SetThirdQuarterUnloadingTime", value); } }
         public virtual double FourthQuarterUnloadingTime { get { return SendCommand<double>("GetFourthQuarterUnloadingTime"); } set { SendCommand("SetFourthQuarterUnloadingTime", value); } }

@@ -91,6 +91,9 @@ namespace Valtevel.Core.Data {
         /// </summary>
         public static WarnLevel Unknown = new WarnLevel(13, -10, 2); // same as ignored
         public static WarnLevel Done = new WarnLevel(14, 0, 12);
+        /// <summary>Names of another version: Normal is Okay, Note is Ignored (greyed).</summary>
+        public static WarnLevel Normal => Okay;
+        public static WarnLevel Note => Ignored;
 
         /// <summary>
         /// Null means Okay, and an id that is not known means Unknown.

@@ -177,6 +177,14 @@ namespace Valtevel.Core.Tools
 			return root;
 		}
 
+		/// <summary>
+		/// Sizes the columns of a filled grid to their content.
+		/// </summary>
+		public static void FormatDataGridView(DataGridView grid)
+		{
+			grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
+		}
+
 		/// <summary> Get a list with all subcontrolls including their controlls. </summary>
 		public static List<Control> GetSubControls(this Control parent)
 		{

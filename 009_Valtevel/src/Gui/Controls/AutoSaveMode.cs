@@ -15,6 +15,14 @@ namespace Valtevel.Gui.Controls
         /// (with nothing left unsaved, there is nothing to ask about).
         /// </summary>
         SaveOnUpdate = AutoSave,
-        Both = AutoSave
+        Both = AutoSave,
+        /// <summary>
+        /// More names of another version: Single saves each change at once, Undo asks before
+        /// unsaved changes are dropped, Never and Manual leave saving to the code.
+        /// </summary>
+        Single = AutoSave,
+        Undo = AskIfDirty,
+        Never = Disabled,
+        Manual = Disabled
     }
 }

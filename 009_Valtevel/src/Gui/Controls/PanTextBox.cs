@@ -453,6 +453,7 @@ namespace Valtevel.Gui.Controls
             DateTime = 2,
             Int = 3,
             Double = 4,
+            String = Text, // name of another version
         }
     }
 }
