@@ -23,14 +23,11 @@ using Telveren.TMS.Desktop.Modules;
 using System.Security.Principal;
 using Valtevel.Tools.Tasker;
 using ErrorForm = Valtevel.Gui.Forms.ErrorForm;
-using Constants = Telveren.TMS.Core.Constants;
 using Config = Telveren.TMS.Core.Config;
 using Telveren.TMS.Desktop.Model;
 using Telveren.TMS.Desktop.Forms;
-using Valtevel.Core.Structures;
 using Valtevel.Gui.Controls;
 using DevComponents.DotNetBar.Controls;
-using Logger = Valtevel.Core.Logging.Logger;
 
 namespace Telveren.TMS.Desktop
 {
@@ -270,7 +267,32 @@ namespace Telveren.TMS.Desktop
                 // before any module or window is created.
                 try { License.Instance.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "license"), true); } catch { Globals.Warn("Die Lizenz konnte nicht gelesen werden. Bitte wenden Sie sich an den Support."); return; }
 
-                Application.ThreadException += (o, e) =>
+                Start(fl);
+                // Runs after StartSingleApplication returns, and also after the second-instance
+                // message. Failures to delete are ignored.
+                try
+                {
+                    if (File.Exists(Globals.TempDir + @"\license.dat"))
+                    {
+                        File.Delete(Globals.TempDir + @"\license.dat");
+                    }
+                }
+                catch { }
+            }
+            catch (Exception e)
+            {
+                ErrorForm.ShowError(e);
+                fl?.Error(e.ToString());
+            }
+        }
+
+
+        /// <summary>
+        /// What Main does behind the licence check: the modules the licence allows, then the main window.
+        /// </summary>
+        internal static void Start(FileLogger fl)
+        {
+                System.Windows.Forms.Application.ThreadException += (o, e) =>
                 {
                     ErrorForm.ShowError(e.Exception);
                     fl?.Error(e.Exception.ToString());
@@ -305,24 +327,7 @@ namespace Telveren.TMS.Desktop
                 {
                     ErrorForm.ShowError(Globals.Translator.Translate("Eine Instanz des Programmes ist schon geöffnet, die Aktuelle Instanz wird geschlossen."));
                 }
-                // Runs after StartSingleApplication returns, and also after the second-instance
-                // message. Failures to delete are ignored.
-                try
-                {
-                    if (File.Exists(Globals.TempDir + @"\license.dat"))
-                    {
-                        File.Delete(Globals.TempDir + @"\license.dat");
-                    }
-                }
-                catch { }
-            }
-            catch (Exception e)
-            {
-                ErrorForm.ShowError(e);
-                fl?.Error(e.ToString());
-            }
         }
-
 
         public static void UpdateUserDatabase()
         {
@@ -590,8 +595,8 @@ namespace Telveren.TMS.Desktop
         {
             get
             {
-                // Queries WMI on every access. The last returned Version wins, and any error
-                // leaves null.
+                // Queries WMI on every access. The last returned Version wins; where WMI fails (Mono
+                // has no WMI) the runtime's OS version stands in.
                 System.Management.ManagementObjectSearcher mos = new System.Management.ManagementObjectSearcher("SELECT Version FROM Win32_OperatingSystem");
 
                 string version = null;
@@ -604,7 +609,7 @@ namespace Telveren.TMS.Desktop
                     }
                 }
                 catch { }
-                return version;
+                return version ?? Environment.OSVersion.Version.ToString();
             }
         }
 

@@ -220,8 +220,9 @@ namespace Installer.Forms
 		public bool IsWindows10Reg()
 		{
 			RegistryKey rk = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion");
-			string productName = (string)rk.GetValue("ProductName");
-			return productName.StartsWith("Windows 10");
+			// Mono's registry has no such key (null): not Windows 10.
+			string productName = (string)rk?.GetValue("ProductName");
+			return productName != null && productName.StartsWith("Windows 10");
 		}
 
 		private void installButton_Click(object sender, EventArgs e)
@@ -289,8 +290,8 @@ namespace Installer.Forms
 					CreateLink(InstallPath + "\\" + License.ExeName, Valtevel.Tools.FileTools.GetDefaultPath(DefaultFolder.Desktop, false), License.ApplicationName, InstallPath);
 				}
 
-				// Remove write protection
-				ScrubAttributes(InstallPath);
+				// Remove write protection (Mono has no ACLs: PlatformNotSupportedException, logged; the files keep their rights)
+				try { ScrubAttributes(InstallPath); } catch (PlatformNotSupportedException ex) { Logger?.LogException(ex); }
 
 				// Register extension
 				if (OpenExtensionWithProgram)

@@ -159,7 +159,7 @@ namespace Valtevel
 
         public static void CheckForUpdates() {
             try {
-                var library = DataManager.GetAll<Library>().FirstOrDefault(l => l.Installer != null && l.NeedsUpdate);
+                var library = Updater.Pending;
                 if (library != null && Ask("Update", "Eine neue Version von " + library.Title + " ist verfügbar. Jetzt aktualisieren?"))
                     library.Update();
             } catch (Exception ex) {

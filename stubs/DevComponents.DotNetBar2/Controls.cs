@@ -228,7 +228,7 @@ namespace DevComponents.DotNetBar
 
     public class ListBoxAdv : ListBox
     {
-        public new bool AutoScroll { get; set; }
+        public bool AutoScroll { get; set; }
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public bool ContainerControlProcessDialogKey { get; set; }
         public bool DragDropSupport { get; set; }

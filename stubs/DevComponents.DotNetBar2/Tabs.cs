@@ -57,7 +57,7 @@ namespace DevComponents.DotNetBar
         public event MouseEventHandler MouseDown;
         public event MouseEventHandler MouseUp;
         internal void RaiseMouse(bool down, MouseEventArgs e) => (down ? MouseDown : MouseUp)?.Invoke(this, e);
-        internal Rectangle HeaderBounds;
+        internal Rectangle HeaderBounds { get; set; }
         public override string ToString() => text;
     }
 
@@ -160,7 +160,7 @@ namespace DevComponents.DotNetBar
                 foreach (var t in tc.Tabs)
                 {
                     if (!t.Visible) { t.HeaderBounds = Rectangle.Empty; continue; }
-                    int w = tc.fixedTabSize.Width > 0 ? tc.fixedTabSize.Width : TextRenderer.MeasureText(g, t.Text ?? "", t.IsSelected && tc.SelectedTabFont != null ? tc.SelectedTabFont : Font).Width + 16 + (t.Image != null ? 20 : 0) + (Closable ? 18 : 0);
+                    int w = tc.FixedTabSize.Width > 0 ? tc.FixedTabSize.Width : TextRenderer.MeasureText(g, t.Text ?? "", t.IsSelected && tc.SelectedTabFont != null ? tc.SelectedTabFont : Font).Width + 16 + (t.Image != null ? 20 : 0) + (Closable ? 18 : 0);
                     t.HeaderBounds = new Rectangle(x, 2, w, Height - 2);
                     x += w + 1;
                 }

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.TabStrip;
 using DevComponents.DotNetBar.Rendering;
 using DevComponents.DotNetBar.Schedule;
 using System.Diagnostics.CodeAnalysis;

@@ -1,7 +1,7 @@
 using Telveren.TMS.Core.Batcom;
 using Telveren.TMS.Core.Devices;
 using Telveren.TMS.Desktop.Model.Batcom;
-using Valtevel.Globals;
+using static Valtevel.Globals;
 using Valtevel.Gui.Forms;
 using Valtevel.Tools.Excel;
 using System;

@@ -15,7 +15,7 @@ using Bluegiga.BLE.Events.System;
 using Bluegiga.BLE.Events.GAP;
 using Bluegiga.BLE.Events.Connection;
 using Bluegiga.BLE.Responses.System;
-using Valtevel.Globals;
+using static Valtevel.Globals;
 using Valtevel.Tools.Tasker;
 using Valtevel.Tools;
 using System.Management;

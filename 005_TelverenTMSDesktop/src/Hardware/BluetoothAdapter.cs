@@ -70,6 +70,9 @@ namespace Telveren.TMS.Desktop.Hardware
             }
             #endregion
             #region Bluetooth Serial
+            // Mono has no WMI (Get throws NotImplementedException): then no dongle is listed.
+            try
+            {
             using (var winPortSearcher = new ManagementObjectSearcher($"SELECT * from win32_serialport"))
             {
                 foreach (ManagementObject winPort in winPortSearcher.Get())
@@ -83,6 +86,8 @@ namespace Telveren.TMS.Desktop.Hardware
                     catch { }
                 }
             }
+            }
+            catch (NotImplementedException) { }
             #endregion
         }
 

@@ -144,7 +144,7 @@ namespace Telveren.TMS.Desktop.Hardware
             Core.Devices.ST760Device stDevice = new Core.Devices.ST760Device(SerialPort);
             try
             {
-                bool result = p.SendCommand(SerialPort, "Ping");
+                bool result = (bool)p.SendCommand(SerialPort, "Ping");
                 if (result)
                 {
                     stDevice.Protocol = p;

@@ -1,6 +1,5 @@
 using Valtevel.Core.Data;
-using Valtevel.Core.Util;
-using Valtevel.Globals;
+using static Valtevel.Globals;
 using Valtevel.Gui.Forms;
 using System;
 using System.Collections.Generic;

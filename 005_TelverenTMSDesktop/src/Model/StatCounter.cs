@@ -1,4 +1,4 @@
-using Telveren.Belatron;
+using static Telveren.Belatron;
 using Telveren.TMS.Desktop.Model.Belatron;
 using System;
 

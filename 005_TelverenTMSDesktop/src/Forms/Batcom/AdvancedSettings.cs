@@ -1,21 +1,17 @@
+using Valtevel.Core.Tools;
 using System;
 using System.Windows.Forms;
 using Telveren.TMS.Desktop.Model.Batcom;
 using Telveren.TMS.Desktop.Controls;
 using System.Drawing;
 using Telveren.TMS.Core.Batcom;
-using Telveren.TMS.Desktop.License;
+using static Telveren.TMS.Desktop.License;
 using Telveren.TMS.Desktop.Model.Batcom.JSON;
 using Telveren.TMS.Core.Devices;
-using Telveren.TMS.Core.Debug;
-using Telveren.TMS.Core.Protocol;
 using Telveren.TMS.Core.Message;
 using Newtonsoft.Json;
-using Telveren.TMS.Desktop.Dialogs;
-using Telveren.TMS.Core.Translations;
 using System.Threading;
 using System.Globalization;
-using Telveren.TMS.Desktop.Helper;
 using Valtevel.Gui.Forms;
 
 namespace Telveren.TMS.Desktop.Forms.Batcom
@@ -558,10 +554,10 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
             // The Loading flag is set while the Battery is reassigned, and drawing is suspended to
             // avoid visible repaints. Reassigning re-reads every value from the device.
             Valtevel.Globals.Loading = true;
-            DrawingControl.SuspendDrawing(this);
+            Valtevel.Extensions.ExtendedControlDrawing.SuspendDrawing(this);
             this.Battery = this.Battery;
             RefreshButtons();
-            DrawingControl.ResumeDrawing(this);
+            Valtevel.Extensions.ExtendedControlDrawing.ResumeDrawing(this);
             Valtevel.Globals.Loading = false;
         }
 

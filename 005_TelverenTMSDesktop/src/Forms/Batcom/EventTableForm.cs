@@ -1,3 +1,4 @@
+using Valtevel.Core.Tools;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -6,7 +7,6 @@ using Valtevel.Gui.Controls;
 using Valtevel.Gui.Forms;
 using Telveren.TMS.Desktop.Handler.Batcom;
 using Telveren.TMS.Desktop.Model.Batcom;
-using Telveren.TMS.Desktop.Model.Core;
 using Telveren.TMS.Desktop.Forms;
 
 namespace Telveren.TMS.Desktop.Forms.Batcom {

@@ -1,3 +1,4 @@
+using Valtevel.Core.Tools;
 using Valtevel.Gui.Forms;
 
 namespace Telveren.TMS.Desktop.Forms.Batcom

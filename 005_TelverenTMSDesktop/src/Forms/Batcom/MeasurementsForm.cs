@@ -1,3 +1,5 @@
+using Valtevel.Core.Tools;
+using ClassTools = Valtevel.Tools.ClassTools;
 using Telveren.TMS.Desktop.Model;
 using Telveren.TMS.Desktop.Model.Batcom;
 using Telveren.TMS.Desktop.Properties;
@@ -5,7 +7,7 @@ using DevComponents.DotNetBar.Charts;
 using DevComponents.DotNetBar.Charts.Style;
 using DevComponents.Instrumentation;
 using Valtevel.Core.Data;
-using Valtevel.Globals;
+using static Valtevel.Globals;
 using Valtevel.Gui.Controls;
 using Valtevel.Gui.Forms;
 using Valtevel.Tools;

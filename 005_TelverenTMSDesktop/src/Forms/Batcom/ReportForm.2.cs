@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Telveren.TMS.Desktop.Controls;
 using Valtevel.Gui.Forms;
 using Valtevel.Tools;
-using Valtevel.Gui.Containers;
 using Valtevel.Core.Data;
 using Telveren.TMS.Core.Batcom;
 using Telveren.TMS.Desktop.Model;
@@ -146,7 +145,7 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
 
             // Device counters replace only the label texts. Shading and the percentage properties
             // below still use the log lists.
-            if (this.useDeviceValues)
+            if (useDeviceValues)
             {
                 this.dischargeCountLabel.Text = Battery.BatcomDevice.TotalDischargeCount.ToString();
                 this.dischargeTimeLabel.Text = Math.Round(Battery.BatcomDevice.TotalDischargeTimeHours, 2).ToString();

@@ -16,7 +16,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar.Charts;
 using Valtevel.Core.Data;
 using Valtevel.Gui.Controls;
-using Telveren.TMS.Localisation;
 
 namespace Telveren.TMS.Desktop.Forms.Batcom
 {

@@ -1,3 +1,4 @@
+using Valtevel.Core.Tools;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,7 +9,6 @@ using Valtevel.Core.Data;
 using Valtevel.Gui.Controls;
 using Valtevel.Gui.Controls.Input;
 using Valtevel.Gui.Forms;
-using Valtevel.Gui.Style;
 using Telveren.TMS.Core.Batcom;
 using Telveren.TMS.Desktop.Model.Batcom;
 using Telveren.TMS.Desktop.Model;

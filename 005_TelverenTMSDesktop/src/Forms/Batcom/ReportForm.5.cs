@@ -1,20 +1,18 @@
+using Valtevel.Core.Tools;
 using Telveren.TMS.Core;
 using Telveren.TMS.Core.Batcom;
 using Telveren.TMS.Desktop.Controls;
 using Telveren.TMS.Desktop.Docs;
-using Telveren.TMS.Desktop.MailServer;
 using Telveren.TMS.Desktop.Model;
 using Telveren.TMS.Desktop.Model.Batcom;
 using DevComponents.DotNetBar.Charts;
 using Valtevel;
 using Valtevel.Core.Data;
 using Valtevel.Core.Language;
-using Valtevel.Globals.Exceptions;
-using Valtevel.Globals.Extensions;
+using Valtevel.Extensions;
 using Valtevel.Gui.Controls;
 using Valtevel.Gui.Controls.Input;
 using Valtevel.Gui.Forms;
-using Valtevel.Gui.Layout;
 using Valtevel.Tools;
 using System;
 using System.Collections.Generic;
@@ -26,6 +24,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using CoreTranslator = Telveren.TMS.Core.Language.CoreTranslator;
+using Config = Telveren.TMS.Core.Config;
 
 namespace Telveren.TMS.Desktop.Forms.Batcom
 {
@@ -63,15 +62,15 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
             form.Data.SetData(Battery.DataManager, LogTools.GetChargingLog(Battery.BatcomDevice.KnownEventLogs.Where(log => (log.IsUnloading || log.IsLoading) && log.IsStartEvent).ToList()),
                 l => new Dictionary<object, PanColumnInfo>
                 {
-                    [l.StartTime] = new PanDateTimeColumnInfo("Startdatum", "dd.MM.yyyy HH:mm:ss"),
-                    [l.StartSOC] = new PanTextBoxColumnInfo("Start-SOC [%]"),
-                    [l.EndTime] = new PanDateTimeColumnInfo("Enddatum", "dd.MM.yyyy HH:mm:ss"),
-                    [l.EndSOC] = new PanTextBoxColumnInfo("End-SOC [%]"),
-                    [l.AmpereHours] = new PanTextBoxColumnInfo("[Ah]"),
-                    [l.WorkingTimeDuration] = new PanTextBoxColumnInfo("Entladezeit"),
-                    [l.IdleTimeDuration] = new PanTextBoxColumnInfo("Ruhezeit"),
-                    [l.TotalTimeDuration] = new PanTextBoxColumnInfo("Betriebszeit"),
-                    [l.State] = new PanTextBoxColumnInfo ("Bemerkung")
+                    { l.StartTime, new PanDateTimeColumnInfo("Startdatum", "dd.MM.yyyy HH:mm:ss") },
+                    { l.StartSOC, new PanTextBoxColumnInfo("Start-SOC [%]") },
+                    { l.EndTime, new PanDateTimeColumnInfo("Enddatum", "dd.MM.yyyy HH:mm:ss") },
+                    { l.EndSOC, new PanTextBoxColumnInfo("End-SOC [%]") },
+                    { l.AmpereHours, new PanTextBoxColumnInfo("[Ah]") },
+                    { l.WorkingTimeDuration, new PanTextBoxColumnInfo("Entladezeit") },
+                    { l.IdleTimeDuration, new PanTextBoxColumnInfo("Ruhezeit") },
+                    { l.TotalTimeDuration, new PanTextBoxColumnInfo("Betriebszeit") },
+                    { l.State, new PanTextBoxColumnInfo ("Bemerkung") }
                 });
             ControlTools.FormatDataGridView(form.Data);
             form.ShowDialog();
@@ -257,10 +256,10 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
             Expression<Func<RuleSet, Dictionary<object, PanColumnInfo>>> mapping = l =>
                 new Dictionary<object, PanColumnInfo>
                 {
-                    [l.Property.GermanName] = new PanTranslationColumnInfo("Eigenschaft", false),
-                    [l.MaxValue] = new PanDoubleColumnInfo("Maximaler Wert", true),
-                    [l.Property.Unit] = new PanTextBoxColumnInfo("Einheit", false),
-                    [l.ColorWarnLevel.ColorWarnLevel] = new PanTextBoxColumnInfo("Warnlevel", false)
+                    { l.Property.GermanName, new PanTranslationColumnInfo("Eigenschaft", false) },
+                    { l.MaxValue, new PanDoubleColumnInfo("Maximaler Wert", true) },
+                    { l.Property.Unit, new PanTextBoxColumnInfo("Einheit", false) },
+                    { l.ColorWarnLevel.ColorWarnLevel, new PanTextBoxColumnInfo("Warnlevel", false) }
                 };
             return mapping;
         }

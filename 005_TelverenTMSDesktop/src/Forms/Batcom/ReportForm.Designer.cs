@@ -44,7 +44,7 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
             residualCapacityLabel = new PanLabel();
             panLabel33 = new PanLabel();
             panLabel18 = new PanLabel();
-            eventHelper3 = new Desktop.Controls.TransparentPanel();
+            eventHelper3 = new Valtevel.Gui.Controls.TransparentPanel();
             thumbPictureBox = new Valtevel.Gui.Controls.PanPictureBox();
             chartControl5 = new DevComponents.DotNetBar.Charts.ChartControl();
             createdByDataPanel = new Valtevel.Gui.Controls.PanDataPanel();
@@ -109,8 +109,8 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
             usageDataPanel = new Valtevel.Gui.Controls.PanDataPanel();
             usageDataTitlePanel = new Desktop.Controls.TitlePanel();
             chartControl1 = new DevComponents.DotNetBar.Charts.ChartControl();
-            eventHelper2 = new Desktop.Controls.TransparentPanel();
-            eventHelper1 = new Desktop.Controls.TransparentPanel();
+            eventHelper2 = new Valtevel.Gui.Controls.TransparentPanel();
+            eventHelper1 = new Valtevel.Gui.Controls.TransparentPanel();
             sumUnLoadingAmpereHours = new PanLabel();
             sumLoadingAmpereHours = new PanLabel();
             unLoadingLabel = new PanLabel();

@@ -1,3 +1,4 @@
+using Valtevel.Core.Tools;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -8,7 +9,6 @@ using Telveren.TMS.Desktop.Model;
 using Valtevel.Gui;
 using Telveren.TMS.Desktop.Model.Batcom;
 using DevComponents.DotNetBar.Charts;
-using Valtevel.Core.Services;
 using DevComponents.DotNetBar.Charts.Style;
 using DevComponents.DotNetBar.Charts.Theme;
 using DevComponents.DotNetBar.Charts.CustomSeries;
@@ -16,12 +16,6 @@ using Valtevel.Core.Data;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Charts.Drawing;
 using System.Drawing.Drawing2D;
-using Telveren.TMS.Desktop.Core.Services;
-using Telveren.TMS.Carrier.Modules.Batcom.Service.Fluke289;
-using Telveren.TMS.Desktop.Core.Services.Fluke289;
-using Fluke289.Packet.Responses;
-using Telveren.TMS.Desktop.Core.Types;
-using Valtevel.Core.Services.Fonts;
 
 namespace Telveren.TMS.Desktop.Forms.Batcom
 {
@@ -269,11 +263,11 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
 
         private Valtevel.Gui.Controls.Input.PanLabel sumLoadingAmpereHours;
 
-        private Controls.TransparentPanel eventHelper1;
+        private Valtevel.Gui.Controls.TransparentPanel eventHelper1;
 
-        private Controls.TransparentPanel eventHelper2;
+        private Valtevel.Gui.Controls.TransparentPanel eventHelper2;
 
-        private Controls.TransparentPanel eventHelper3;
+        private Valtevel.Gui.Controls.TransparentPanel eventHelper3;
 
         private Valtevel.Gui.Controls.PanPictureBox panPictureBox5;
 

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using Valtevel.Db;
 using System.Threading;
 using System.Windows.Forms;
 using Telveren.TMS.Core.Batcom;

@@ -1,4 +1,3 @@
-using Telveren.TMS.Desktop.Core;
 using Telveren.TMS.Desktop.Controls;
 using Telveren.TMS.Desktop.Model.Belatron;
 using DevComponents.DotNetBar;
@@ -21,6 +20,7 @@ using System.Windows.Forms;
 using DevComponents.Instrumentation;
 using Telveren.TMS.Desktop.Properties;
 using Telveren.TMS.Desktop.Model;
+using ControlTools = Valtevel.Core.Tools.ControlTools;
 
 namespace Telveren.TMS.Desktop.Forms.Belatron
 {

@@ -14,39 +14,19 @@ using Valtevel;
 using Valtevel.Gui.Forms;
 using Valtevel.Gui.Controls;
 using Valtevel.Gui.Controls.Input;
-using Valtevel.Gui.Controls.PagedDataGridView;
 using Valtevel.Tools;
 using Newtonsoft.Json;
 using System.Drawing.Printing;
 using Telveren.TMS.Desktop.Model;
-using Telveren.TMS.Desktop.Model.Shared;
 using Telveren.TMS.Desktop.Model.Belatron;
+using ControlTools = Valtevel.Core.Tools.ControlTools;
+using EventTableForm = Telveren.TMS.Desktop.Forms.Batcom.EventTableForm;
 
 namespace Telveren.TMS.Desktop.Forms.Belatron
 {
     public partial class ReportForm : PanForm
     {
-        public void SetChargesErrorBarChart()
-        {
-            chartControlErrors.ChartXy.ChartSeries.Clear();
-            if (Charger.ErrorLog.Count > 0)
-            {
-                // Grouping uses both Id and Description, so the same Id with two descriptions
-                // yields two separate bars.
-                var groups = Charger.ErrorLog.GroupBy(e => new { e.Id, e.Description });
-                foreach (var group in groups)
-                {
-                    // Each error type becomes its own series holding a single point.
-                    CreateValueSeries(chartControlErrors.ChartXy, group.Key.Description, group.Count(), SeriesType.Bar);
-                }
-
-                // groups is a deferred query, so Max groups the error log a second time. Max would
-                // throw on an empty sequence, which the Count check above rules out. The axis gets
-                // 45% headroom: a tallest bar of 10 gives 1.45*10 = 14.5, truncated to 14.
-                var max = groups.Max(g => g.Count());
-                chartControlErrors.ChartXy.AxisY.MaxValue = (int)(1.45 * max);
-            }
-        }
+        // SetChargesErrorBarChart of this version is ReportForm.cs's (one bar per known error id).
 
         #region methods
         /// <summary>
@@ -128,80 +108,6 @@ namespace Telveren.TMS.Desktop.Forms.Belatron
             chartSeries.SeriesPoints.Add(seriesPoint);
         }
 
-        /// <summary>
-        /// fills in values
-        /// </summary>
-        public void FillChartsWithDummyValues()
-        {
-            //Dummy data for error values
-            List<string> names = new List<string> { "Error 01", "Error 02", "Error 03", "Error 04", "Error 05", "Error 06", "Error 07" };
-            List<int> values = new List<int> { 0, 3, 1, 10, 3, 0, 2 };
-
-            chartControlErrors.ChartXy.ChartSeries.Clear();
-            for (int i = 0; i < names.Count(); i++)
-            {
-                CreateValueSeries(chartControlErrors.ChartXy, names[i], values[i], SeriesType.Bar);
-            }
-
-            chartControl3.PieChart.ChartSeries.Clear();
-            CreateValuePieSeries(chartControl3.PieChart, "", "22", 22, "Mit Störung");
-            CreateValuePieSeries(chartControl3.PieChart, "", "78", 78, "Ohne Störung");
-
-            chartControl1_2.PieChart.ChartSeries.Clear();
-            CreateValuePieSeries(chartControl1_2.PieChart, "", "84,9%", 1866, "Ruhezeit");
-            CreateValuePieSeries(chartControl1_2.PieChart, "", "15,1%", 332, "Ladezeit");
-
-            chartControl1.ChartXy.ChartSeries.Clear();
-            CreateValueSeries(chartControl1.ChartXy, "nutzbare Ah", 320);
-            CreateValueSeries(chartControl1.ChartXy, "entladene Ah", 40);
-            CreateValueSeries(chartControl1.ChartXy, "geladene Ah", 80);
-
-            chartControl1_1.ChartXy.ChartSeries.Clear();
-            CreateValueSeries(chartControl1_1.ChartXy, "<1h", 15, SeriesType.Bar);
-            CreateValueSeries(chartControl1_1.ChartXy, "1-2h", 8, SeriesType.Bar);
-            CreateValueSeries(chartControl1_1.ChartXy, "2-4h", 12, SeriesType.Bar);
-            CreateValueSeries(chartControl1_1.ChartXy, "4-8h", 10, SeriesType.Bar);
-            CreateValueSeries(chartControl1_1.ChartXy, "8-16h", 55, SeriesType.Bar);
-            CreateValueSeries(chartControl1_1.ChartXy, "16-32", 0, SeriesType.Bar);
-            CreateValueSeries(chartControl1_1.ChartXy, "<1h", 6, SeriesType.Bar);
-            CreateValueSeries(chartControl1_1.ChartXy, "1-2h", 8, SeriesType.Bar);
-            CreateValueSeries(chartControl1_1.ChartXy, "2-4h", 8, SeriesType.Bar);
-            CreateValueSeries(chartControl1_1.ChartXy, "4-8h", 15, SeriesType.Bar);
-            CreateValueSeries(chartControl1_1.ChartXy, "8-16h", 26, SeriesType.Bar);
-            CreateValueSeries(chartControl1_1.ChartXy, "16-32", 37, SeriesType.Bar);
-
-            chartControl4.ChartXy.ChartSeries.Clear();
-            DateTime start = new DateTime(2018, 1, 20);
-            DateTime end = new DateTime(2018, 1, 30);
-            Random gen = new Random();
-            int prob = 0;
-
-            ChartSeries newSeries = new ChartSeries();
-            newSeries.ChartLineAreaDisplayMode = ChartLineAreaDisplayMode.Area;
-            newSeries.CrosshairHighlightPoints = Tbool.True;
-            newSeries.EmptyValues = null;
-            newSeries.Name = "Ladezustand";
-
-            // The first point always gets 0, because prob only receives a random value (1..99) in
-            // the step after each point. The loop yields 11 points, 20 to 30 January inclusive.
-            for (DateTime date = start; date.Date <= end.Date; date = date.AddDays(1), prob = gen.Next(1, 100))
-            {
-                newSeries.SeriesPoints.Add(new SeriesPoint(date.ToShortDateString(), prob));
-            }
-            newSeries.SeriesType = SeriesType.Area;
-            chartControl4.ChartXy.ChartSeries.Add(newSeries);
-            // The chart width follows the form width only at fill time, not on later resizes.
-            chartControl4.Width = this.Width;
-            chartControl4.ChartXy.AxisX.UseAutoMinGridInterval = false;
-            chartControl4.ChartXy.AxisX.MinGridInterval = 0;
-            chartControl4.ChartXy.AxisX.MinorGridLines.Visible = false;
-            chartControl4.ChartXy.AxisX.MinorTickmarks.Visible = false;
-
-            chartControl4.ChartXy.AxisY.UseAutoMinGridInterval = false;
-            chartControl4.ChartXy.AxisY.MinGridInterval = 5;
-            chartControl4.ChartXy.AxisY.MinorGridLines.Visible = false;
-            chartControl4.ChartXy.AxisY.MinorTickmarks.Visible = false;
-        }
         #endregion
 
         #region listeners
@@ -375,17 +281,17 @@ namespace Telveren.TMS.Desktop.Forms.Belatron
 
         private void eventHelper2_Click(object sender, EventArgs e)
         {
-            chartControl1_1.ChartXy.Legend.Visible = !chartControl1_1.ChartXy.Legend.Visible;
+            Chart3.Legend.Visible = !Chart3.Legend.Visible;
         }
 
         private void eventHelper3_Click(object sender, EventArgs e)
         {
-            chartControl3.PieChart.Legend.Visible = !chartControl3.PieChart.Legend.Visible;
+            Chart5.Legend.Visible = !Chart5.Legend.Visible;
         }
 
         private void chartControl4_Click(object sender, EventArgs e)
         {
-            chartControl4.ChartXy.Legend.Visible = !chartControl4.ChartXy.Legend.Visible;
+            Chart4.Legend.Visible = !Chart4.Legend.Visible;
         }
 
         private void logoPictureBox_Click(object sender, EventArgs e)

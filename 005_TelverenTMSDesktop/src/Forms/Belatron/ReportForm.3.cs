@@ -1,6 +1,4 @@
-using Valtevel.Core.Data.Sql;
 using Valtevel.Core.Language;
-using Valtevel.Gui.Extensions;
 using Valtevel.Tools;
 using System;
 using System.Collections.Generic;
@@ -14,18 +12,12 @@ using System.IO;
 using System.Diagnostics;
 using Valtevel;
 using Valtevel.Core;
-using Telveren.TMS.Core.Data;
 using Telveren.TMS.Core;
 using System.Drawing;
 using DevComponents.DotNetBar.Charts.ExtendedOptions;
 using Valtevel.Gui.Forms;
 using Valtevel.Gui.Controls;
-using Telveren.TMS.Models.Belatron;
-using Telveren.TMS.Models;
-using Telveren.TMS.Models.NESA;
-using Telveren.TMS.Desktop.GuiElements.Helper;
 using Telveren.TMS.Desktop.Controls;
-using Valtevel.Gui.Elements;
 
 namespace Telveren.TMS.Desktop.Forms.Belatron
 {

@@ -12,20 +12,17 @@ using Valtevel.Gui.Forms;
 using Valtevel.Gui.Controls;
 using Valtevel.Gui.Controls.Input;
 using Valtevel.Tools;
-using Valtevel.Core.Data.Expressions;
-using Telveren.TMS.Desktop.Ticketmessaging;
 using Telveren.TMS.Desktop.Model.Belatron;
 using Telveren.TMS.Core.Belatron;
 using System.IO;
-using BelatronAPI;
 using System.Drawing.Printing;
-using Valtevel.Controls;
 using Rectangle = System.Drawing.Rectangle;
 using Newtonsoft.Json;
 using static Telveren.TMS.Desktop.Model.Belatron.ChargerErrorLog;
 using static Telveren.TMS.Desktop.Model.Belatron.ChargerInfoLog;
 using System.Runtime.CompilerServices;
 using Telveren.TMS.Desktop.Controls;
+using ControlTools = Valtevel.Core.Tools.ControlTools;
 
 namespace Telveren.TMS.Desktop.Forms.Belatron {
   public partial class ReportForm : PanForm {

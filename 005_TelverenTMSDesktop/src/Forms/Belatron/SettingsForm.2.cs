@@ -3,10 +3,9 @@ using Telveren.TMS.Desktop.Controls;
 using Telveren.TMS.Desktop.Model.Belatron;
 using Telveren.TMS.Desktop.Model.Belatron.JSON;
 using Telveren.TMS.Desktop.Properties;
-using Telveren.TMS.Desktop.Tools;
 using DevComponents.DotNetBar;
 using Newtonsoft.Json;
-using Valtevel.Globals;
+using static Valtevel.Globals;
 using Valtevel.Gui.Controls.Input;
 using Valtevel.Gui.Forms;
 using Valtevel.Tools.Tasker;
@@ -192,7 +191,7 @@ namespace Telveren.TMS.Desktop.Forms.Belatron
 
         private void printButton_Click(object sender, EventArgs e)
         {
-            Tools.Papyrus Papyrus = new Tools.Papyrus(this.shadowPanel1);
+            Papyrus Papyrus = new Papyrus(this.shadowPanel1);
             Papyrus.PrintPreview();
         }
 
@@ -200,10 +199,10 @@ namespace Telveren.TMS.Desktop.Forms.Belatron
         {
             // The loading flag covers only the construction of the advanced form. It is cleared
             // before the dialog shows.
-            Toolbox.Loading = true;
+            Valtevel.Globals.Loading = true;
             var af = new AdvancedSettingsForm(Charger);
             af.StartPosition = FormStartPosition.CenterParent;
-            Toolbox.Loading = false;
+            Valtevel.Globals.Loading = false;
             af.ShowDialog();
             // A form shown with ShowDialog is not disposed on close, so it is disposed here.
             af.Dispose();
@@ -229,16 +228,16 @@ namespace Telveren.TMS.Desktop.Forms.Belatron
             Model.Belatron.JSON.Settings settings = new Model.Belatron.JSON.Settings();
 
             if (
-                settings.ReadFromFile("settings." + Properties.Constants.BelatronExportExtension, true, false)
+                settings.ReadFromFile("settings." + Constants.BelatronExportExtension, true, false)
                )
             {
                 // The file is written to the charger first, then the form is reloaded from the
                 // charger.
-                Toolbox.Loading = true;
+                Valtevel.Globals.Loading = true;
                 settings.WriteToCharger(Charger);
                 RefreshForm();
-                Toolbox.Loading = false;
-                Valtevel.Gui.Forms.MessageForm.Show(Toolbox.Translator.Translate("Importiert!"));
+                Valtevel.Globals.Loading = false;
+                Valtevel.Gui.Forms.MessageForm.Show(Valtevel.Globals.Translator.Translate("Importiert!"));
             }
 
         }
@@ -252,18 +251,18 @@ namespace Telveren.TMS.Desktop.Forms.Belatron
             // If saving fails, no file is written.
             if (Save(true))
             {
-                Toolbox.Loading = true;
+                Valtevel.Globals.Loading = true;
                 settings.ReadFromCharger(Charger);
-                Toolbox.Loading = false;
+                Valtevel.Globals.Loading = false;
 
                 // The file name combines the translated prefix, the device name and today's date,
                 // so an export on the same day reuses the name.
-                string filename = Toolbox.Translator.Translate("Einstellung") + "_" + this.Charger.BelatronDevice.DeviceName + "_" + DateTime.Now.ToString("yyyy-MM-dd") + "." + Constants.BelatronExportExtension;
+                string filename = Valtevel.Globals.Translator.Translate("Einstellung") + "_" + this.Charger.BelatronDevice.DeviceName + "_" + DateTime.Now.ToString("yyyy-MM-dd") + "." + Constants.BelatronExportExtension;
                 if (
                   settings.WriteToFile(filename, true, false)
                        )
                 {
-                    Valtevel.Gui.Forms.MessageForm.Show(Toolbox.Translator.Translate("Exportiert!"));
+                    Valtevel.Gui.Forms.MessageForm.Show(Valtevel.Globals.Translator.Translate("Exportiert!"));
                 }
             }
         }
@@ -431,14 +430,14 @@ namespace Telveren.TMS.Desktop.Forms.Belatron
             }
             else
             {
-                Valtevel.Gui.Forms.ErrorForm.ShowError(Toolbox.Translator.Translate("Bitte überprüfen Sie ihre Eingaben!"));
+                Valtevel.Gui.Forms.ErrorForm.ShowError(Valtevel.Globals.Translator.Translate("Bitte überprüfen Sie ihre Eingaben!"));
                 saveSucessfull = false;
             }
 
             // Export passes noDialog, so only its own message appears.
             if (saveSucessfull && !noDialog)
             {
-                Valtevel.Gui.Forms.MessageForm.Show(Toolbox.Translator.Translate("Gespeichert!"));
+                Valtevel.Gui.Forms.MessageForm.Show(Valtevel.Globals.Translator.Translate("Gespeichert!"));
             }
 
             return saveSucessfull;

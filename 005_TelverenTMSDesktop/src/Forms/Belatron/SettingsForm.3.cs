@@ -8,37 +8,12 @@ using Telveren.TMS.Core;
 using Telveren.TMS.Core.Belatron;
 using Valtevel.Gui;
 using Valtevel.Gui.Forms;
-using Valtevel.Gui.Services;
-using Valtevel.Gui.Visual;
 
 namespace Telveren.TMS.Desktop.Forms.Belatron
 {
     public partial class SettingsForm : PanForm
     {
-        /// <summary>
-        /// Each session getter reads through the current settings set on every call, so when that
-        /// set is switched, these properties and the checks below follow it with no refresh here.
-        /// </summary>
-        public ChargingSession ChargingSessionDefault
-        {
-            get { return this.Control.CurrentSettingsSet.ChargingSessionDefault; }
-        }
-
-        public ChargingSession ChargingSessionHWCoded1
-        {
-            get { return this.Control.CurrentSettingsSet.ChargingSessionHWCoded1; }
-        }
-
-        public ChargingSession ChargingSessionHWCoded2
-        {
-            get { return this.Control.CurrentSettingsSet.ChargingSessionHWCoded2; }
-        }
-
-        public ChargingSession ChargingSessionHWCoded3
-        {
-            get { return this.Control.CurrentSettingsSet.ChargingSessionHWCoded3; }
-        }
-
+        // The session properties of this version are SettingsForm.cs's (read from the charger once).
         /// <summary>
         /// A characteristic counts as a session's choice when its Index equals that session's
         /// ChargingCharacteristicId. Object identity plays no part.

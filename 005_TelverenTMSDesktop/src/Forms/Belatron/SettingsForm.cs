@@ -10,19 +10,13 @@ using Valtevel.Core.Tools;
 using Valtevel.Gui.Forms;
 using Telveren.TMS.Desktop;
 using Telveren.TMS.Desktop.Model.Belatron;
-using Telveren.TMS.Desktop.Model.Belatron.Rs232;
 using DevComponents.Editors;
-using Valtevel.Gui.Controls.Tab;
 using System.ComponentModel;
 using Valtevel.Gui.Controls.Input;
 using Valtevel.Gui.Controls;
 using Valtevel;
-using Valtevel.Core.Reflect;
 using Telveren.TMS.Desktop.Controls;
-using Telveren.TMS.Desktop.Tools;
-using Valtevel.Gui.Inspector;
-using Valtevel.Gui.Shapes;
-using Valtevel.Gui.Windows;
+using Valtevel.Extensions;
 
 namespace Telveren.TMS.Desktop.Forms.Belatron
 {
@@ -346,7 +340,7 @@ namespace Telveren.TMS.Desktop.Forms.Belatron
 			// Input passes only while the text fits in 16 UTF-8 bytes. An empty text passes.
 			chargerTextbox.OnCheckInput += ((asp, control) => { asp.OK = 16 - System.Text.Encoding.UTF8.GetBytes(chargerTextbox.Text).Length >= 0; });
 
-			this.AutoTranslate();
+			ControlTools.AutoTranslate(this);
 		}
 
 		public void RefreshForm()

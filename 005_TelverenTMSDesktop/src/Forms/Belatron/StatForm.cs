@@ -1,3 +1,4 @@
+using Telveren.TMS.Desktop.Model;
 using Telveren.TMS.Desktop.Model.Belatron;
 using Valtevel.Gui.Forms;
 using System.ComponentModel;

@@ -1,6 +1,6 @@
 using Telveren.TMS.Desktop.Controls;
 using Telveren.TMS.Desktop.Model.Batcom;
-using Valtevel.Globals;
+using static Valtevel.Globals;
 using Valtevel.Gui.Controls;
 using System;
 using System.Collections.Generic;
@@ -8,7 +8,6 @@ using System.Data;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Forms;
-using static Telveren.TMS.Core.Batcom.TimeTools;
 
 namespace Telveren.TMS.Desktop.Handler.Batcom
 {

@@ -1,7 +1,7 @@
 using Telveren.TMS.Core.Batcom;
 using Telveren.TMS.Desktop.Controls;
 using Telveren.TMS.Desktop.Model.Batcom;
-using Valtevel.Globals;
+using static Valtevel.Globals;
 using Valtevel.Gui.Controls;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,7 @@ using System.Linq;
 using Telveren.TMS.Core.Batcom;
 using Telveren.TMS.Desktop.Controls;
 using Telveren.TMS.Desktop.Model.Batcom;
-using Valtevel.Globals;
+using static Valtevel.Globals;
 using Valtevel.Gui.Controls;
 
 namespace Telveren.TMS.Desktop.Handler.Batcom {

@@ -2,14 +2,13 @@ using Telveren.TMS.Core;
 using Telveren.TMS.Core.Batcom;
 using Telveren.TMS.Desktop.Controls;
 using Telveren.TMS.Desktop.Model.Batcom;
-using Telveren.TMS.Desktop.Resources;
 using Valtevel.Gui.Controls;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Linq.Expressions;
-using Valtevel.Globals;
+using static Valtevel.Globals;
 using System.Windows.Forms;
 
 namespace Telveren.TMS.Desktop.Handler.Batcom
@@ -69,8 +68,8 @@ namespace Telveren.TMS.Desktop.Handler.Batcom
         {
             return l => new Dictionary<object, PanColumnInfo>
                 {
-                    { l.StartTime, new PanDateTimeColumnInfo("Startdatum") {Decimals = "dd.MM.yyyy HH:mm:ss" } },
-                    { l.EndTime,  new PanDateTimeColumnInfo("Enddatum") {Decimals = "dd.MM.yyyy HH:mm:ss" } },
+                    { l.StartTime, new PanDateTimeColumnInfo("Startdatum", "dd.MM.yyyy HH:mm:ss") },
+                    { l.EndTime,  new PanDateTimeColumnInfo("Enddatum", "dd.MM.yyyy HH:mm:ss") },
                     { l.TotalTimeDuration, new PanTextBoxColumnInfo("Betriebszeit") },
                     {l.State, new PanTextBoxColumnInfo("Bemerkung")}
                 };

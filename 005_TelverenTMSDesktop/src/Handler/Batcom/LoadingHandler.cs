@@ -1,8 +1,7 @@
 using Telveren.TMS.Core.Batcom;
 using Telveren.TMS.Desktop.Model.Batcom;
 using Valtevel.Core.Data;
-using Valtevel.Core.Data.Interface;
-using Valtevel.Globals;
+using static Valtevel.Globals;
 using Valtevel.Gui.Controls;
 using System;
 using System.Collections.Generic;
@@ -11,7 +10,6 @@ using System.Drawing;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Forms;
-using static Telveren.TMS.Desktop.Controls.SliderControl;
 
 
 namespace Telveren.TMS.Desktop.Handler.Batcom

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Telveren.TMS.Desktop.Controls;
 using Telveren.TMS.Desktop.Model.Batcom;
-using Valtevel.Globals;
+using static Valtevel.Globals;
 using Valtevel.Gui.Controls;
 using Telveren.TMS.Core.Batcom;
 

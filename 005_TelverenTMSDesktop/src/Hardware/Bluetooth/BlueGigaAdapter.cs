@@ -88,7 +88,7 @@ namespace Telveren.TMS.Desktop.Hardware.Bluetooth
                 {
                     // The bytes are reversed before formatting, so 01,02,03,04,05,06 becomes
                     // "06-05-04-03-02-01".
-                    string mac_addr = BitConverter.ToString(e.sender.Reverse().ToArray());
+                    string mac_addr = BitConverter.ToString(Enumerable.Reverse(e.sender).ToArray());
                     var device = DeviceMap.ContainsKey(mac_addr) ? (BatcomDevice)DeviceMap[mac_addr] : new BatcomDevice(new BluetoothSocket(BluetoothPort));
                     device.Identifier = mac_addr;
                     device.Address = e.sender;

@@ -137,6 +137,8 @@ namespace Telveren.TMS.Desktop.Hardware.FDTI
                 {
                     // Errors are logged and polling continues.
                     Debug.WriteLine(ex.Message);
+                    // WMI throws where it is not implemented (Mono): wait as after a poll, not spin.
+                    await Task.Delay(5000);
                 }
             }
         }

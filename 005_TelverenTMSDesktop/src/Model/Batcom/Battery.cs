@@ -7,10 +7,12 @@ using Telveren.TMS.Desktop.Properties;
 using Valtevel.Core.Data;
 using static Valtevel.Globals;
 using Valtevel.Gui.Forms;
+using Valtevel.Tools;
 using Valtevel.Tools.Tasker;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using EventLog = Telveren.TMS.Core.Batcom.EventLog;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -600,7 +602,7 @@ namespace Telveren.TMS.Desktop.Model.Batcom
             }
             else
             {
-                Chronos.AddJob(CollectMeasurement, MeasurementInterval, "CollectMeasurement");
+                Chronos.AddJob(() => CollectMeasurement(null), MeasurementInterval, "CollectMeasurement");
             }
         }
 
@@ -614,7 +616,7 @@ namespace Telveren.TMS.Desktop.Model.Batcom
                 _ShouldCollectingMeasurement = true;
                 _StateChanged?.Invoke(this, EventArgs.Empty);
                 // The first sample is taken without waiting.
-                Chronos.AddJob(CollectMeasurement, 0, "CollectMeasurement");
+                Chronos.AddJob(() => CollectMeasurement(null), 0, "CollectMeasurement");
             }
         }
 

@@ -1,6 +1,6 @@
 using Telveren.TMS.Core.Batcom;
 using Valtevel.Core.Data;
-using Valtevel.Globals;
+using static Valtevel.Globals;
 using Valtevel.Tools;
 using System;
 

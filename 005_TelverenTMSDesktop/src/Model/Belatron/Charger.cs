@@ -1,15 +1,12 @@
-using Telveren.Belatron;
+using static Telveren.Belatron;
 using Telveren.TMS.Core.Belatron;
 using Telveren.TMS.Core.Devices;
-using Telveren.TMS.Core.Modules.Databank.Exceptions;
 using Telveren.TMS.Desktop.Model.Belatron.JSON;
 using Telveren.TMS.Desktop.Properties;
-using Telveren.TMS.Exceptions;
 using Newtonsoft.Json;
 using Valtevel.Core.Data;
-using Valtevel.Globals;
+using static Valtevel.Globals;
 using Valtevel.Tools;
-using Valtevel.Tools.Chronos;
 using Valtevel.Tools.Tasker;
 using System;
 using System.Collections.Generic;
@@ -18,9 +15,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net.NetworkInformation;
-using System.Runtime.InteropServices.WindowsRuntime;
 using System.Threading.Tasks;
-using Windows.Networking.Connectivity;
 using Telveren.TMS.Desktop.Model.Batcom.JSON;
 
 namespace Telveren.TMS.Desktop.Model.Belatron
@@ -74,7 +69,7 @@ namespace Telveren.TMS.Desktop.Model.Belatron
         }
 
         #region Primary
-        [DbColumn(IsPrimaryKey = true, IsGeneratedKey = true, ReadOnly = false)]
+        [DbColumn(IsPrimaryKey = true, IsGeneratedKey = true, ReadOnly = false, CastValue = true)]
         public Int32 Id { get; set; }
         #endregion
 
@@ -147,6 +142,8 @@ namespace Telveren.TMS.Desktop.Model.Belatron
                     BelatronDevice.UploadEvent += BelatronDevice_UploadEvent;
                     _eventLogEntries = BelatronDevice.EventLogEntries;
                     BelatronDevice.UploadEvent -= BelatronDevice_UploadEvent;
+                    ChargerErrorLog.Add(_eventLogEntries);
+                    ChargerInfoLog.Add(_eventLogEntries);
                 }
                 return _eventLogEntries;
             }
@@ -397,7 +394,7 @@ namespace Telveren.TMS.Desktop.Model.Belatron
             }
             else
             {
-                Chronos.AddJob(CollectMeasurement, this.MeasurementInterval, "CollectMeasurement");
+                Chronos.AddJob(() => CollectMeasurement(null), this.MeasurementInterval, "CollectMeasurement");
             }
         }
 
@@ -411,7 +408,7 @@ namespace Telveren.TMS.Desktop.Model.Belatron
                 _IsCollectingMeasurement = true;
                 _ShouldCollectingMeasurement = true;
                 _StateChanged?.Invoke(this, EventArgs.Empty);
-                Chronos.AddJob(CollectMeasurement, 0, "CollectMeasurement");
+                Chronos.AddJob(() => CollectMeasurement(null), 0, "CollectMeasurement");
             }
         }
 

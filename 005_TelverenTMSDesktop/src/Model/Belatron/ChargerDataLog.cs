@@ -1,5 +1,5 @@
 using Valtevel.Core.Data;
-using Valtevel.Globals;
+using Valtevel;
 using Valtevel.Tools;
 using System;
 using System.Collections.Generic;

@@ -11,7 +11,7 @@ namespace Telveren.TMS.Desktop.Model.Belatron
     internal class ChargerEvent : PersistentObject
     {
         #region Primary
-        [DbColumn(IsPrimaryKey = true, IsGeneratedKey = true, ReadOnly = false)]
+        [DbColumn(IsPrimaryKey = true, IsGeneratedKey = true, ReadOnly = false, CastValue = true)]
         public Int32 Id { get; set; }
         #endregion
 

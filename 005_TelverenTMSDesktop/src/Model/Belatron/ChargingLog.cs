@@ -1,8 +1,8 @@
-using Telveren.Belatron;
+using static Telveren.Belatron;
 using Telveren.TMS.Core.Belatron;
 using Telveren.TMS.Core.Devices;
 using Valtevel.Core.Data;
-using Valtevel.Globals;
+using Valtevel;
 using Valtevel.Tools;
 using System;
 

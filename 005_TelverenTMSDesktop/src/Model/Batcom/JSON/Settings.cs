@@ -1,14 +1,9 @@
 using Telveren.TMS.Core.Devices;
-using Telveren.TMS.Exceptions;
 using Newtonsoft.Json;
-using Valtevel.Globals;
+using Valtevel;
 using System;
 using System.Net.NetworkInformation;
-using Telveren.TMS.Core.Batcom.Users;
 using Telveren.TMS.Core.Batcom;
-using Telveren.TMS.Core.Batcom.Modules;
-using Telveren.TMS.Core.Batcom.Sessions;
-using Telveren.TMS.Core.Batcom.WaitingQueues;
 using Telveren.TMS.Core.Belatron;
 
 namespace Telveren.TMS.Desktop.Model.Batcom.JSON

@@ -1,0 +1,281 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using BelatronCharger;
+using Telveren;
+using Telveren.TMS.Core.Belatron;
+using Telveren.TMS.Desktop.Forms.Belatron;
+using Telveren.TMS.Desktop.Model.Belatron;
+using Telveren.TMS.Desktop.Model.Belatron.JSON;
+using Telveren.TMS.Desktop.Modules;
+using EventLogEntry = Telveren.EventLogEntry;
+using Xunit;
+using TmsProgram = Telveren.TMS.Desktop.Program;
+
+namespace TMS.Tests
+{
+    /// <summary>
+    /// Belatron chargers behind the licence check: the module of the main window reaches the charger stand-in
+    /// (on one end of a pty pair) through Charger, BelatronDevice, BelatronUSBProtocol and the Belatron client.
+    /// </summary>
+    public class BelatronTests
+    {
+        /// <summary>Starts the program behind the licence, opens the charger stand-in's port in the module and runs test.</summary>
+        static void WithCharger(Action<ChargerDevice> preload, Action<BelatronModule, Charger, ChargerDevice> test)
+        {
+            using (var pty = new Pty())
+            using (var device = new ChargerDevice(pty.B))
+            {
+                device.SetFloat(ChargerDevice.MeasuredValues, 24, 53.25f); // Ausgangsspannung
+                device.SetUInt16(ChargerDevice.StatisticValues, 8, 120); // CountStartedCharges
+                device.SetUInt16(ChargerDevice.StatisticValues, 10, 100); // CountFinishedCharges
+                device.EventLog.Add(new EventLogEntry { Id = "0301", Class = EventLogEntry.Classification.Error, State = true, Timestamp = 1700000000, Description = "Übertemperatur" });
+                device.EndOfChargeStats.Add(new EndOfChargeEntry { StartTimestamp = 1700000000, EndTimestamp = 1700007200, ChargeTimeSeconds = 7200, SOC = 95, ChargedAmpereHour = 80 });
+                preload(device);
+                device.Start();
+                StartTests.StartBehindLicence(new string[0], form =>
+                {
+                    var module = BelatronModule.Instance;
+                    var charger = module.Open(pty.A);
+                    try
+                    {
+                        module.ConnectAndRead(charger);
+                        test(module, charger, device);
+                    }
+                    finally
+                    {
+                        charger.Disconnect();
+                    }
+                });
+            }
+        }
+
+        [Fact]
+        public void ConnectAndRead_SyncsReadsTheChargersValuesAndLogsAndStoresThem()
+        {
+            WithCharger(d => { }, (module, charger, device) =>
+            {
+                Assert.True(charger.IsConnected);
+                Assert.Equal(53.25, charger.BelatronDevice.OutputVoltage, 2);
+                Assert.Equal(20, charger.BelatronDevice.StartedLoadingsCount - charger.BelatronDevice.FinishedLoadingsCount);
+                Assert.Equal("Übertemperatur", charger.ErrorLog.Single().Description);
+                Assert.Equal("Übertemperatur", ChargerErrorLog.List["0301"]);
+                Assert.Equal(TimeSpan.FromHours(2), charger.EndOfChargeEntries.Single().LoadingTime);
+                Assert.Contains(TmsProgram.DataManager.GetAll<Charger>(), c => c.Identifier == charger.Identifier);
+                Assert.Contains(charger, module.Chargers);
+            });
+        }
+
+        [Fact]
+        public void APersonalityValueWrittenIsReadBackFromTheCharger_OutOfItsLimitsItIsClamped()
+        {
+            WithCharger(d => { }, (module, charger, device) =>
+            {
+                charger.BelatronDevice.DisplayBrightness = 55;
+                Assert.True(charger.BelatronDevice.SavePersonalities());
+                Assert.Equal(55, charger.BelatronDevice.DisplayBrightness);
+                Assert.Equal(55, BitConverter.ToInt16(device.Personality[1], 0));
+                charger.BelatronDevice.DisplayBrightness = 120; // limits 0..100
+                Assert.Equal(100, charger.BelatronDevice.DisplayBrightness);
+            });
+        }
+
+        [Fact]
+        public void ExportThenImport_GivesTheChargersArchive_AlsoAsTheProgramsArgument()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + "." + Telveren.TMS.Desktop.Constants.BelatronExportExtension);
+            try
+            {
+                WithCharger(d => { }, (module, charger, device) =>
+                {
+                    charger.BelatronDevice.DeviceName = "Halle 3";
+                    Assert.True(module.Export(charger, path, false));
+                    var imported = module.Import(path, false);
+                    Assert.IsType<BelatronJDevice>(imported.BelatronDevice);
+                    Assert.Equal("Halle 3", imported.Identifier);
+                    Assert.Equal(53.25, imported.BelatronDevice.OutputVoltage, 2);
+                    Assert.Equal("0301", imported.EventLogEntries.Single().Id);
+                    Assert.Equal(95, imported.EndOfChargeEntries.Single().SOC);
+                });
+                StartTests.StartBehindLicence(new[] { path }, form =>
+                    Assert.Contains(BelatronModule.Instance.Chargers, c => c.BelatronDevice is BelatronJDevice && c.Identifier == "Halle 3"));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        /// <summary>A firmware container (16-byte head, body) followed by a metadata block naming the hardware it is for.</summary>
+        static byte[] Firmware(short hardwareId, out byte[] container)
+        {
+            container = new byte[16 + 300];
+            for (int i = 16; i < container.Length; i++)
+                container[i] = (byte)i;
+            BufferUtilities.UInt32ToBuffer(ref container, 8, 300);
+            BufferUtilities.UInt32ToBuffer(ref container, 12, Crc32.Compute(container, 16, 300, 0xFFFFFFFF));
+            return container.Concat(Metadata.GetMetadata(new List<TLV> { new TLV(1, 2, BitConverter.GetBytes(hardwareId)) })).ToArray();
+        }
+
+        [Fact]
+        public void FirmwareUpload_AnImageForThisHardwareIsUploadedAndChecked_OneForOtherHardwareIsRefused()
+        {
+            string file = Path.GetTempFileName();
+            try
+            {
+                WithCharger(d => { }, (module, charger, device) =>
+                {
+                    short id = ((BelatronUSBProtocol)charger.BelatronDevice.Protocol).Belatron.GetHardwareConfiguration().Id;
+                    File.WriteAllBytes(file, Firmware((short)(id + 1), out byte[] container));
+                    Assert.False(module.Update(charger, file));
+                    Assert.False(device.Uploaded.ContainsKey(ChargerDevice.FirmwareImage));
+
+                    File.WriteAllBytes(file, Firmware(id, out container));
+                    Assert.True(module.Update(charger, file));
+                    Assert.Equal(container, device.Uploaded[ChargerDevice.FirmwareImage]);
+                });
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void ReportAndStatistics_ShowTheChargersCountsAndLogs_ExcelReportHoldsThem()
+        {
+            string xls = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
+            try
+            {
+                WithCharger(d => { }, (module, charger, device) =>
+                {
+                    using (var report = new ReportForm(charger))
+                    {
+                        report.Show();
+                        Assert.Equal(2, report.Chart0.ChartSeries.Count); // usable and average charged Ah
+                        var errorBars = report.Chart6.ChartSeries.Single().SeriesPoints;
+                        Assert.Contains(errorBars, p => "Übertemperatur".Equals(p.ValueX));
+                    }
+                    using (var stats = new StatForm(charger))
+                        Assert.Equal(120, stats.StatCounter.LoadingCount);
+
+                    var excel = new ChargerReportXls(xls, charger);
+                    excel.Generate();
+                    excel.Save();
+                    var read = new Valtevel.Tools.Excel.ExcelFile(xls);
+                    read.ActiveSheet = (Microsoft.Office.Interop.Excel.Worksheet)read.Sheets[2];
+                    Assert.Equal("0301", Convert.ToString(read.ActiveSheet.Range["B2"].Value2));
+                });
+            }
+            finally
+            {
+                File.Delete(xls);
+            }
+        }
+
+        [Fact]
+        public void EveryScreenOpensFromTheModuleWithTheSelectedCharger()
+        {
+            WithCharger(d => { }, (module, charger, device) =>
+            {
+                module.SelectModule();
+                module.RefreshModule();
+                module.ChargerGridView.SelectObject(charger);
+                Assert.Same(charger, module.SelectedCharger);
+                foreach (var name in new[] { "report", "statistics", "measurements", "settings" })
+                    module.ActionBar.Items.OfType<DevComponents.DotNetBar.ButtonItem>().Single(b => b.Name == name).RaiseClick();
+                var forms = Application.OpenForms.OfType<Form>().ToList();
+                try
+                {
+                    Assert.Same(charger, forms.OfType<ReportForm>().Single().Charger);
+                    Assert.Same(charger, forms.OfType<SettingsForm>().Single().Charger);
+                    Assert.Single(forms.OfType<MeasurementsForm>());
+                }
+                finally
+                {
+                    foreach (var form in forms.Where(f => f is ReportForm || f is SettingsForm || f is MeasurementsForm))
+                        form.Close();
+                }
+            });
+        }
+
+        [Fact]
+        public void Measurements_CollectTheChargersLiveValues()
+        {
+            WithCharger(d => { }, (module, charger, device) =>
+            {
+                using (var form = new MeasurementsForm(charger))
+                {
+                    form.Show();
+                    for (int i = 0; i < 50 && charger.Datalogs.Count == 0; i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(100);
+                    }
+                    Assert.Equal(53.25, charger.Datalogs.First().OutputVoltage, 2);
+                }
+            });
+        }
+
+        [Fact]
+        public void Settings_ShowThePersonality_ExportedSettingsImportedAreWrittenToTheCharger()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + "." + Telveren.TMS.Desktop.Constants.BelatronExportExtension);
+            try
+            {
+                WithCharger(d => { }, (module, charger, device) =>
+                {
+                    charger.BelatronDevice.DisplayBrightness = 70;
+                    using (var form = new SettingsForm(charger))
+                    {
+                        form.Show();
+                        var upDown = (NumericUpDown)typeof(SettingsForm).GetField("displayBrightnessUpDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+                        Assert.Equal(70, upDown.Value);
+                    }
+                    var settings = new Settings();
+                    settings.ReadFromCharger(charger);
+                    settings.DisplayBrightness = 40;
+                    Assert.True(settings.WriteToFile(path, false, false));
+                    var imported = new Settings();
+                    Assert.True(imported.ReadFromFile(path, false, false));
+                    int saves = device.PersonalitySaves;
+                    imported.WriteToCharger(charger);
+                    Assert.Equal(40, BitConverter.ToInt16(device.Personality[1], 0));
+                    Assert.Equal(saves + 1, device.PersonalitySaves);
+                });
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        /// <summary>Two linked pseudo-terminals (socat): what is written to A is read from B and back.</summary>
+        sealed class Pty : IDisposable
+        {
+            readonly string dir = Path.Combine(Path.GetTempPath(), "pty" + Guid.NewGuid().ToString("N"));
+            readonly Process socat;
+            public string A => Path.Combine(dir, "a");
+            public string B => Path.Combine(dir, "b");
+
+            public Pty()
+            {
+                Directory.CreateDirectory(dir);
+                socat = Process.Start(new ProcessStartInfo("socat", $"pty,rawer,link={A} pty,rawer,link={B}") { UseShellExecute = false });
+                for (int i = 0; i < 100 && Directory.GetFileSystemEntries(dir).Length < 2; i++)
+                    Thread.Sleep(50);
+            }
+
+            public void Dispose()
+            {
+                socat.Kill();
+                socat.WaitForExit();
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}

@@ -1,0 +1,175 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DevComponents.AdvTree;
+using Telveren.TMS.Desktop;
+using Telveren.TMS.Desktop.Modules;
+using Valtevel;
+using Valtevel.Core.Language;
+using Xunit;
+using TmsProgram = Telveren.TMS.Desktop.Program;
+
+namespace TMS.Tests
+{
+    /// <summary>
+    /// The program's start as users start it (Main), and behind the licence check (Program.Start, what Main does after it).
+    /// </summary>
+    public class StartTests
+    {
+        /// <summary>
+        /// Runs action on an STA thread while every modal dialog that opens is recorded (title and texts) and closed.
+        /// </summary>
+        internal static List<string> RunClosingDialogs(Action action, int seconds = 60)
+        {
+            var dialogs = new List<string>();
+            Exception failure = null;
+            var thread = new Thread(() => { try { action(); } catch (Exception e) { failure = e; } });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            var end = DateTime.Now.AddSeconds(seconds);
+            while (!thread.Join(200) && DateTime.Now < end)
+            {
+                Form[] forms;
+                try { forms = Application.OpenForms.Cast<Form>().ToArray(); } catch { continue; }
+                foreach (var form in forms.Where(f => f.Modal && f.Visible))
+                {
+                    form.Invoke((Action)(() =>
+                    {
+                        dialogs.Add(form.Text + ": " + string.Join(" ", form.Controls.OfType<Label>().Select(l => l.Text)));
+                        form.Close();
+                    }));
+                }
+            }
+            Assert.True(thread.Join(0), "still running; dialogs: " + string.Join(" | ", dialogs));
+            if (failure != null) throw failure;
+            return dialogs;
+        }
+
+        internal static List<string> RunMain(params string[] args)
+        {
+            var main = typeof(TmsProgram).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+            return RunClosingDialogs(() => main.Invoke(null, new object[] { args }));
+        }
+
+        private static void SetLanguageKey(string value)
+        {
+            TmsProgram.Db.ExecuteStatement("DELETE FROM Config WHERE `key` = 'languageKey'");
+            if (value != null)
+                TmsProgram.Db.ExecuteStatement("INSERT INTO Config (`key`, `value`) VALUES ('languageKey', '" + value + "')");
+        }
+
+        [Fact]
+        public void Start_WithoutLicence_OpensDatabasesSetsLanguageWarnsAndEnds()
+        {
+            TmsProgram.Db.ExecuteStatement("DROP TABLE IF EXISTS Scheduler");
+            var dialogs = RunMain();
+            Assert.NotNull(TmsProgram.DataManager);
+            Assert.NotNull(TmsProgram.AdminDataManager);
+            Assert.Equal("Scheduler", TmsProgram.Db.GetValueByQuery("SELECT name FROM sqlite_master WHERE type='table' AND name='Scheduler'"));
+            Assert.IsType<DbTranslator>(Globals.Translator);
+            Assert.Single(dialogs);
+            Assert.Contains("Die Lizenz konnte nicht gelesen werden", dialogs[0]);
+            Assert.Null(Application.OpenForms.OfType<MainForm>().FirstOrDefault());
+        }
+
+        [Fact]
+        public void Start_StoredLanguageKey_PicksThatLanguage_BadKeyFallsBackWithWarning()
+        {
+            try
+            {
+                SetLanguageKey("1");
+                var dialogs = RunMain();
+                Assert.Equal(1, ((DbTranslator)Globals.Translator).Language.Id);
+                Assert.DoesNotContain(dialogs, d => d.Contains("Language Settings"));
+
+                SetLanguageKey("kein");
+                dialogs = RunMain();
+                Assert.Equal(2, ((DbTranslator)Globals.Translator).Language.Id);
+                Assert.Contains(dialogs, d => d.Contains("Language Settings set to Default"));
+            }
+            finally
+            {
+                SetLanguageKey(null);
+            }
+        }
+
+        /// <summary>
+        /// Goes on from where Main goes on behind the licence: the licence's flags set here, then Program.Start.
+        /// check runs once Program's Init is done; the window is closed after it.
+        /// </summary>
+        internal static List<string> StartBehindLicence(string[] args, Action<MainForm> check, bool developer = true)
+        {
+            RunMain();
+            var licence = License.Instance;
+            licence.IsLoaded = licence.HasBatcom = licence.HasBelatron = licence.IsTranslator = true;
+            licence.IsDeveloper = developer;
+            TmsProgram.Args = args;
+            Exception failure = null;
+            bool checkedAfterInit = false;
+            Action afterInit = () =>
+            {
+                var form = (MainForm)Globals.ValtevelForm;
+                try { check(form); checkedAfterInit = true; } catch (Exception e) { failure = e; }
+                form.BeginInvoke((Action)form.Close);
+            };
+            // Added once Program's Created and Init handlers are in place, so it runs after Init.
+            Action created = () => Globals.AfterInit += afterInit;
+            Globals.Created += created;
+            try
+            {
+                var dialogs = RunClosingDialogs(() => TmsProgram.Start(null));
+                if (failure != null) throw failure;
+                Assert.True(checkedAfterInit, "Init did not finish; dialogs: " + string.Join(" | ", dialogs));
+                return dialogs;
+            }
+            finally
+            {
+                Globals.Created -= created;
+                Globals.AfterInit -= afterInit;
+                Globals.Created -= TmsProgram.Created;
+                Globals.AfterInit -= TmsProgram.Init;
+                licence.IsLoaded = licence.HasBatcom = licence.HasBelatron = licence.IsTranslator = licence.IsDeveloper = false;
+            }
+        }
+
+        [Fact]
+        public void Start_BehindLicence_MainWindowHoldsTheLicensedModules()
+        {
+            var user = Globals.User;
+            StartBehindLicence(new string[0], form =>
+            {
+                var modules = form.Modules.Values.ToList();
+                Assert.Equal(new[] { typeof(BatcomModule), typeof(BelatronModule), typeof(PacketInspectionModule), typeof(LanguageManagement) },
+                    modules.Select(m => m.GetType()));
+                Assert.All(modules, m => Assert.Contains(m.ModuleNode, form.ModuleTree.Nodes.Cast<Node>()));
+                Assert.Same(TmsProgram.AdminDataManager, form.GetModule("Sprachen").DataManager);
+                // Created ran: the user of the window, footer and icon.
+                Assert.NotSame(user, Globals.User);
+                Assert.True(form.ShowFooter);
+                // Init ran: no start-module preference selects the first module.
+                Assert.Same(modules[0].ModuleNode, form.ModuleTree.SelectedNode);
+            });
+        }
+
+        [Fact]
+        public void Start_BehindLicence_StartModulePreference_AndWithoutDeveloperNoInspector()
+        {
+            try
+            {
+                TmsProgram.Db.ExecuteStatement("INSERT OR REPLACE INTO CfgProperties (userId, type, category, ident, value) VALUES (0, 'User', 'Behaviour', 'StartModule', 'BELATRON')");
+                StartBehindLicence(new string[0], form =>
+                {
+                    Assert.DoesNotContain(form.Modules.Values, m => m is PacketInspectionModule);
+                    Assert.Same(BelatronModule.Instance.ModuleNode, form.ModuleTree.SelectedNode);
+                }, developer: false);
+            }
+            finally
+            {
+                TmsProgram.Db.ExecuteStatement("DELETE FROM CfgProperties WHERE ident = 'StartModule'");
+            }
+        }
+    }
+}
