@@ -13,7 +13,7 @@ namespace Telveren
         /// Each entry is matched by its first argument, the hardware number. The first entry with a
         /// given id wins.
         /// </summary>
-        static readonly HardwareConfiguration[] _hardwareConfigs =
+        internal static readonly HardwareConfiguration[] _hardwareConfigs =
         {
             new HardwareConfiguration( 0, "10150530", 80, 85 ),
             new HardwareConfiguration( 1, "10201802", 96, 70 ),

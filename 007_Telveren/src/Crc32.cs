@@ -2,6 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 
 [assembly: InternalsVisibleTo("Telveren.Tests")]
+[assembly: InternalsVisibleTo("Telveren.TMS.Core")]
 
 namespace Telveren
 {

@@ -2426,7 +2426,7 @@ namespace Telveren.TMS.Core.Batcom
                         break;
                     }
 
-                default: throw new Exception(Config.Translator.Translate("Unknown command '$1'", cmd));
+                default: throw new Exception(Config.Translator.Translate("Unknown command '$1'", new object[] { cmd }));
             }
 
             return null;

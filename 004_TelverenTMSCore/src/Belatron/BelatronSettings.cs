@@ -82,19 +82,11 @@ namespace Telveren.TMS.Core.Belatron
                 NominalCurrent = nominalCurrent;
             }
 
-            public static List<HardwareSetting> Settings { get; } = new List<HardwareSetting>
-            {
-                new HardwareSetting("10150530", 80, 85), new HardwareSetting("10201802", 96, 70),
-                new HardwareSetting("10195526", 36, 150), new HardwareSetting("10227497", 120, 50),
-                new HardwareSetting("10189802", 48, 120), new HardwareSetting("10217295", 80, 55),
-                new HardwareSetting("10217298", 48, 85), new HardwareSetting("10216865", 24, 65),
-                new HardwareSetting("10221584", 48, 30), new HardwareSetting("10222093", 24, 65),
-                new HardwareSetting("10222094", 48, 30),
-            };
-
+            /// <summary>The nominal ratings of a hardware variant, from the charger client's table of variants.</summary>
             public static HardwareSetting GetByHardwareNumber(string hardwareNumber)
             {
-                return Settings.FirstOrDefault(s => s.HardwareNumber == hardwareNumber);
+                var config = StaticValues._hardwareConfigs.FirstOrDefault(c => c.PartNumber == hardwareNumber);
+                return config == null ? null : new HardwareSetting(config.PartNumber, config.MaxVoltage, config.MaxCurrent);
             }
         }
 
