@@ -16,6 +16,10 @@ CREATE TABLE `Users` (`id` INTEGER PRIMARY KEY AUTOINCREMENT, `languageId` INTEG
   `isEmailAdmin` BOOLEAN NOT NULL DEFAULT 0, `defaultPrinter` TEXT, `isDisabled` BOOLEAN NOT NULL DEFAULT 0,
   `isOnline` BOOLEAN NOT NULL DEFAULT 0, `shortname` TEXT);
 -- Valtevel.Program looks the user up by name and gives it a UserModule per module.
+CREATE TABLE `Applications` (`id` INTEGER PRIMARY KEY AUTOINCREMENT, `name` TEXT, `version` TEXT, `type` TEXT, `isOnline` BOOLEAN,
+  `isUniqueUser` BOOLEAN, `ip` TEXT, `port` INTEGER, `userId` INTEGER);
+CREATE TABLE `ApplicationServices` (`id` INTEGER PRIMARY KEY AUTOINCREMENT, `name` TEXT, `dataManagerName` TEXT, `sleepTime` INTEGER,
+  `isOnline` BOOLEAN, `isRequired` BOOLEAN, `isEnabled` BOOLEAN, `appId` INTEGER, `serviceId` INTEGER);
 CREATE TABLE `Modules` (`id` INTEGER PRIMARY KEY, `parentId` INTEGER, `defaultFolder` TEXT, `name` TEXT, `assembly` TEXT,
   `moduleForm` TEXT, `dataManagerName` TEXT, `isEnabled` BOOLEAN NOT NULL DEFAULT 1);
 CREATE TABLE `UserModules` (`id` INTEGER PRIMARY KEY AUTOINCREMENT, `userId` INTEGER, `moduleId` INTEGER, `folder` TEXT, `name` TEXT,

@@ -46,6 +46,7 @@ namespace Valtevel
             Globals.ValtevelForm = form;
             StartupForm.SetProgress(30, "Preparing user...");
             Globals.TriggerCreated();
+            Globals.Login(version, "Application", name);
 
             AddModules(Globals.User, modules ?? new List<Module>());
             StartupForm.SetProgress(40, "Loading modules...");

@@ -98,7 +98,7 @@ namespace DevComponents.AdvTree
         {
             if (Tree == null) return;
             int col = Tree.Columns.IndexOf(this), w = TextRenderer.MeasureText(Text ?? "", Tree.Font).Width + (image != null ? 20 : 0) + 8;
-            void Walk(NodeCollection nodes) { foreach (var n in nodes) { if (col < n.Cells.Count) w = Math.Max(w, TextRenderer.MeasureText(n.Cells[col].Text ?? "", Tree.Font).Width + 8 + (col == 0 ? n.Level * Tree.Indent + Tree.ExpandWidth + (n.Image != null ? 20 : 0) : 0)); if (n.Expanded) Walk(n.Nodes); } }
+            void Walk(NodeCollection nodes) { foreach (var n in nodes) { if (col < n.Cells.Count) w = Math.Max(w, TextRenderer.MeasureText(Markup.Plain(n.Cells[col].Text) ?? "", Tree.Font).Width + 8 + (col == 0 ? n.Level * Tree.Indent + Tree.ExpandWidth + (n.Image != null ? 20 : 0) : 0)); if (n.Expanded) Walk(n.Nodes); } }
             Walk(Tree.Nodes);
             Width.Absolute = w;
             Tree.Invalidate();
@@ -421,7 +421,7 @@ namespace DevComponents.AdvTree
                 if (n.CheckBoxVisible) { ControlPaint.DrawCheckBox(g, x, y + (rh - 13) / 2, 13, 13, n.Checked ? ButtonState.Checked : ButtonState.Normal); x += 16; }
                 if (n.Image != null) { g.DrawImage(n.Image, x, y + (rh - Math.Min(rh, n.Image.Height)) / 2, Math.Min(n.Image.Width, rh), Math.Min(n.Image.Height, rh)); x += Math.Min(n.Image.Width, rh) + 3; }
                 var fore = sel && Focused ? SystemColors.HighlightText : style != null && !style.TextColor.IsEmpty ? style.TextColor : ForeColor;
-                if (!HeaderShown) TextRenderer.DrawText(g, n.Text, Font, new Rectangle(x, y, ClientSize.Width - x, rh), fore, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
+                if (!HeaderShown) TextRenderer.DrawText(g, Markup.Plain(n.Text), Font, new Rectangle(x, y, ClientSize.Width - x, rh), fore, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
                 else
                 {
                     var cols = Columns.Where(c => c.Visible).ToList();
@@ -430,7 +430,7 @@ namespace DevComponents.AdvTree
                         int cx = c == 0 ? x : cols[c].X - scrollX, cw = cols[c].X + cols[c].W - scrollX - cx;
                         var cell = n.Cells[c];
                         if (cell.Images.Image != null && c > 0) { g.DrawImage(cell.Images.Image, cx + 2, y + 1, rh - 2, rh - 2); cx += rh; cw -= rh; }
-                        TextRenderer.DrawText(g, cell.Text, Font, new Rectangle(cx + 2, y, Math.Max(0, cw - 4), rh), fore, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
+                        TextRenderer.DrawText(g, Markup.Plain(cell.Text), Font, new Rectangle(cx + 2, y, Math.Max(0, cw - 4), rh), fore, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
                     }
                 }
                 if (GridColumnLines) using (var p = new Pen(SystemColors.ControlLight)) g.DrawLine(p, 0, y + rh - 1, ClientSize.Width, y + rh - 1);
@@ -518,7 +518,7 @@ namespace DevComponents.AdvTree
             searchTime = DateTime.Now;
             var rows = VisibleRows();
             int start = selected == null ? 0 : rows.IndexOf(selected) + (searchText.Length == 1 ? 1 : 0);
-            var hit = rows.Skip(start).Concat(rows.Take(start)).FirstOrDefault(n => (n.Text ?? "").StartsWith(searchText, StringComparison.CurrentCultureIgnoreCase));
+            var hit = rows.Skip(start).Concat(rows.Take(start)).FirstOrDefault(n => (Markup.Plain(n.Text) ?? "").StartsWith(searchText, StringComparison.CurrentCultureIgnoreCase));
             if (hit != null) Select(hit, eTreeAction.Keyboard);
         }
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); Invalidate(); }

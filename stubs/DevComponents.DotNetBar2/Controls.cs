@@ -79,9 +79,13 @@ namespace DevComponents.DotNetBar
         private static StringAlignment H(ContentAlignment a) => ((int)a & 0x444) != 0 ? StringAlignment.Far : ((int)a & 0x222) != 0 ? StringAlignment.Center : StringAlignment.Near;
         private static StringAlignment V(ContentAlignment a) => (int)a >= 0x100 ? StringAlignment.Far : (int)a >= 0x10 ? StringAlignment.Center : StringAlignment.Near;
         private static ContentAlignment Align(StringAlignment h, StringAlignment v) => (ContentAlignment)((1 << (int)h) << (4 * (int)v));
+        private string Plain => Markup.Plain(Text);
+        public override Size GetPreferredSize(Size proposedSize) => Plain == Text ? base.GetPreferredSize(proposedSize) : TextRenderer.MeasureText(Plain, Font, new Size(MaximumSize.Width > 0 ? MaximumSize.Width - Padding.Horizontal : int.MaxValue, 0), TextFormatFlags.WordBreak) + Padding.Size;
         protected override void OnPaint(PaintEventArgs e)
         {
-            base.OnPaint(e);
+            if (Plain == Text) base.OnPaint(e);
+            else TextRenderer.DrawText(e.Graphics, Plain, Font, new Rectangle(Padding.Left, Padding.Top, Width - Padding.Horizontal, Height - Padding.Vertical), Enabled ? ForeColor : SystemColors.GrayText,
+                (TextFormatFlags)((int)TextAlignment | (int)TextLineAlignment * 4) | TextFormatFlags.WordBreak | TextFormatFlags.NoPrefix);
             if (borderType == eBorderType.None) return;
             if (borderType == eBorderType.SingleLine) using (var p = new Pen(singleLineColor)) e.Graphics.DrawRectangle(p, 0, 0, Width - 1, Height - 1);
             else ControlPaint.DrawBorder3D(e.Graphics, ClientRectangle, borderType == eBorderType.Etched ? Border3DStyle.Etched : Border3DStyle.RaisedInner);

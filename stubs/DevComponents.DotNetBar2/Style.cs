@@ -2,9 +2,17 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Text.RegularExpressions;
 
 namespace DevComponents.DotNetBar
 {
+    /// <summary>Text markup in control texts (b, i, font, br...): drawn as the plain text, br as a new line; Text stays as set.</summary>
+    internal static class Markup
+    {
+        private static readonly Regex Tag = new Regex(@"</?(b|i|u|s|font|br|p|div|span|a|expand|symbol)\b[^<>]*>", RegexOptions.IgnoreCase);
+        public static string Plain(string text) => text == null || text.IndexOf('<') < 0 ? text : Tag.Replace(text, m => m.Groups[1].Value.ToLowerInvariant() == "br" ? Environment.NewLine : "");
+    }
+
     [Flags] public enum eBorderSide { None = 0, Left = 1, Right = 2, Top = 4, Bottom = 8, All = 15 }
     public enum eBorderType { None, SingleLine, DoubleLine, Etched, RaisedInner, Raised, Sunken, Bump }
     public enum eButtonColor { Flat, BlueOrb, BlueWithBackground, Office2007WithBackground, Orange, OrangeWithBackground }

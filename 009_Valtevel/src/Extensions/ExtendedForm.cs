@@ -61,7 +61,7 @@ namespace Valtevel.Extensions {
 					try {
 						// The DPI awareness context is set per thread, so the form runs its own
 						// message loop on a new thread.
-						SetThreadDpiAwarenessContext(-3);
+						try { SetThreadDpiAwarenessContext(-3); } catch (EntryPointNotFoundException) { } // Mono: user32 without the call
 						Application.Run(state as Form);
 					} finally {
 						mre.Set();
@@ -82,7 +82,7 @@ namespace Valtevel.Extensions {
 		/// </summary>
 		public static void ShowDpiAwarePerMonitor(this Form form) {
 			Thread t = new Thread((object state) => {
-				SetThreadDpiAwarenessContext(-3);
+				try { SetThreadDpiAwarenessContext(-3); } catch (EntryPointNotFoundException) { } // Mono: user32 without the call
 				Application.Run(state as Form);
 			});
 			t.SetApartmentState(ApartmentState.STA);

@@ -106,6 +106,11 @@ namespace Telveren.TMS.Desktop.Forms.Belatron
             this.titlePanel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.titlePanel1.Title = "KUNDE";
             this.customerDataPanel.Controls.Add(this.titlePanel1);
+            this.panel8 = Place(this.titlePanel1, new System.Windows.Forms.Panel(), 3, 28, 360, 92);
+            this.customerTextBox = Place(this.panel8, new Valtevel.Gui.Controls.PanTextBox { Owner = this.customerDataPanel, PropertyName = "Name" }, 3, 3, 354, 20);
+            this.departmentTextBox = Place(this.panel8, new Valtevel.Gui.Controls.PanTextBox { Owner = this.customerDataPanel, PropertyName = "Department" }, 3, 24, 354, 20);
+            this.streetTextBox = Place(this.panel8, new Valtevel.Gui.Controls.PanTextBox { Owner = this.customerDataPanel, PropertyName = "Street" }, 3, 45, 354, 20);
+            this.cityTextBox = Place(this.panel8, new Valtevel.Gui.Controls.PanTextBox { Owner = this.customerDataPanel, PropertyName = "City" }, 3, 66, 354, 20);
             this.createdByDataPanel.Name = "createdByDataPanel";
             this.createdByDataPanel.Location = new System.Drawing.Point(410, 100);
             this.createdByDataPanel.Size = new System.Drawing.Size(380, 120);
@@ -116,6 +121,11 @@ namespace Telveren.TMS.Desktop.Forms.Belatron
             this.titlePanel2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.titlePanel2.Title = "ERSTELLT VON";
             this.createdByDataPanel.Controls.Add(this.titlePanel2);
+            this.panel9 = Place(this.titlePanel2, new System.Windows.Forms.Panel(), 3, 28, 360, 92);
+            this.companyTextBox = Place(this.panel9, new Valtevel.Gui.Controls.PanTextBox { Owner = this.createdByDataPanel, PropertyName = "Parent.Name" }, 3, 3, 354, 20);
+            this.employeeTextBox = Place(this.panel9, new Valtevel.Gui.Controls.PanTextBox { Owner = this.createdByDataPanel, PropertyName = "Parent.Department" }, 3, 24, 354, 20);
+            this.employeeStreetTextBox = Place(this.panel9, new Valtevel.Gui.Controls.PanTextBox { Owner = this.createdByDataPanel, PropertyName = "Parent.Street" }, 3, 45, 354, 20);
+            this.employeeCityTextBox = Place(this.panel9, new Valtevel.Gui.Controls.PanTextBox { Owner = this.createdByDataPanel, PropertyName = "Parent.City" }, 3, 66, 354, 20);
             this.belatronDataPanel.Name = "belatronDataPanel";
             this.belatronDataPanel.Location = new System.Drawing.Point(10, 230);
             this.belatronDataPanel.Size = new System.Drawing.Size(785, 80);
@@ -126,6 +136,18 @@ namespace Telveren.TMS.Desktop.Forms.Belatron
             this.belatronDataTitlePanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.belatronDataTitlePanel.Title = "LADEGERÄT";
             this.belatronDataPanel.Controls.Add(this.belatronDataTitlePanel);
+            this.panLabel1 = Place(this.belatronDataTitlePanel, new Valtevel.Gui.Controls.Input.PanLabel { Text = "Ladegerät" }, 10, 30, 115, 20);
+            this.panLabel2 = Place(this.belatronDataTitlePanel, new Valtevel.Gui.Controls.Input.PanLabel { PropertyName = "BelatronDevice.DeviceName" }, 130, 30, 140, 20);
+            this.panLabel3 = Place(this.belatronDataTitlePanel, new Valtevel.Gui.Controls.Input.PanLabel { Text = "Seriennummer" }, 275, 30, 115, 20);
+            this.panLabel5 = Place(this.belatronDataTitlePanel, new Valtevel.Gui.Controls.Input.PanLabel { PropertyName = "BelatronDevice.SerialNumber" }, 395, 30, 140, 20);
+            this.panLabel6 = Place(this.belatronDataTitlePanel, new Valtevel.Gui.Controls.Input.PanLabel { Text = "Softwareversion" }, 540, 30, 115, 20);
+            this.panLabel8 = Place(this.belatronDataTitlePanel, new Valtevel.Gui.Controls.Input.PanLabel { PropertyName = "BelatronDevice.SoftwareVersionFormatted" }, 660, 30, 140, 20);
+            this.panLabel9 = Place(this.belatronDataTitlePanel, new Valtevel.Gui.Controls.Input.PanLabel { Text = "Hardwarenummer" }, 10, 52, 115, 20);
+            this.panLabel10 = Place(this.belatronDataTitlePanel, new Valtevel.Gui.Controls.Input.PanLabel { PropertyName = "BelatronDevice.HardwareNumber" }, 130, 52, 140, 20);
+            this.panLabel11 = Place(this.belatronDataTitlePanel, new Valtevel.Gui.Controls.Input.PanLabel { Text = "Nennspannung (V)" }, 275, 52, 115, 20);
+            this.panLabel12 = Place(this.belatronDataTitlePanel, new Valtevel.Gui.Controls.Input.PanLabel { PropertyName = "BelatronDevice.NominalVoltage" }, 395, 52, 140, 20);
+            this.panLabel13 = Place(this.belatronDataTitlePanel, new Valtevel.Gui.Controls.Input.PanLabel { Text = "Nennstrom (A)" }, 540, 52, 115, 20);
+            this.panLabel15 = Place(this.belatronDataTitlePanel, new Valtevel.Gui.Controls.Input.PanLabel { PropertyName = "BelatronDevice.NominalCurrent" }, 660, 52, 140, 20);
             this.usageDataPanel.Name = "usageDataPanel";
             this.usageDataPanel.Location = new System.Drawing.Point(10, 320);
             this.usageDataPanel.Size = new System.Drawing.Size(785, 300);
@@ -322,6 +344,14 @@ namespace Telveren.TMS.Desktop.Forms.Belatron
             this.Load += new System.EventHandler(this.ReportForm_Load);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.ReportForm_FormClosed);
             this.ResumeLayout(false);
+        }
+
+        private static T Place<T>(System.Windows.Forms.Control parent, T control, int x, int y, int width, int height) where T : System.Windows.Forms.Control
+        {
+            control.Location = new System.Drawing.Point(x, y);
+            control.Size = new System.Drawing.Size(width, height);
+            parent.Controls.Add(control);
+            return control;
         }
     }
 }

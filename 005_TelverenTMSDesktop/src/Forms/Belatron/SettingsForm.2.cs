@@ -95,6 +95,14 @@ namespace Telveren.TMS.Desktop.Forms.Belatron
             }
             catch { }
 
+            chargerTextbox.Text = Charger.BelatronDevice.DeviceName;
+            // The sessions are shown where Save reads them back: MODE2/MODE3 the hardware-coded ones
+            // in the three panels, the other modes the default session in the first.
+            bool hwCoded = dcOutputModeComboBox.SelectedItem == BelatronSettings.DCOutputMode.MODE2 || dcOutputModeComboBox.SelectedItem == BelatronSettings.DCOutputMode.MODE3;
+            ShowSession(hwCoded ? ChargingSessionHWCoded1 : ChargingSessionDefault, hwCoded ? (Func<ChargingCharacteristic, bool>)IsHWCoded1Characteristic : IsDefaultCharacteristic, cbLoadingProgram1, p1voltage, p1current, p1capacity, p1CellCount);
+            ShowSession(ChargingSessionHWCoded2, IsHWCoded2Characteristic, cbLoadingProgram2, p2voltage, p2current, p2capacity, p2CellCount);
+            ShowSession(ChargingSessionHWCoded3, IsHWCoded3Characteristic, cbLoadingProgram3, p3voltage, p3current, p3capacity, p3CellCount);
+
             var hs = BelatronSettings.HardwareSetting.GetByHardwareNumber(Charger.BelatronDevice.HardwareNumber);
             // An asterisk marks a nominal value that differs from the hardware table entry for
             // this hardware number. The suffix is appended to the label's existing text.
@@ -188,6 +196,17 @@ namespace Telveren.TMS.Desktop.Forms.Belatron
 
         }
 
+
+        private void ShowSession(ChargingSession session, Func<ChargingCharacteristic, bool> isChosen, Valtevel.Gui.Controls.PanComboBox program, ValidatingNumericUpDown voltage, ValidatingNumericUpDown current, ValidatingNumericUpDown capacity, ValidatingNumericUpDown cells)
+        {
+            if (session == null)
+                return;
+            program.SelectedItem = LoadingPrograms?.FirstOrDefault(isChosen);
+            voltage.Value = session.NominalVoltage;
+            current.Value = session.NominalCurrent;
+            capacity.Value = session.Capacity;
+            cells.Value = session.NumberOfCells;
+        }
 
         private void printButton_Click(object sender, EventArgs e)
         {

@@ -181,6 +181,8 @@ namespace Telveren.TMS.Desktop.Forms.Belatron
             this.deviceNominalCurrentDataPanLabel.Location = new System.Drawing.Point(250, 85);
             this.deviceNominalCurrentDataPanLabel.Size = new System.Drawing.Size(200, 20);
             this.popularyTitlePanel.Controls.Add(this.deviceNominalCurrentDataPanLabel);
+            this.deviceNominalVoltageDataPanLabel.PropertyName = "BelatronDevice.NominalVoltage";
+            this.deviceNominalCurrentDataPanLabel.PropertyName = "BelatronDevice.NominalCurrent";
             this.useSystemTimeCheckBox.Name = "useSystemTimeCheckBox";
             this.useSystemTimeCheckBox.Location = new System.Drawing.Point(10, 115);
             this.useSystemTimeCheckBox.Size = new System.Drawing.Size(400, 22);
@@ -233,6 +235,12 @@ namespace Telveren.TMS.Desktop.Forms.Belatron
             this.p1CellCountLabel.Size = new System.Drawing.Size(120, 20);
             this.p1CellCountLabel.Text = "Zellenzahl";
             this.dcModePanel1.Controls.Add(this.p1CellCountLabel);
+            this.voltageLabelp1 = new Valtevel.Gui.Controls.Input.PanLabel { Text = "Spannung (V)", Location = new System.Drawing.Point(0, 65), Size = new System.Drawing.Size(120, 20) };
+            this.dcModePanel1.Controls.Add(this.voltageLabelp1);
+            this.panLabel1 = new Valtevel.Gui.Controls.Input.PanLabel { Text = "Strom (A)", Location = new System.Drawing.Point(180, 65), Size = new System.Drawing.Size(120, 20) };
+            this.dcModePanel1.Controls.Add(this.panLabel1);
+            this.panLabel2 = new Valtevel.Gui.Controls.Input.PanLabel { Text = "Kapazität (Ah)", Location = new System.Drawing.Point(360, 65), Size = new System.Drawing.Size(120, 20) };
+            this.dcModePanel1.Controls.Add(this.panLabel2);
             this.dcOutputModePanel2.Name = "dcOutputModePanel2";
             this.dcOutputModePanel2.Location = new System.Drawing.Point(10, 160);
             this.dcOutputModePanel2.Size = new System.Drawing.Size(740, 95);
@@ -266,6 +274,12 @@ namespace Telveren.TMS.Desktop.Forms.Belatron
             this.p2CellCountLabel.Size = new System.Drawing.Size(120, 20);
             this.p2CellCountLabel.Text = "Zellenzahl";
             this.dcOutputModePanel2.Controls.Add(this.p2CellCountLabel);
+            this.voltageLabelp2 = new Valtevel.Gui.Controls.Input.PanLabel { Text = "Spannung (V)", Location = new System.Drawing.Point(0, 65), Size = new System.Drawing.Size(120, 20) };
+            this.dcOutputModePanel2.Controls.Add(this.voltageLabelp2);
+            this.panLabel3 = new Valtevel.Gui.Controls.Input.PanLabel { Text = "Strom (A)", Location = new System.Drawing.Point(180, 65), Size = new System.Drawing.Size(120, 20) };
+            this.dcOutputModePanel2.Controls.Add(this.panLabel3);
+            this.panLabel12 = new Valtevel.Gui.Controls.Input.PanLabel { Text = "Kapazität (Ah)", Location = new System.Drawing.Point(360, 65), Size = new System.Drawing.Size(120, 20) };
+            this.dcOutputModePanel2.Controls.Add(this.panLabel12);
             this.dcOutputModePanel3.Name = "dcOutputModePanel3";
             this.dcOutputModePanel3.Location = new System.Drawing.Point(10, 260);
             this.dcOutputModePanel3.Size = new System.Drawing.Size(740, 95);
@@ -299,6 +313,12 @@ namespace Telveren.TMS.Desktop.Forms.Belatron
             this.p3CellCountLabel.Size = new System.Drawing.Size(120, 20);
             this.p3CellCountLabel.Text = "Zellenzahl";
             this.dcOutputModePanel3.Controls.Add(this.p3CellCountLabel);
+            this.voltageLabelp3 = new Valtevel.Gui.Controls.Input.PanLabel { Text = "Spannung (V)", Location = new System.Drawing.Point(0, 65), Size = new System.Drawing.Size(120, 20) };
+            this.dcOutputModePanel3.Controls.Add(this.voltageLabelp3);
+            this.panLabel13 = new Valtevel.Gui.Controls.Input.PanLabel { Text = "Strom (A)", Location = new System.Drawing.Point(180, 65), Size = new System.Drawing.Size(120, 20) };
+            this.dcOutputModePanel3.Controls.Add(this.panLabel13);
+            this.panLabel14 = new Valtevel.Gui.Controls.Input.PanLabel { Text = "Kapazität (Ah)", Location = new System.Drawing.Point(360, 65), Size = new System.Drawing.Size(120, 20) };
+            this.dcOutputModePanel3.Controls.Add(this.panLabel14);
             this.loadingOffsetTitlePanel.Name = "loadingOffsetTitlePanel";
             this.loadingOffsetTitlePanel.Location = new System.Drawing.Point(10, 550);
             this.loadingOffsetTitlePanel.Size = new System.Drawing.Size(760, 90);

@@ -255,7 +255,7 @@ namespace Valtevel.Gui.Forms
                 mouse_event(MOUSEEVENTF_LEFTDOWN, pos.X, pos.Y, 0, 0);
                 mouse_event(MOUSEEVENTF_LEFTUP, pos.X, pos.Y, 0, 0);
             }
-            catch (DllNotFoundException) { } // no user32 (Mono outside Windows): the click is not passed on
+            catch (Exception ex) when (ex is DllNotFoundException || ex is EntryPointNotFoundException) { } // user32 missing or without the call (Mono outside Windows): the click is not passed on
         }       
 
         private void ExplanationForm_Click(object sender, EventArgs e)

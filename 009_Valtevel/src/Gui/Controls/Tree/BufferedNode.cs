@@ -11,13 +11,15 @@ namespace Valtevel.Gui.Controls.Tree
     /// </summary>
     public class BufferedNode : Node
     {
-        private bool _resolved = true;
+        private bool _resolved;
+        private Node _placeholder;
 
         public BufferedNode()
         {
+            Resolved = false;
         }
 
-        public BufferedNode(string text)
+        public BufferedNode(string text) : this()
         {
             Text = text;
         }
@@ -34,7 +36,9 @@ namespace Valtevel.Gui.Controls.Tree
             {
                 _resolved = value;
                 if (!value && Nodes.Count == 0)
-                    Nodes.Add(new Node { Text = "..." });
+                    Nodes.Add(_placeholder = new Node { Text = "..." });
+                else if (value && _placeholder != null && Nodes.Contains(_placeholder))
+                    Nodes.Remove(_placeholder);
             }
         }
 
