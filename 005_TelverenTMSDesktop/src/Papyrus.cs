@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Telveren.TMS.Desktop
@@ -188,7 +189,7 @@ namespace Telveren.TMS.Desktop
 
             img = new Bitmap(ScaledPanel.Width, ScaledPanel.Height);
 
-            ScaledPanel.DrawToBitmap(img, new Rectangle(0, 0, ScaledPanel.Width, ScaledPanel.Height));
+            DrawControl(ScaledPanel, img);
 
             // Every child must go back to SourcePanel, which also leaves ScaledPanel empty for the
             // next capture.
@@ -205,6 +206,39 @@ namespace Telveren.TMS.Desktop
             SourcePanel.AutoScrollPosition = focusPoint;
 
             return img;
+        }
+
+        /// <summary>
+        /// Draws control with its children into image. Mono's DrawToBitmap paints the control alone,
+        /// without its children, so there each control is painted in turn over its parent.
+        /// </summary>
+        private static void DrawControl(Control control, Bitmap image)
+        {
+            if (Type.GetType("Mono.Runtime") == null)
+                control.DrawToBitmap(image, new Rectangle(0, 0, control.Width, control.Height));
+            else
+                using (var graphics = Graphics.FromImage(image))
+                    PaintControl(control, graphics);
+        }
+
+        private static void PaintControl(Control control, Graphics graphics)
+        {
+            var state = graphics.Save();
+            graphics.IntersectClip(new Rectangle(Point.Empty, control.Size));
+            var args = new PaintEventArgs(graphics, new Rectangle(Point.Empty, control.Size));
+            foreach (var name in new[] { "OnPaintBackground", "OnPaintBackgroundInternal", "OnPaintInternal", "OnPaint" })
+                typeof(Control).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(PaintEventArgs) }, null)?.Invoke(control, new object[] { args });
+            // The first child lies on top, so the children are painted from the last one.
+            for (int i = control.Controls.Count - 1; i >= 0; i--)
+            {
+                Control child = control.Controls[i];
+                if (!child.Visible)
+                    continue;
+                graphics.TranslateTransform(child.Left, child.Top);
+                PaintControl(child, graphics);
+                graphics.TranslateTransform(-child.Left, -child.Top);
+            }
+            graphics.Restore(state);
         }
 
         /// <summary>
@@ -250,7 +284,7 @@ namespace Telveren.TMS.Desktop
 
 
             img = new Bitmap(ScaledPanel.Width, ScaledPanel.Height);
-            ScaledPanel.DrawToBitmap(img, new Rectangle(0, 0, ScaledPanel.Width, ScaledPanel.Height));
+            DrawControl(ScaledPanel, img);
 
             foreach (PapyrusControl item in items)
             {

@@ -197,8 +197,13 @@ namespace DevComponents.DotNetBar.Charts
         public bool ShowCheckBoxes { get; set; }
         public bool ShowPieRingsInLegend { get; set; }
         public bool Visible { get { return visible; } set { visible = value; Changed?.Invoke(); } }
-        /// <summary>One item per series shown in the legend, named like the series.</summary>
-        public IEnumerable<ChartLegendItem> LegendItems => Items();
+        private List<ChartLegendItem> laidOut = new List<ChartLegendItem>();
+        /// <summary>
+        /// One item per series shown in the legend, named like the series, as the legend was last laid out: series
+        /// added or removed since show in it when the chart is painted next.
+        /// </summary>
+        public IEnumerable<ChartLegendItem> LegendItems => laidOut;
+        internal void LayOut() { laidOut = Items().ToList(); }
     }
 
     public class GridLines
@@ -264,6 +269,7 @@ namespace DevComponents.DotNetBar.Charts
 
         protected Rectangle PaintFrame(Graphics g, Rectangle r, Font font, Color fore, IList<(string text, Color color)> legendEntries)
         {
+            Legend.LayOut();
             var bg = ChartVisualStyle.Background?.Color1 ?? ContainerVisualStyles.Default.Background?.Color1 ?? Color.Empty;
             if (!bg.IsEmpty) using (var b = new SolidBrush(bg)) g.FillRectangle(b, r);
             var border = ContainerVisualStyles.Default.BorderColor;

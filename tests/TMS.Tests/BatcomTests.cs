@@ -245,7 +245,8 @@ namespace TMS.Tests
                         page = new System.Drawing.Printing.PrintPageEventArgs(graphics, new Rectangle(80, 20, 700, 1100), new Rectangle(0, 0, 827, 1169), new System.Drawing.Printing.PageSettings());
                         printPage.Invoke(papyrus, new object[] { papyrus.PrintDocument, page });
                         pages++;
-                        Assert.NotEqual(Color.FromArgb(0, 0, 0, 0).ToArgb(), bitmap.GetPixel(400, 300).ToArgb());
+                        // more colours on the page than its margin and the white paper: the controls were drawn
+                        Assert.True(Enumerable.Range(0, 7000).Select(i => bitmap.GetPixel(80 + i % 70 * 10, 20 + i / 70 * 11).ToArgb()).Distinct().Count() > 2);
                     }
                 } while (page.HasMorePages && pages < 20);
                 Assert.True(pages >= 2);
@@ -309,6 +310,16 @@ namespace TMS.Tests
                 var battery = ConnectAndRead(socket, "00-0B-57-00-00-10");
                 var window = new Telveren.TMS.Desktop.Forms.Batcom.AdvancedSettings(battery);
                 window.Show();
+                // Each visible section shows its rows whole, below the one before.
+                var sections = Field<Panel>(window, "shadowPanel1").Controls.Cast<Control>().Where(c => c.Visible).OrderBy(c => c.Top).ToList();
+                Assert.All(sections, c => Assert.True(c.Width >= c.Controls[0].PreferredSize.Width && c.Height >= c.Padding.Top + c.Controls[0].PreferredSize.Height));
+                Assert.All(sections.Skip(1), c => Assert.True(c.Top >= sections[sections.IndexOf(c) - 1].Bottom));
+                // The threshold boxes show the battery's values; Apply (what saving ends with) writes them back.
+                var perCell = Field<Control>(window, "voltagePerCellTextBox");
+                Assert.Equal(battery.BatcomDevice.FullChargeRecognitionVoltage.ToString(), perCell.Text);
+                perCell.Text = "2.4";
+                Field<Valtevel.Gui.Controls.PanDataPanel>(window, "panDataPanel").Apply();
+                Assert.Equal(2.4, battery.BatcomDevice.FullChargeRecognitionVoltage);
                 var settings = new Telveren.TMS.Desktop.Model.Batcom.JSON.AdvancedSettings();
                 settings.ReadFromBattery(battery);
                 Assert.True(settings.WriteToFile(path, false, true));

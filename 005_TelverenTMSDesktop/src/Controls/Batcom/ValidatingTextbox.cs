@@ -10,8 +10,28 @@ namespace Telveren.TMS.Desktop.Controls
     /// A text box whose input is judged by its OnCheckInput handlers (like ValidatingNumericUpDown):
     /// invalid text is shown red, and CheckAllInputs/CheckIfIsDirty look at every box of a form.
     /// </summary>
-    public class ValidatingTextbox : TextBox
+    public class ValidatingTextbox : TextBox, Valtevel.Gui.Controls.IDataMapper
     {
+        // Bound like the framework's boxes: a PanDataPanel fills it from PropertyName and writes it back on Apply.
+        public string PropertyName { get; set; }
+        public string PropertyDescription { get; set; }
+        [Browsable(false)]
+        public bool IsDirty => ActivateValue != null && ActivateValue != Text;
+        [Browsable(false)]
+        public string DiffString => "<tr><th>" + PropertyName + "</th><td>" + ActivateValue + "</td><td>" + Text + "</td></tr>";
+
+        public void Init(Valtevel.Gui.Controls.PanDataPanel owner, Valtevel.Core.Data.IPersistent obj)
+        {
+            if (obj != null && !string.IsNullOrEmpty(PropertyName))
+                Text = ActivateValue = Convert.ToString(Valtevel.Tools.ClassTools.Resolve(obj, PropertyName));
+        }
+
+        public void Apply(Valtevel.Core.Data.IPersistent obj)
+        {
+            if (obj != null && !string.IsNullOrEmpty(PropertyName) && IsValid)
+                Valtevel.Tools.ClassTools.SetProperty(obj, PropertyName, Text);
+        }
+
         public class EventArgsOnCheck
         {
             public string Aspirant { get; private set; }

@@ -112,6 +112,16 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
             this.datalogStartTimeDefinedRadio.Text = "Zeitpunkt";
             this.recordPeriodMaxRadio.Text = "Maximal";
             this.recordPeriodDefinedRadio.Text = "Festgelegt";
+            this.FullChargeTimeTextBox.PropertyName = "BatcomDevice.FullChargeRecognitionIntervalFormatted";
+            this.electrolyteDefectTimeTextBox.PropertyName = "BatcomDevice.BadElectrolyteRecognitionIntervalFormatted";
+            this.voltagePerCellTextBox.PropertyName = "BatcomDevice.FullChargeRecognitionVoltage";
+            this.voltageDifTextBox.PropertyName = "BatcomDevice.BadMiddleVoltageRecognitionVoltage";
+            this.symmetryTimeTextBox.PropertyName = "BatcomDevice.BadMiddleVoltageRecognitionIntervalFormatted";
+            this.restPeriodTextbox.PropertyName = "BatcomDevice.RestPeriod";
+            this.DeepDischargeThresholdTextBox.PropertyName = "BatcomDevice.DeepDischargeThreshold";
+            this.chargeDetectionVoltageTextbox.PropertyName = "BatcomDevice.ChargeDetectionVoltage";
+            this.chargeDetectionVoltageDelayTextbox.PropertyName = "BatcomDevice.ChargeDetectionVoltageDelay";
+            this.recordIntervalTextBox.PropertyName = "BatcomDevice.DatalogIntervalFormatted";
             this.cellSlider.Minimum = 1;
             this.cellSlider.Maximum = 48;
             this.ratioSlider.Minimum = 0;
@@ -139,7 +149,8 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
             this.shadowPanel1.ShadowRight = 2;
             this.shadowPanel1.ShadowTop = 1;
             this.shadowPanel1.Size = new Size(760, 860);
-            this.shadowPanel1.Controls.AddRange(new Control[] { this.sensorPanel, this.ledStatePanel, this.ledContentPanel, this.eventPanel, this.storageManagementPanel });
+            // The sections stack from the top (docked, so the last added lies topmost) and a hidden one leaves no gap.
+            this.shadowPanel1.Controls.AddRange(new Control[] { this.storageManagementPanel, this.eventPanel, this.ledContentPanel, this.ledStatePanel, this.sensorPanel });
             // panDataPanel
             this.panDataPanel.Dock = DockStyle.Fill;
             this.panDataPanel.Controls.Add(this.shadowPanel1);
@@ -167,9 +178,8 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
                 flow.Controls.AddRange(row);
             panel.Title = title;
             panel.Controls.Add(flow);
-            panel.Width = 740;
-            panel.Height = 40 + rows.Length * 30;
-            panel.Location = new Point(10, 10 + index * 180);
+            panel.Dock = DockStyle.Top;
+            panel.Height = panel.Padding.Top + flow.PreferredSize.Height + 10;
         }
     }
 }

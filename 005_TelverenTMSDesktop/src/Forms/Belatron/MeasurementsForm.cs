@@ -334,7 +334,7 @@ namespace Telveren.TMS.Desktop.Forms.Belatron
             // same title is copied onto the new one.
             if (Chart.Legend.LegendItems.Any())
             {
-                legend = Chart.Legend.LegendItems.Where(e => e.Name == title).FirstOrDefault();
+                legend = Chart.Legend.LegendItems.Where(e => e.Name == title).First();
             }
             ChartSeries chartSeries1 = new ChartSeries();
             chartSeries1.ChartLineAreaDisplayMode = ChartLineAreaDisplayMode.None;
