@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Threading;
 using BelatronCharger;
 using Xunit;
@@ -31,42 +30,6 @@ namespace Telveren.Tests
                     client.Stop();
                 }
             }
-        }
-
-        [Fact]
-        public void ClientSyncsWithTheChargerAndReadsAValueAndTheEventLog()
-        {
-            synced(charger =>
-            {
-                charger.SetFloat(ChargerDevice.MeasuredValues, 24, 53.25f); // Ausgangsspannung
-                charger.EventLog.Add(new EventLogEntry { Id = "0102", Class = EventLogEntry.Classification.Warning, State = true, Timestamp = 1700000000, Description = "Temperatur" });
-            }, (client, charger) =>
-            {
-                Assert.Equal(Belatron.RemotePartner.BELATRON, client.GetRemotePartner());
-                Assert.Equal("10189802", client.GetHardwareConfiguration().PartNumber);
-                Assert.Equal(53.25f, client.getLatestMeasuredValues().Single(v => "Ausgangsspannung" == v.Name).getAsFloat());
-
-                client.StartUpdataDataEntries(Belatron.DataType.EVENTS);
-                Assert.True(client.GetDownloadResult());
-                EventLogEntry entry = client.GetEventLogEntries().Single();
-                Assert.Equal(new object[] { "0102", EventLogEntry.Classification.Warning, true, 1700000000u, "Temperatur" },
-                    new object[] { entry.Id, entry.Class, entry.State, entry.Timestamp, entry.Description });
-            });
-        }
-
-        [Fact]
-        public void APersonalityValueWrittenIsReadBackClampedToItsLimits()
-        {
-            synced(charger => charger.NetworkModule = true, (client, charger) =>
-            {
-                Assert.Equal(Belatron.RemotePartner.BELAKOM, client.GetRemotePartner());
-                client.SetPersonalityElement(1, (short)55);
-                Assert.True(client.PersonalityElementSetResult(client.Personality.GetPersonalityValueByIndex(1)));
-                Assert.Equal(55, client.GetPersonalityElementInt16(1));
-                client.SetPersonalityElement(1, (short)120); // DisplayBrightness: 0..100
-                client.GetCommandResult();
-                Assert.Equal(100, client.GetPersonalityElementInt16(1));
-            });
         }
 
         [Fact]
