@@ -318,8 +318,10 @@ namespace TMS.Tests
                 var perCell = Field<Control>(window, "voltagePerCellTextBox");
                 Assert.Equal(battery.BatcomDevice.FullChargeRecognitionVoltage.ToString(), perCell.Text);
                 perCell.Text = "2.4";
+                Field<Valtevel.Gui.Controls.PanCheckBox>(window, "sensorsTemperatureMeasureCheckBox").Checked = false;
                 Field<Valtevel.Gui.Controls.PanDataPanel>(window, "panDataPanel").Apply();
                 Assert.Equal(2.4, battery.BatcomDevice.FullChargeRecognitionVoltage);
+                Assert.False(battery.BatcomDevice._IsTemperatureSensorEnabled);
                 var settings = new Telveren.TMS.Desktop.Model.Batcom.JSON.AdvancedSettings();
                 settings.ReadFromBattery(battery);
                 Assert.True(settings.WriteToFile(path, false, true));

@@ -122,6 +122,19 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
             this.chargeDetectionVoltageTextbox.PropertyName = "BatcomDevice.ChargeDetectionVoltage";
             this.chargeDetectionVoltageDelayTextbox.PropertyName = "BatcomDevice.ChargeDetectionVoltageDelay";
             this.recordIntervalTextBox.PropertyName = "BatcomDevice.DatalogIntervalFormatted";
+            // The data panel fills and writes the check boxes and LCD options; an unnamed one it would clear and disable.
+            this.sensorsCurrentMeasureCheckBox.PropertyName = "BatcomDevice._IsCurrentSensorEnabled";
+            this.sensorsElectrolyteMeasureCheckBox.PropertyName = "BatcomDevice._IsElectrolyteSensorEnabled";
+            this.sensorsTemperatureMeasureCheckBox.PropertyName = "BatcomDevice._IsTemperatureSensorEnabled";
+            this.sensorsMiddleVoltageMeasureCheckBox.PropertyName = "BatcomDevice._IsMiddleVoltageEnabled";
+            this.autoRecognitionCheckbox.PropertyName = "BatcomDevice.IsCellRecognitionEnabled";
+            this.LCDShowCurrentCheckBox.PropertyName = "BatcomDevice.LCDShowCurrent";
+            this.LCDShowTemperatureCheckBox.PropertyName = "BatcomDevice.LCDShowTemperature";
+            this.LCDShowTimeSinceLastChargeCheckBox.PropertyName = "BatcomDevice.LCDShowTimeSinceLastCharge";
+            this.LCDTemperatureModeRadioButton1.PropertyName = this.LCDTemperatureModeRadioButton2.PropertyName = "BatcomDevice.LCDTemperatureMode";
+            this.LCDTemperatureModeRadioButton1.Value = "0";
+            this.LCDTemperatureModeRadioButton2.Value = "1";
+            this.useAsRingStorageCheckbox.PropertyName = "BatcomDevice.UseAsRingStorage";
             this.cellSlider.Minimum = 1;
             this.cellSlider.Maximum = 48;
             this.ratioSlider.Minimum = 0;
