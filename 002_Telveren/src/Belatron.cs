@@ -2102,15 +2102,9 @@ namespace Telveren
             // Success needs both no global error and a return to SYNC.
             if (GLB_ERROR_NONE == _lastError)
             {
+                // After an accepted rating upload, processJumpToMsg has already rebuilt the personality
+                // min/max values from the new ratings (and ended the transfer task).
                 ret = (DeviceStates.SYNC == this.DeviceState);
-
-                // After an accepted rating upload, the personality min/max values are rebuilt from
-                // the new ratings.
-                if (ret && (null != _fileTask) && (ID_CHARGER_CHARACTERISTICS == _fileTask.Id))
-                {
-                    ReInitializePersonality();
-                    EmitDebugMessage(DBG_DEBUG, "[DEBG] recalculate Personality Min./Max. values");
-                }
             }
 
             return ret;

@@ -32,7 +32,7 @@ namespace Telveren.TMS.Desktop.Modules
 
         public PanDataGridView BatteryGridView { get; private set; }
         public RibbonBar ActionBar { get; private set; }
-        private readonly Dictionary<string, ButtonItem> buttons = new Dictionary<string, ButtonItem>();
+        private readonly ActionButtons buttons = new ActionButtons();
 
         public BatcomModule() : base()
         {
@@ -67,21 +67,7 @@ namespace Telveren.TMS.Desktop.Modules
 
         private void AddButton(string name, string text, Action action)
         {
-            var item = new ButtonItem(name, Globals.Translator?.Translate(text) ?? text);
-            item.Click += (s, e) =>
-            {
-                try
-                {
-                    action();
-                }
-                catch (Exception ex)
-                {
-                    ErrorForm.ShowError(ex);
-                }
-                RefreshModule();
-            };
-            buttons[name] = item;
-            ActionBar.Items.Add(item);
+            buttons.Add(ActionBar, name, text, action, RefreshModule);
         }
 
         public Battery SelectedBattery => BatteryGridView?.GetSelectedObject() as Battery;

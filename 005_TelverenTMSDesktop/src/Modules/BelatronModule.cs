@@ -40,7 +40,7 @@ namespace Telveren.TMS.Desktop.Modules
 
         public PanDataGridView ChargerGridView { get; private set; }
         public RibbonBar ActionBar { get; private set; }
-        private readonly Dictionary<string, ButtonItem> buttons = new Dictionary<string, ButtonItem>();
+        private readonly ActionButtons buttons = new ActionButtons();
 
         private string filter = "Belatron-Dateien (*." + Constants.BelatronExportExtension + ")|*." + Constants.BelatronExportExtension + "|Alle Dateien(*.*)|*.*";
 
@@ -72,21 +72,7 @@ namespace Telveren.TMS.Desktop.Modules
 
         private void AddButton(string name, string text, Action action)
         {
-            var item = new ButtonItem(name, Globals.Translator?.Translate(text) ?? text);
-            item.Click += (s, e) =>
-            {
-                try
-                {
-                    action();
-                }
-                catch (Exception ex)
-                {
-                    ErrorForm.ShowError(ex);
-                }
-                RefreshModule();
-            };
-            buttons[name] = item;
-            ActionBar.Items.Add(item);
+            buttons.Add(ActionBar, name, text, action, RefreshModule);
         }
 
         public Charger SelectedCharger => ChargerGridView?.GetSelectedObject() as Charger;
