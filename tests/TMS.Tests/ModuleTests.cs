@@ -30,7 +30,9 @@ namespace TMS.Tests
             StartTests.StartBehindLicence(new string[0], form =>
             {
                 var module = form.Modules.Values.OfType<PacketInspectionModule>().Single();
-                module.RefreshModule();
+                // Selecting the module lists the packets; the first row is selected and its parts show.
+                form.ModuleTree.SelectedNode = module.ModuleNode;
+                Assert.NotEmpty(module.PartTree.Nodes);
                 var names = module.PacketGrid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[3].Value).ToList();
                 Assert.NotEmpty(names);
                 Assert.Contains(names, n => n.StartsWith("GetUptime"));
@@ -48,7 +50,7 @@ namespace TMS.Tests
                 StartTests.StartBehindLicence(new string[0], form =>
                 {
                     var module = form.Modules.Values.OfType<LanguageManagement>().Single();
-                    module.RefreshModule();
+                    form.ModuleTree.SelectedNode = module.ModuleNode;
                     module.LanguageBox.SelectedItem = module.LanguageBox.Items.Cast<Language>().Single(l => l.Id == 1);
                     var row = module.TranslationGrid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == "Testtext");
                     module.TranslationGrid.CurrentCell = row.Cells[2];

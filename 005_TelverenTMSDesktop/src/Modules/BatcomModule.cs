@@ -102,6 +102,12 @@ namespace Telveren.TMS.Desktop.Modules
 
         public override DataManager DataManager => base.DataManager ?? Program.DataManager;
 
+        public override void OnSelection()
+        {
+            base.OnSelection();
+            RefreshModule();
+        }
+
         public override void RefreshModule()
         {
             base.RefreshModule();

@@ -110,6 +110,12 @@ namespace Telveren.TMS.Desktop.Modules
             }
         }
 
+        public override void OnSelection()
+        {
+            base.OnSelection();
+            RefreshModule();
+        }
+
         public override void RefreshModule()
         {
             base.RefreshModule();

@@ -46,6 +46,12 @@ namespace Telveren.TMS.Desktop.Modules
             modulePanel.Controls.Add(LanguageBox);
         }
 
+        public override void OnSelection()
+        {
+            base.OnSelection();
+            RefreshModule();
+        }
+
         public override void RefreshModule()
         {
             base.RefreshModule();

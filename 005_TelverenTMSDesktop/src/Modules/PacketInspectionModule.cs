@@ -44,6 +44,12 @@ namespace Telveren.TMS.Desktop.Modules
             modulePanel.Controls.Add(buttons);
         }
 
+        public override void OnSelection()
+        {
+            base.OnSelection();
+            RefreshModule();
+        }
+
         /// <summary>
         /// Reads the logged packets again (a copy taken under MessageLog's lock).
         /// </summary>
@@ -55,8 +61,9 @@ namespace Telveren.TMS.Desktop.Modules
             PacketGrid.Rows.Clear();
             foreach (var log in logs)
             {
-                int row = PacketGrid.Rows.Add(log.Id, log.ApplicableDate.ToString("HH:mm:ss.fff"), log.ApplicableThreadId, log.FullName, log.TypeName, log.Size, Describe(log));
-                PacketGrid.Rows[row].Tag = log;
+                var row = new DataGridViewRow { Tag = log };
+                row.CreateCells(PacketGrid, log.Id, log.ApplicableDate.ToString("HH:mm:ss.fff"), log.ApplicableThreadId, log.FullName, log.TypeName, log.Size, Describe(log));
+                PacketGrid.Rows.Add(row);
             }
         }
 
