@@ -384,8 +384,7 @@ namespace Telveren.TMS.Desktop
         public static void Created()
         {
             var form = (MainForm)Globals.ValtevelForm;
-            Globals.User = Globals.DataManager.Create<User>(true);
-            Globals.User.Username = WindowsIdentity.GetCurrent().Name;
+            Globals.User = User.GetByUsername(WindowsIdentity.GetCurrent().Name, true);
 
             
             // If the licence check throws, the program keeps running with BatcomViewLevel 0 and

@@ -139,19 +139,29 @@ namespace TMS.Tests
         public void Start_BehindLicence_MainWindowHoldsTheLicensedModules()
         {
             var user = Globals.User;
-            StartBehindLicence(new string[0], form =>
+            TmsProgram.Db.ExecuteStatement("INSERT INTO BatcomBatteries (Identifier) VALUES ('00-0B-57-00-00-10')");
+            try
             {
-                var modules = form.Modules.Values.ToList();
-                Assert.Equal(new[] { typeof(BatcomModule), typeof(BelatronModule), typeof(PacketInspectionModule), typeof(LanguageManagement) },
-                    modules.Select(m => m.GetType()));
-                Assert.All(modules, m => Assert.Contains(m.ModuleNode, form.ModuleTree.Nodes.Cast<Node>()));
-                Assert.Same(TmsProgram.AdminDataManager, form.GetModule("Sprachen").DataManager);
-                // Created ran: the user of the window, footer and icon.
-                Assert.NotSame(user, Globals.User);
-                Assert.True(form.ShowFooter);
-                // Init ran: no start-module preference selects the first module.
-                Assert.Same(modules[0].ModuleNode, form.ModuleTree.SelectedNode);
-            });
+                StartBehindLicence(new string[0], form =>
+                {
+                    var modules = form.Modules.Values.ToList();
+                    Assert.Equal(new[] { typeof(BatcomModule), typeof(BelatronModule), typeof(PacketInspectionModule), typeof(LanguageManagement) },
+                        modules.Select(m => m.GetType()));
+                    Assert.All(modules, m => Assert.Contains(m.ModuleNode, form.ModuleTree.Nodes.Cast<Node>()));
+                    Assert.Same(TmsProgram.AdminDataManager, form.GetModule("Sprachen").DataManager);
+                    // Created ran: the user of the window, stored in Users (where "Benutzer wechseln" looks), footer and icon.
+                    Assert.NotSame(user, Globals.User);
+                    Assert.Equal(Globals.User.Username, TmsProgram.DataManager.Get<Valtevel.Core.Model.User>(Globals.User.Id)?.Username);
+                    Assert.True(form.ShowFooter);
+                    // Init ran: no start-module preference selects the first module, which lists the stored battery.
+                    Assert.Same(modules[0].ModuleNode, form.ModuleTree.SelectedNode);
+                    Assert.Contains(BatcomModule.Instance.BatteryGridView.Rows.Cast<DataGridViewRow>(), r => Equals(r.Cells[0].Value, "00-0B-57-00-00-10"));
+                });
+            }
+            finally
+            {
+                TmsProgram.Db.ExecuteStatement("DELETE FROM BatcomBatteries WHERE Identifier = '00-0B-57-00-00-10'");
+            }
         }
 
         [Fact]
@@ -159,7 +169,7 @@ namespace TMS.Tests
         {
             try
             {
-                TmsProgram.Db.ExecuteStatement("INSERT OR REPLACE INTO CfgProperties (userId, type, category, ident, value) VALUES (0, 'User', 'Behaviour', 'StartModule', 'BELATRON')");
+                StartBehindLicence(new string[0], form => Globals.User.SetProperty("User", "Behaviour", "StartModule", "BELATRON"));
                 StartBehindLicence(new string[0], form =>
                 {
                     Assert.DoesNotContain(form.Modules.Values, m => m is PacketInspectionModule);
