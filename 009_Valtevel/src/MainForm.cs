@@ -510,6 +510,7 @@ namespace Valtevel {
 
 		private void editDesignButtonItem_Click(object sender, EventArgs e) {
 			PanSettingsForm f = new PanSettingsForm();
+			f.Init();
 			f.ShowDialog();
 		}
 

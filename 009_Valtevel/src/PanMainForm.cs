@@ -878,6 +878,7 @@ namespace Valtevel
         private void editDesignButtonItem_Click(object sender, EventArgs e)
         {
             PanSettingsForm designForm = new PanSettingsForm();
+            designForm.Init();
             designForm.ShowDialog();
         }
 

@@ -34,6 +34,7 @@ namespace Valtevel
             StartupForm.ApplicationName = name;
             StartupForm.Version = version;
             StartupForm.Show();
+            System.Windows.Forms.Application.DoEvents();
             StartupForm.SetProgress(10, "Starting " + name + "...");
 
             if (Globals.User == null) {

@@ -46,7 +46,7 @@ namespace Telveren.TMS.Desktop.Forms
 
         public string ApplicationName { get => nameLabel.Text; set => Text = nameLabel.Text = value; }
 
-        public string InfoText { get => infoLabel.Text; set { infoLabel.Text = value; infoLabel.Refresh(); } }
+        public string InfoText { get => infoLabel.Text; set { infoLabel.Text = value; infoLabel.Refresh(); Application.DoEvents(); } }
 
         public string SubInfoText { get => subInfoLabel.Text; set { subInfoLabel.Text = value; subInfoLabel.Refresh(); } }
 
