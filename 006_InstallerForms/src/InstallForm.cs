@@ -304,7 +304,7 @@ namespace Installer.Forms
 				if (AutoStart)
 				{
 					SetProgress(3, "Starte " + License.ApplicationName);
-					SystemTools.StartProcess(InstallPath + "\\" + License.ExeName, null, InstallPath, false, false, false, ProcessWindowStyle.Hidden);
+					SystemTools.StartProcess(Path.Combine(InstallPath, License.ExeName), null, InstallPath, false, false, false, ProcessWindowStyle.Hidden);
 				}
 
 			}

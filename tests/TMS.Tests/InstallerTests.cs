@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -7,6 +8,7 @@ using Installer.Forms;
 using Microsoft.Win32;
 using Telveren.TMS.Desktop;
 using Valtevel;
+using Valtevel.Core.Data;
 using Xunit;
 
 namespace TMS.Tests
@@ -17,8 +19,8 @@ namespace TMS.Tests
     /// </summary>
     public class InstallerTests
     {
-        /// <summary>Runs the installer's Main in folder (which holds the program folder TMS\) and clicks Install.</summary>
-        private static void Install(string folder)
+        /// <summary>Runs the installer's Main in folder (which holds the program folder TMS\) and clicks Install, with the program's start ticked or not.</summary>
+        private static void Install(string folder, bool start = false)
         {
             var main = typeof(InstallForm).Assembly.GetType("Installer.Forms.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
             var cwd = Environment.CurrentDirectory;
@@ -35,8 +37,7 @@ namespace TMS.Tests
                         var form = Application.OpenForms.OfType<InstallForm>().FirstOrDefault(f => f.Visible);
                         if (form == null || clicked) return;
                         clicked = true;
-                        // A started program would wait at its licence warning: the user unticks the start.
-                        ((CheckBox)Find(form, "autoStartCheckBox")).Checked = false;
+                        ((CheckBox)Find(form, "autoStartCheckBox")).Checked = start;
                         ((Button)Find(form, "installButton")).PerformClick();
                     };
                     timer.Start();
@@ -52,6 +53,19 @@ namespace TMS.Tests
             Assert.True(clicked);
         }
 
+        /// <summary>Waits until the program the installer started has made its table in the installed tms.db; returns its process.</summary>
+        private static Process WaitForStartedProgram(string root, string target)
+        {
+            var db = new SQLiteDb(Path.Combine(target, "tms.db"));
+            var end = DateTime.Now.AddSeconds(60);
+            while (db.GetValueByQuery("SELECT name FROM sqlite_master WHERE type='table' AND name='Scheduler'") == null)
+            {
+                Assert.True(DateTime.Now < end, "the installed program did not start");
+                System.Threading.Thread.Sleep(200);
+            }
+            return Process.GetProcesses().SingleOrDefault(p => { try { return File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains(root); } catch { return false; } });
+        }
+
         private static Control Find(Form form, string name) => (Control)typeof(InstallForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
         [Fact]
@@ -62,8 +76,10 @@ namespace TMS.Tests
             Directory.CreateDirectory(payload);
             Directory.CreateDirectory(Path.Combine(root, "home", "Desktop"));
             var bin = AppDomain.CurrentDomain.BaseDirectory;
-            foreach (var file in new[] { "TMS.exe", "admin.db", "tms.db" })
+            foreach (var file in new[] { "TMS.exe", "admin.db", "tms.db" }.Concat(Directory.GetFiles(bin, "*.dll").Select(Path.GetFileName)))
                 File.Copy(Path.Combine(bin, file), Path.Combine(payload, file));
+            // The started program makes this table again once it runs (before its licence check).
+            new SQLiteDb(Path.Combine(payload, "tms.db")).ExecuteStatement("DROP TABLE Scheduler");
             File.WriteAllText(Path.Combine(payload, "license"), "installed with the program");
             File.Copy(Path.Combine(bin, "TMS.ico"), Path.Combine(root, "setup", "TMS.ico"));
             var desktop = Environment.GetEnvironmentVariable("XDG_DESKTOP_DIR");
@@ -73,7 +89,9 @@ namespace TMS.Tests
             try
             {
                 var target = Path.Combine(root, "config", License.InstallDir);
-                Install(Path.Combine(root, "setup"));
+                Install(Path.Combine(root, "setup"), start: true);
+                // The started program runs from the installed folder and then waits at its licence warning.
+                WaitForStartedProgram(root, target)?.Kill();
                 foreach (var file in new[] { "TMS.exe", "admin.db", "tms.db", "license", "TMS.ico" })
                     Assert.True(File.Exists(Path.Combine(target, file)), file);
                 Assert.True(File.Exists(Path.Combine(root, "home", "Desktop", License.ApplicationName + ".lnk")));
