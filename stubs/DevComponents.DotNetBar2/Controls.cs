@@ -346,7 +346,13 @@ namespace DevComponents.DotNetBar.Controls
     public class ProgressBarX : ProgressBar { public DevComponents.DotNetBar.ElementStyle BackgroundStyle { get; } = new DevComponents.DotNetBar.ElementStyle(); }
     public class ReflectionImage : PictureBox { public DevComponents.DotNetBar.ElementStyle BackgroundStyle { get; } = new DevComponents.DotNetBar.ElementStyle(); }
     public class RichTextBoxEx : RichTextBox { public DevComponents.DotNetBar.ElementStyle BackgroundStyle { get; } = new DevComponents.DotNetBar.ElementStyle(); }
-    public class Slider : TrackBar { }
+    /// <summary>Every value change goes through OnValueChanged, which raises ValueChanged (Mono's TrackBar raises its event without it).</summary>
+    public class Slider : TrackBar
+    {
+        public Slider() { base.ValueChanged += (s, e) => OnValueChanged(e); }
+        public new event EventHandler ValueChanged;
+        protected new virtual void OnValueChanged(EventArgs e) => ValueChanged?.Invoke(this, e);
+    }
 
     /// <summary>Five stars; clicking the n-th star sets Rating to n.</summary>
     public class RatingStar : Control

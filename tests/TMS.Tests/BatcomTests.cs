@@ -342,6 +342,56 @@ namespace TMS.Tests
                 window.Close();
             });
         }
+        static IEnumerable<Control> Descendants(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Descendants(x)));
+
+        /// <summary>Fills a file dialog's name box with path and presses its OK button.</summary>
+        static bool AnswerFileDialog(Form dialog, string path)
+        {
+            var name = Descendants(dialog).OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
+            if (name == null)
+                return false;
+            name.Text = path;
+            ((Button)dialog.AcceptButton).PerformClick();
+            return true;
+        }
+
+        [Fact]
+        public void AdvancedSettings_ImportedFile_IsExportedAgainAsItWas()
+        {
+            var imported = Path.Combine(Path.GetTempPath(), "settings-import.bbd");
+            var exported = Path.Combine(Path.GetTempPath(), "settings-export.bbd");
+            File.Delete(exported);
+            var written = new Telveren.TMS.Desktop.Model.Batcom.JSON.AdvancedSettings();
+            StartTests.StartBehindLicence(new string[0], form =>
+            {
+                var socket = NewBattery();
+                socket.Values[83] = BitConverter.GetBytes((uint)(DateTime.UtcNow.AddDays(1) - BatcomProtocol.ReferenceDate).TotalSeconds); // datalog start
+                var battery = ConnectAndRead(socket, "00-0B-57-00-00-13");
+                written.ReadFromBattery(battery);
+                written.LCDShowCurrent = !written.LCDShowCurrent;
+                written.FullChargeRecognitionVoltage = 2.45;
+                Assert.True(written.WriteToFile(imported, false, true));
+                var window = new Telveren.TMS.Desktop.Forms.Batcom.AdvancedSettings(battery);
+                window.Show();
+                try
+                {
+                    foreach (var (handler, path) in new[] { ("importButton_Click", imported), ("exportButton_Click", exported) })
+                    {
+                        StartTests.Answer = dialog => AnswerFileDialog(dialog, path);
+                        window.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { null, EventArgs.Empty });
+                    }
+                }
+                finally
+                {
+                    StartTests.Answer = null;
+                    window.Close();
+                }
+            });
+            var read = new Telveren.TMS.Desktop.Model.Batcom.JSON.AdvancedSettings();
+            Assert.True(read.ReadFromFile(exported, false, true));
+            Assert.Equal(written.Json, read.Json);
+        }
+
             /// <summary>
         /// The stand-in as a battery whose link drops when it restarts (the bootloader Reset frame), recording what is written.
         /// </summary>

@@ -19,8 +19,12 @@ namespace TMS.Tests
     /// </summary>
     public class StartTests
     {
+        /// <summary>A test's answer to a modal dialog it expects: true when it answered (then the dialog is not closed).</summary>
+        internal static Func<Form, bool> Answer;
+
         /// <summary>
-        /// Runs action on an STA thread while every modal dialog that opens is recorded (title and texts) and closed.
+        /// Runs action on an STA thread while every modal dialog that opens is recorded (title and texts) and, unless Answer
+        /// answers it, closed.
         /// </summary>
         internal static List<string> RunClosingDialogs(Action action, int seconds = 60)
         {
@@ -39,7 +43,8 @@ namespace TMS.Tests
                     form.Invoke((Action)(() =>
                     {
                         dialogs.Add(form.Text + ": " + string.Join(" ", form.Controls.OfType<Label>().Select(l => l.Text)));
-                        form.Close();
+                        if (Answer?.Invoke(form) != true)
+                            form.Close();
                     }));
                 }
             }
