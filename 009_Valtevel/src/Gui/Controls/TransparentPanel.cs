@@ -43,6 +43,13 @@ namespace Valtevel.Gui.Controls
             }
         }
 
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            // What a click handler changed beneath it shows at once.
+            this.Invalidate();
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
@@ -69,6 +76,20 @@ namespace Valtevel.Gui.Controls
                         pea.Graphics.SetClip(Re);
                         this.InvokePaintBackground(this.Parent, pea);
                         this.InvokePaint(this.Parent, pea);
+                    }
+                    // The siblings beneath it (later in the parent's controls) show through as well.
+                    for (int i = this.Parent.Controls.Count - 1; i > this.Parent.Controls.GetChildIndex(this); i--)
+                    {
+                        Control below = this.Parent.Controls[i];
+                        if (!below.Visible || !below.Bounds.IntersectsWith(Re))
+                            continue;
+                        e.Graphics.TranslateTransform(below.Left, below.Top);
+                        using (PaintEventArgs pea = new PaintEventArgs(e.Graphics, new Rectangle(Point.Empty, below.Size)))
+                        {
+                            this.InvokePaintBackground(below, pea);
+                            this.InvokePaint(below, pea);
+                        }
+                        e.Graphics.TranslateTransform(-below.Left, -below.Top);
                     }
                 }
                 finally
