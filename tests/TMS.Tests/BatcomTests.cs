@@ -342,6 +342,61 @@ namespace TMS.Tests
                 window.Close();
             });
         }
+
+        /// <summary>The dongle as the module sees it: finds the battery stand-in at once and, like BlueGigaAdapter, scans on until a battery connects.</summary>
+        class ScanningAdapter : Telveren.TMS.Desktop.Hardware.BluetoothAdapter
+        {
+            public bool Ended;
+            public ScanningAdapter() : base("BLED112") { ScanTime = 60000; }
+            public override List<Telveren.TMS.Core.IDevice> SearchDevices()
+            {
+                Mre.Reset();
+                EventHandler connected = (s, e) => Mre.Set();
+                OnConnection += connected;
+                DeviceMap.Clear();
+                DeviceMap["00-0B-57-00-00-14"] = new BatcomDevice(NewBattery()) { Identifier = "00-0B-57-00-00-14", Name = "Stapler 14" };
+                Mre.WaitOne(ScanTime);
+                OnConnection -= connected;
+                Ended = true;
+                return Devices;
+            }
+        }
+
+        [Fact]
+        public void Search_ListsTheBatteriesFoundWhileItScans_ConnectingOneEndsTheScan()
+        {
+            StartTests.StartBehindLicence(new string[0], form =>
+            {
+                var module = BatcomModule.Instance;
+                var adapter = new ScanningAdapter();
+                Telveren.TMS.Core.Config.BluetoothAdapter = adapter;
+                try
+                {
+                    module.RefreshButtons();
+                    Action<string> click = name => module.ActionBar.Items.Cast<DevComponents.DotNetBar.BaseItem>().OfType<DevComponents.DotNetBar.ButtonItem>().First(b => b.Name == name).RaiseClick();
+                    click("search");
+                    var end = DateTime.Now.AddSeconds(30);
+                    DataGridViewRow row;
+                    // the row of the battery found (one stored by an earlier run is listed before the scan finds it)
+                    while (((row = module.BatteryGridView.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Equals(r.Cells[0].Value, "00-0B-57-00-00-14"))) == null
+                        || !module.Devices.ContainsKey("00-0B-57-00-00-14")) && DateTime.Now < end)
+                        Application.DoEvents();
+                    Assert.False(adapter.Ended);
+                    module.BatteryGridView.CurrentCell = row.Cells[0];
+                    click("connect");
+                    while (!adapter.Ended && DateTime.Now < end)
+                        Application.DoEvents();
+                    Assert.True(adapter.Ended);
+                    Assert.True(module.SelectedBattery.IsConnected);
+                    Assert.Equal(9, module.SelectedBattery.BatcomDevice.KnownEventLogs.Count);
+                }
+                finally
+                {
+                    Telveren.TMS.Core.Config.BluetoothAdapter = null;
+                }
+            });
+        }
+
         static IEnumerable<Control> Descendants(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Descendants(x)));
 
         /// <summary>Fills a file dialog's name box with path and presses its OK button.</summary>

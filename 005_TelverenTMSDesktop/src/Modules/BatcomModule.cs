@@ -12,6 +12,7 @@ using Valtevel.Gui.Forms;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace Telveren.TMS.Desktop.Modules
@@ -137,11 +138,28 @@ namespace Telveren.TMS.Desktop.Modules
         }
 
         /// <summary>
-        /// Scans with the selected adapter; every battery found is listed.
+        /// Scans with the selected adapter in the background; every battery found is listed as it comes,
+        /// and connecting one ends the scan.
         /// </summary>
         public void Search()
         {
-            foreach (var device in Config.SearchDevices().OfType<BatcomDevice>())
+            var adapter = Config.BluetoothAdapter;
+            if (adapter.DeviceMap == null)
+            {
+                adapter.DeviceMap = new NotifyDictionary<string, IDevice>();
+                adapter.DeviceMap.PropertyChanged += (s, e) => { if (IsHandleCreated) BeginInvoke((Action)(() => ListFound(adapter))); };
+            }
+            Task.Run(() => Config.SearchDevices()).ContinueWith(t => BeginInvoke((Action)(() =>
+            {
+                if (t.IsFaulted)
+                    ErrorForm.ShowError(t.Exception.InnerException);
+                ListFound(adapter);
+            })));
+        }
+
+        private void ListFound(IAdapter adapter)
+        {
+            foreach (var device in adapter.Devices.OfType<BatcomDevice>())
                 Devices[device.Identifier] = Battery.Create(device);
             RefreshModule();
         }

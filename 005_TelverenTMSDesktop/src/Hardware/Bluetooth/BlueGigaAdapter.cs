@@ -128,9 +128,9 @@ namespace Telveren.TMS.Desktop.Hardware.Bluetooth
                             if (currentName != newName)
                             {
                                 ((BatcomDevice)DeviceMap[mac_addr]).Name = newName;
-                                // Goes through Instance.Invoke because this handler runs on the
-                                // serial receive thread.
-                                BatcomModule.Instance.Invoke((Action)(() =>
+                                // Goes through Instance.BeginInvoke because this handler runs on
+                                // the serial receive thread, which must not wait for the UI thread.
+                                BatcomModule.Instance.BeginInvoke((Action)(() =>
                                 { 
                                     BatcomModule.Instance.RefreshModule();
                                 }));
