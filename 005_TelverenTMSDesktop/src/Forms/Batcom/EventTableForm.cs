@@ -53,7 +53,15 @@ namespace Telveren.TMS.Desktop.Forms.Batcom {
 
         public Valtevel.Gui.Controls.PanDataGridView Data {
             get { return this.eventDataGridView; }
-            set { this.eventDataGridView = value; }
+            set {
+                // The grid given takes the place (and background) of the form's own one in the print panel.
+                value.Dock = this.eventDataGridView.Dock;
+                value.BackgroundColor = this.eventDataGridView.BackgroundColor;
+                printPanel.Controls.Add(value);
+                printPanel.Controls.SetChildIndex(value, printPanel.Controls.GetChildIndex(this.eventDataGridView));
+                printPanel.Controls.Remove(this.eventDataGridView);
+                this.eventDataGridView = value;
+            }
         }
 
         public override void Refresh() {
