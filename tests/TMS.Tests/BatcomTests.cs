@@ -187,6 +187,14 @@ namespace TMS.Tests
                 Assert.Equal(new HighTemperatureHandler(battery).Logs.Count.ToString(), Field<Control>(report, "highTemperatureCountLabel").Text);
                 Assert.Equal("1", Field<Control>(report, "dischargeCountLabel").Text);
 
+                // The Ladezeiten chart shows through the panel over it that takes its clicks.
+                var helper = Field<Control>(report, "eventHelper1");
+                using (var bitmap = new Bitmap(helper.Width, helper.Height))
+                {
+                    helper.DrawToBitmap(bitmap, new Rectangle(Point.Empty, helper.Size));
+                    Assert.True(Enumerable.Range(0, helper.Width * helper.Height).Select(i => bitmap.GetPixel(i % helper.Width, i / helper.Width)).Distinct().Count() > 2);
+                }
+
                 var light = Field<DevComponents.DotNetBar.PanelEx>(report, "dischargePanel").Style.BackColor1;
                 Assert.Equal(Color.FromArgb(0, 255, 0), light.Color);
                 var rules = TmsProgram.DataManager.GetAll<Telveren.TMS.Desktop.Model.RuleSet>().Where(r => r.Property.Id == 1).OrderBy(r => r.ColorWarnLevel.Id).ToList();
@@ -217,6 +225,10 @@ namespace TMS.Tests
                 Assert.Equal(handler.Logs.Count, table.Data.Rows.Count);
                 Assert.True(handler.Logs.Count > 0);
                 Assert.Contains(table.Data.Rows[0].Cells.Cast<DataGridViewCell>(), c => Equals(c.Value, handler.Logs[0].LoadingState));
+                // A grid given (the report's capacity table) is the one printed.
+                var grid = new Valtevel.Gui.Controls.PanDataGridView();
+                table.Data = grid;
+                Assert.Same(table.PrintPanel, grid.Parent);
                 table.Close();
             });
         }
