@@ -187,6 +187,14 @@ namespace TMS.Tests
                 Assert.Equal(new HighTemperatureHandler(battery).Logs.Count.ToString(), Field<Control>(report, "highTemperatureCountLabel").Text);
                 Assert.Equal("1", Field<Control>(report, "dischargeCountLabel").Text);
 
+                // The Ladezeiten chart shows through the panel over it that takes its clicks.
+                var helper = Field<Control>(report, "eventHelper1");
+                using (var bitmap = new Bitmap(helper.Width, helper.Height))
+                {
+                    helper.DrawToBitmap(bitmap, new Rectangle(Point.Empty, helper.Size));
+                    Assert.True(Enumerable.Range(0, helper.Width * helper.Height).Select(i => bitmap.GetPixel(i % helper.Width, i / helper.Width)).Distinct().Count() > 2);
+                }
+
                 var light = Field<DevComponents.DotNetBar.PanelEx>(report, "dischargePanel").Style.BackColor1;
                 Assert.Equal(Color.FromArgb(0, 255, 0), light.Color);
                 var rules = TmsProgram.DataManager.GetAll<Telveren.TMS.Desktop.Model.RuleSet>().Where(r => r.Property.Id == 1).OrderBy(r => r.ColorWarnLevel.Id).ToList();
@@ -217,6 +225,10 @@ namespace TMS.Tests
                 Assert.Equal(handler.Logs.Count, table.Data.Rows.Count);
                 Assert.True(handler.Logs.Count > 0);
                 Assert.Contains(table.Data.Rows[0].Cells.Cast<DataGridViewCell>(), c => Equals(c.Value, handler.Logs[0].LoadingState));
+                // A grid given (the report's capacity table) is the one printed.
+                var grid = new Valtevel.Gui.Controls.PanDataGridView();
+                table.Data = grid;
+                Assert.Same(table.PrintPanel, grid.Parent);
                 table.Close();
             });
         }
@@ -342,6 +354,111 @@ namespace TMS.Tests
                 window.Close();
             });
         }
+
+        /// <summary>The dongle as the module sees it: finds the battery stand-in at once and, like BlueGigaAdapter, scans on until a battery connects.</summary>
+        class ScanningAdapter : Telveren.TMS.Desktop.Hardware.BluetoothAdapter
+        {
+            public bool Ended;
+            public ScanningAdapter() : base("BLED112") { ScanTime = 60000; }
+            public override List<Telveren.TMS.Core.IDevice> SearchDevices()
+            {
+                Mre.Reset();
+                EventHandler connected = (s, e) => Mre.Set();
+                OnConnection += connected;
+                DeviceMap.Clear();
+                DeviceMap["00-0B-57-00-00-14"] = new BatcomDevice(NewBattery()) { Identifier = "00-0B-57-00-00-14", Name = "Stapler 14" };
+                Mre.WaitOne(ScanTime);
+                OnConnection -= connected;
+                Ended = true;
+                return Devices;
+            }
+        }
+
+        [Fact]
+        public void Search_ListsTheBatteriesFoundWhileItScans_ConnectingOneEndsTheScan()
+        {
+            StartTests.StartBehindLicence(new string[0], form =>
+            {
+                var module = BatcomModule.Instance;
+                var adapter = new ScanningAdapter();
+                Telveren.TMS.Core.Config.BluetoothAdapter = adapter;
+                try
+                {
+                    module.RefreshButtons();
+                    Action<string> click = name => module.ActionBar.Items.Cast<DevComponents.DotNetBar.BaseItem>().OfType<DevComponents.DotNetBar.ButtonItem>().First(b => b.Name == name).RaiseClick();
+                    click("search");
+                    var end = DateTime.Now.AddSeconds(30);
+                    DataGridViewRow row;
+                    // the row of the battery found (one stored by an earlier run is listed before the scan finds it)
+                    while (((row = module.BatteryGridView.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Equals(r.Cells[0].Value, "00-0B-57-00-00-14"))) == null
+                        || !module.Devices.ContainsKey("00-0B-57-00-00-14")) && DateTime.Now < end)
+                        Application.DoEvents();
+                    Assert.False(adapter.Ended);
+                    module.BatteryGridView.CurrentCell = row.Cells[0];
+                    click("connect");
+                    while (!adapter.Ended && DateTime.Now < end)
+                        Application.DoEvents();
+                    Assert.True(adapter.Ended);
+                    Assert.True(module.SelectedBattery.IsConnected);
+                    Assert.Equal(9, module.SelectedBattery.BatcomDevice.KnownEventLogs.Count);
+                }
+                finally
+                {
+                    Telveren.TMS.Core.Config.BluetoothAdapter = null;
+                }
+            });
+        }
+
+        static IEnumerable<Control> Descendants(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Descendants(x)));
+
+        /// <summary>Fills a file dialog's name box with path and presses its OK button.</summary>
+        static bool AnswerFileDialog(Form dialog, string path)
+        {
+            var name = Descendants(dialog).OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
+            if (name == null)
+                return false;
+            name.Text = path;
+            ((Button)dialog.AcceptButton).PerformClick();
+            return true;
+        }
+
+        [Fact]
+        public void AdvancedSettings_ImportedFile_IsExportedAgainAsItWas()
+        {
+            var imported = Path.Combine(Path.GetTempPath(), "settings-import.bbd");
+            var exported = Path.Combine(Path.GetTempPath(), "settings-export.bbd");
+            File.Delete(exported);
+            var written = new Telveren.TMS.Desktop.Model.Batcom.JSON.AdvancedSettings();
+            StartTests.StartBehindLicence(new string[0], form =>
+            {
+                var socket = NewBattery();
+                socket.Values[83] = BitConverter.GetBytes((uint)(DateTime.UtcNow.AddDays(1) - BatcomProtocol.ReferenceDate).TotalSeconds); // datalog start
+                var battery = ConnectAndRead(socket, "00-0B-57-00-00-13");
+                written.ReadFromBattery(battery);
+                written.LCDShowCurrent = !written.LCDShowCurrent;
+                written.FullChargeRecognitionVoltage = 2.45;
+                Assert.True(written.WriteToFile(imported, false, true));
+                var window = new Telveren.TMS.Desktop.Forms.Batcom.AdvancedSettings(battery);
+                window.Show();
+                try
+                {
+                    foreach (var (handler, path) in new[] { ("importButton_Click", imported), ("exportButton_Click", exported) })
+                    {
+                        StartTests.Answer = dialog => AnswerFileDialog(dialog, path);
+                        window.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { null, EventArgs.Empty });
+                    }
+                }
+                finally
+                {
+                    StartTests.Answer = null;
+                    window.Close();
+                }
+            });
+            var read = new Telveren.TMS.Desktop.Model.Batcom.JSON.AdvancedSettings();
+            Assert.True(read.ReadFromFile(exported, false, true));
+            Assert.Equal(written.Json, read.Json);
+        }
+
             /// <summary>
         /// The stand-in as a battery whose link drops when it restarts (the bootloader Reset frame), recording what is written.
         /// </summary>
