@@ -217,6 +217,7 @@ namespace Valtevel.Tools.Tasker
                 }
                 while (IsRunning);
             }
+            catch (ThreadAbortException) { } // Mono aborts background threads when the program ends
             catch (Exception ex)
             {
                 ErrorForm.ShowError(ex);
@@ -246,6 +247,7 @@ namespace Valtevel.Tools.Tasker
                     job.SetProgress("Initialisiere Task");
                     job.Task(job);
                 }
+                catch (ThreadAbortException) { }
                 catch (Exception ex)
                 {
                     ErrorForm.ShowError(new TaskerException(ex, job.JumpInfo));
