@@ -550,13 +550,13 @@ namespace Telveren
                 // ERASE reads its id and length.
                 _fileTask = new FileTaskData(fileId, content, CHUNK_SIZE, true, forceUpgrade);
 
+                // The waiter is reset before the first request is sent. evaluateResult then blocks
+                // until a handler signals the end of this transfer, even one that ended at once.
+                _wait4Task.Reset();
+
                 setDeviceState(DeviceStates.ERASE);
 
                 triggerMessageLoop();
-
-                // The waiter is reset after the first request is sent. evaluateResult then blocks
-                // until a handler signals the end of this transfer.
-                _wait4Task.Reset();
             }
 
             return ret;
@@ -1780,10 +1780,10 @@ namespace Telveren
         private void sendOutOfBand(Message _msg, int _timeout = 2000)
         {
             _msg.Channel = CHAN_OUT_OF_BAND;
-            sendMessage(_msg, _timeout, 3);
-            // The event is reset after sending, so the next wait blocks until the receive thread
-            // stores a new reply.
+            // The event is reset before sending, so the next wait blocks until the receive thread
+            // stores the reply, and a reply that comes at once is not lost.
             _wait4OutOfBandMsg.Reset();
+            sendMessage(_msg, _timeout, 3);
         }
 
         /************************************************************
@@ -1835,9 +1835,9 @@ namespace Telveren
         public void sendDbusTunnelMsg(Message _msg, int _timeout = 2000)
         {
             _msg.Channel = CHAN_DBUS_TUNNEL;
-            sendMessage(_msg, _timeout, 1);
-            // Uses a single try, unlike out-of-band requests, which use three.
             _wait4DbusTunnelMsg.Reset();
+            // Uses a single try, unlike out-of-band requests, which use three.
+            sendMessage(_msg, _timeout, 1);
         }
 
         private Message getDataMessage(ushort cmd, MeasuredValues values)
@@ -2623,11 +2623,11 @@ namespace Telveren
                 case DataType.LANGUAGES:			// Languages infos list
                 case DataType.CHANGELOG:			// set Changelog log active
                     _dataType = type;
+                    // Reset before the first request is sent, so GetDownloadResult waits for this
+                    // download to end even when it ends before the caller gets there.
+                    _wait4Task.Reset();
                     setDeviceState(DeviceStates.DOWNLOAD);
                     triggerMessageLoop();
-                    // Reset after the first request is sent. GetDownloadResult then waits for this
-                    // download to end.
-                    _wait4Task.Reset();
                     break;
                 case DataType.NOT_DEFINED:
                 default:

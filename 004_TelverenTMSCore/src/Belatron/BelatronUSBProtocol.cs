@@ -460,11 +460,12 @@ namespace Telveren.TMS.Core.Belatron
                 #endregion
 
                 #region 2.0 protocol
-                // Waits for the state change raised by "UpdateLanguageEntries". A wait that runs
-                // out after Timeout milliseconds (20480 by default) throws instead of returning
-                // stale data.
+                // Waits for the state change raised by "UpdateLanguageEntries" while its download
+                // runs (one that ended before this command attached its handler is not waited for).
+                // A wait that runs out after Timeout milliseconds (20480 by default) throws instead
+                // of returning stale data.
                 case "GetLanguageEntries":
-                    if (mre.WaitOne(Timeout) == false)
+                    if (Belatron.DeviceState == Telveren.Belatron.DeviceStates.DOWNLOAD && mre.WaitOne(Timeout) == false)
                         throw new Exception("Bei der Kommunikation ist ein Problem aufgetreten, bitte starten Sie den Belatron neu");
 
                     ret = Belatron.GetAvailableLanguages();
@@ -481,7 +482,7 @@ namespace Telveren.TMS.Core.Belatron
                     // Completion of "UpdateDataEntriesChargingCharacteristics" is awaited the same
                     // way; the result is read only if the device did not end in the error state,
                     // otherwise null is returned.
-                    if (mre.WaitOne(Timeout) == false)
+                    if (Belatron.DeviceState == Telveren.Belatron.DeviceStates.DOWNLOAD && mre.WaitOne(Timeout) == false)
                         throw new Exception("Bei der Kommunikation ist ein Problem aufgetreten, bitte starten Sie den Belatron neu");
 
                     if (Belatron.DeviceState != Telveren.Belatron.DeviceStates.DeviceStateError)
@@ -505,7 +506,7 @@ namespace Telveren.TMS.Core.Belatron
                 case "GetEndOfChargeEntries":
                     // Waits for the end-of-charge transfer started by
                     // "UpdateDataEntriesEndOfCharge" and then detaches its progress logger.
-                    if (mre.WaitOne(Timeout) == false)
+                    if (Belatron.DeviceState == Telveren.Belatron.DeviceStates.DOWNLOAD && mre.WaitOne(Timeout) == false)
                         throw new Exception("Bei der Kommunikation ist ein Problem aufgetreten, bitte starten Sie den Belatron neu");
 
                     Belatron.FileUploadProgress -= Belatron_FileUploadProgress;
@@ -516,7 +517,7 @@ namespace Telveren.TMS.Core.Belatron
                     break;
                 case "GetEventsEntries":
                     // Waits for the event log transfer started by "UpdateDataEntriesEvents".
-                    if (mre.WaitOne(Timeout) == false)
+                    if (Belatron.DeviceState == Telveren.Belatron.DeviceStates.DOWNLOAD && mre.WaitOne(Timeout) == false)
                         throw new Exception("Bei der Kommunikation ist ein Problem aufgetreten, bitte starten Sie den Belatron neu");
 
                     ret = Belatron.GetEventLogEntries();
