@@ -378,6 +378,30 @@ namespace TMS.Tests
                 service.Close();
             });
         }
+        [Fact]
+        public void ABatteryStoredInAnEarlierSession_OffersNoReportOrExport()
+        {
+            StartTests.RunMain();
+            var stored = TmsProgram.DataManager.Create<Battery>(true);
+            stored.Identifier = "00-0B-57-00-00-13";
+            TmsProgram.DataManager.Save(stored);
+            try
+            {
+                StartTests.StartBehindLicence(new string[0], form =>
+                {
+                    var module = BatcomModule.Instance;
+                    module.RefreshModule();
+                    module.BatteryGridView.CurrentCell = module.BatteryGridView.Rows.Cast<DataGridViewRow>().First(r => Equals(r.Cells[0].Value, stored.Identifier)).Cells[0];
+                    Assert.All(new[] { "report", "export" },
+                        name => Assert.False(module.ActionBar.Items.OfType<DevComponents.DotNetBar.ButtonItem>().Single(b => b.Name == name).Enabled));
+                });
+            }
+            finally
+            {
+                TmsProgram.DataManager.Delete(stored);
+            }
+        }
+
             [Fact]
         public void ModuleButtons_OpenTheBatcomFormsWithTheSelectedBattery()
         {

@@ -24,8 +24,8 @@ namespace TMS.Tests
     /// </summary>
     public class BelatronTests
     {
-        /// <summary>Starts the program behind the licence, opens the charger stand-in's port in the module and runs test.</summary>
-        static void WithCharger(Action<ChargerDevice> preload, Action<BelatronModule, Charger, ChargerDevice> test)
+        /// <summary>Starts the program behind the licence, opens the charger stand-in's port in the module and runs test; the dialogs shown.</summary>
+        static List<string> WithCharger(Action<ChargerDevice> preload, Action<BelatronModule, Charger, ChargerDevice> test)
         {
             using (var pty = new Pty())
             using (var device = new ChargerDevice(pty.B))
@@ -37,7 +37,7 @@ namespace TMS.Tests
                 device.EndOfChargeStats.Add(new EndOfChargeEntry { StartTimestamp = 1700000000, EndTimestamp = 1700007200, ChargeTimeSeconds = 7200, SOC = 95, ChargedAmpereHour = 80 });
                 preload(device);
                 device.Start();
-                StartTests.StartBehindLicence(new string[0], form =>
+                return StartTests.StartBehindLicence(new string[0], form =>
                 {
                     var module = BelatronModule.Instance;
                     var charger = module.Open(pty.A);
@@ -122,15 +122,19 @@ namespace TMS.Tests
         }
 
         [Fact]
-        public void FirmwareUpload_AnImageForThisHardwareIsUploadedAndChecked_OneForOtherHardwareIsRefused()
+        public void FirmwareUpload_AnImageForThisHardwareIsUploadedAndChecked_OneForOtherHardwareOrWithABadChecksumIsRefused_TheUserIsTold()
         {
             string file = Path.GetTempFileName();
             try
             {
-                WithCharger(d => { }, (module, charger, device) =>
+                var dialogs = WithCharger(d => { }, (module, charger, device) =>
                 {
                     short id = ((BelatronUSBProtocol)charger.BelatronDevice.Protocol).Belatron.GetHardwareConfiguration().Id;
                     File.WriteAllBytes(file, Firmware((short)(id + 1), out byte[] container));
+                    Assert.False(module.Update(charger, file));
+                    var image = Firmware(id, out container);
+                    image[20] ^= 1; // no longer matches the container's checksum
+                    File.WriteAllBytes(file, image);
                     Assert.False(module.Update(charger, file));
                     Assert.False(device.Uploaded.ContainsKey(ChargerDevice.FirmwareImage));
 
@@ -138,6 +142,8 @@ namespace TMS.Tests
                     Assert.True(module.Update(charger, file));
                     Assert.Equal(container, device.Uploaded[ChargerDevice.FirmwareImage]);
                 });
+                Assert.Equal(2, dialogs.Count(d => d.Contains("Die Firmware wurde nicht übertragen")));
+                Assert.Single(dialogs, d => d.Contains("Die Firmware wurde übertragen."));
             }
             finally
             {
@@ -201,6 +207,30 @@ namespace TMS.Tests
                         form.Close();
                 }
             });
+        }
+
+        [Fact]
+        public void AChargerStoredInAnEarlierSession_OffersNoScreenOfItsValues()
+        {
+            StartTests.RunMain();
+            var stored = TmsProgram.DataManager.Create<Charger>(true);
+            stored.Identifier = "Halle 7";
+            TmsProgram.DataManager.Save(stored);
+            try
+            {
+                StartTests.StartBehindLicence(new string[0], form =>
+                {
+                    var module = BelatronModule.Instance;
+                    module.RefreshModule();
+                    module.ChargerGridView.SelectObject(module.Chargers.Single(c => c.Identifier == "Halle 7"));
+                    Assert.All(new[] { "report", "statistics", "settings", "export" },
+                        name => Assert.False(module.ActionBar.Items.OfType<DevComponents.DotNetBar.ButtonItem>().Single(b => b.Name == name).Enabled));
+                });
+            }
+            finally
+            {
+                TmsProgram.DataManager.Delete(stored);
+            }
         }
 
         [Fact]

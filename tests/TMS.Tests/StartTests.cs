@@ -38,7 +38,7 @@ namespace TMS.Tests
                 {
                     form.Invoke((Action)(() =>
                     {
-                        dialogs.Add(form.Text + ": " + string.Join(" ", form.Controls.OfType<Label>().Select(l => l.Text)));
+                        dialogs.Add(form.Text + ": " + string.Join(" ", form.Controls.Cast<Control>().Where(c => c is Label || c is TextBox).Select(c => c.Text)));
                         form.Close();
                     }));
                 }

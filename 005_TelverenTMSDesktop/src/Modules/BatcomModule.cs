@@ -128,8 +128,9 @@ namespace Telveren.TMS.Desktop.Modules
                 return;
             var battery = SelectedBattery;
             bool connected = battery != null && !battery.IsFileBased && battery.IsConnected;
+            // A stored battery with no device this session (not in Devices) holds only its identifier: nothing to show.
             foreach (var name in new[] { "report", "export" })
-                buttons[name].Enabled = battery != null;
+                buttons[name].Enabled = battery != null && Devices.ContainsValue(battery);
             foreach (var name in new[] { "measurements", "info", "settings", "service", "update", "disconnect" })
                 buttons[name].Enabled = connected;
             buttons["connect"].Enabled = battery != null && !battery.IsFileBased && !battery.IsConnected;

@@ -135,8 +135,9 @@ namespace Telveren.TMS.Desktop.Modules
             var charger = SelectedCharger;
             bool live = charger != null && !(charger.BelatronDevice is BelatronJDevice);
             bool connected = live && charger.IsConnected;
+            // A stored charger with no device this session (not in Devices) holds only its identifier: nothing to show.
             foreach (var name in new[] { "report", "statistics", "export", "settings" })
-                buttons[name].Enabled = charger != null && (connected || !live);
+                buttons[name].Enabled = charger != null && (connected || !live && Devices.ContainsValue(charger));
             foreach (var name in new[] { "measurements", "update", "disconnect" })
                 buttons[name].Enabled = connected;
             buttons["connect"].Enabled = live && !charger.IsConnected;
@@ -248,8 +249,9 @@ namespace Telveren.TMS.Desktop.Modules
         }
 
         /// <summary>
-        /// Uploads a firmware image (asks for it without a file). The charger's client refuses an image
-        /// whose metadata names other hardware; true when the upload ran and the charger's CRC matched.
+        /// Uploads a firmware image (asks for it without a file) and tells the user the outcome. The charger's
+        /// client refuses an image whose metadata names other hardware or whose checksum is wrong; true when the
+        /// upload ran and the charger's CRC matched.
         /// </summary>
         public bool Update(Charger charger, string file)
         {
@@ -263,11 +265,24 @@ namespace Telveren.TMS.Desktop.Modules
                 }
             }
             var belatron = ((BelatronUSBProtocol)charger.BelatronDevice.Protocol).Belatron;
-            charger.Update(file);
-            if (belatron.DeviceState == global::Telveren.Belatron.DeviceStates.SYNC)
-                return false; // refused: no transfer started
-            // A firmware image the charger took (CRC matched) ends in UPGRADE: the charger starts it.
-            return belatron.GetUploadResult() || belatron.DeviceState == global::Telveren.Belatron.DeviceStates.UPGRADE;
+            bool uploaded = false;
+            try
+            {
+                charger.Update(file);
+                // Refused for other hardware, no transfer started: the client stays in SYNC. A firmware image the
+                // charger took (CRC matched) ends in UPGRADE: the charger starts it.
+                uploaded = belatron.DeviceState != global::Telveren.Belatron.DeviceStates.SYNC
+                    && (belatron.GetUploadResult() || belatron.DeviceState == global::Telveren.Belatron.DeviceStates.UPGRADE);
+            }
+            catch (InvalidOperationException)
+            {
+                // the client refuses a file that is no firmware container or whose checksum is wrong
+            }
+            if (uploaded)
+                MessageForm.Show(Globals.Translator.Translate("Die Firmware wurde übertragen."));
+            else
+                WarnForm.Show(Globals.Translator.Translate("Die Firmware wurde nicht übertragen: Das Ladegerät hat die Datei abgelehnt."));
+            return uploaded;
         }
 
         private string AskPath(string path, bool askUser, bool save)
