@@ -150,5 +150,17 @@ namespace Valtevel.Tests
             Thread.Sleep(300);
             Assert.False(removedRan);
         }
+
+        [Fact]
+        public void Tasker_ThreadAbortedAsAtProgramEnd_EndsWithoutErrorForm()
+        {
+            var tasker = new Valtevel.Tools.Tasker.Tasker("ToolsTests");
+            var ran = new ManualResetEventSlim();
+            tasker.Add(job => ran.Set());
+            Assert.True(ran.Wait(5000));
+            var thread = tasker.Thread;
+            thread.Abort(); // what Mono does to background threads when the program ends
+            Assert.True(thread.Join(5000));
+        }
     }
 }
