@@ -495,6 +495,7 @@ namespace TMS.Tests
                 service.Close();
             });
         }
+
         [Fact]
         public void ABatteryStoredInAnEarlierSession_OffersNoReportOrExport()
         {
