@@ -385,8 +385,11 @@ namespace TMS.Tests
                 try
                 {
                     module.RefreshButtons();
-                    Action<string> click = name => module.ActionBar.Items.Cast<DevComponents.DotNetBar.BaseItem>().OfType<DevComponents.DotNetBar.ButtonItem>().First(b => b.Name == name).RaiseClick();
+                    Func<string, DevComponents.DotNetBar.ButtonItem> button = name => module.ActionBar.Items.Cast<DevComponents.DotNetBar.BaseItem>().OfType<DevComponents.DotNetBar.ButtonItem>().First(b => b.Name == name);
+                    Action<string> click = name => button(name).RaiseClick();
                     click("search");
+                    // no second scan while this one runs
+                    Assert.False(button("search").Enabled);
                     var end = DateTime.Now.AddSeconds(30);
                     DataGridViewRow row;
                     // the row of the battery found (one stored by an earlier run is listed before the scan finds it)
@@ -396,7 +399,7 @@ namespace TMS.Tests
                     Assert.False(adapter.Ended);
                     module.BatteryGridView.CurrentCell = row.Cells[0];
                     click("connect");
-                    while (!adapter.Ended && DateTime.Now < end)
+                    while (!button("search").Enabled && DateTime.Now < end)
                         Application.DoEvents();
                     Assert.True(adapter.Ended);
                     Assert.True(module.SelectedBattery.IsConnected);

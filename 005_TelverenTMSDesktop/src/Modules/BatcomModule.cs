@@ -34,6 +34,7 @@ namespace Telveren.TMS.Desktop.Modules
         public PanDataGridView BatteryGridView { get; private set; }
         public RibbonBar ActionBar { get; private set; }
         private readonly ActionButtons buttons = new ActionButtons();
+        private bool searching;
 
         public BatcomModule() : base()
         {
@@ -141,7 +142,7 @@ namespace Telveren.TMS.Desktop.Modules
             foreach (var name in new[] { "measurements", "info", "settings", "service", "update", "disconnect" })
                 buttons[name].Enabled = connected;
             buttons["connect"].Enabled = battery != null && !battery.IsFileBased && !battery.IsConnected;
-            buttons["search"].Enabled = Config.BluetoothAdapter != null;
+            buttons["search"].Enabled = Config.BluetoothAdapter != null && !searching;
         }
 
         /// <summary>
@@ -156,8 +157,10 @@ namespace Telveren.TMS.Desktop.Modules
                 adapter.DeviceMap = new NotifyDictionary<string, IDevice>();
                 adapter.DeviceMap.PropertyChanged += (s, e) => { if (IsHandleCreated) BeginInvoke((Action)(() => ListFound(adapter))); };
             }
+            searching = true;
             Task.Run(() => Config.SearchDevices()).ContinueWith(t => BeginInvoke((Action)(() =>
             {
+                searching = false;
                 if (t.IsFaulted)
                     ErrorForm.ShowError(t.Exception.InnerException);
                 ListFound(adapter);
