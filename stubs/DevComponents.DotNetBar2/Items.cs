@@ -357,12 +357,9 @@ namespace DevComponents.DotNetBar
             var tabs = Items.OfType<RibbonTabItem>().ToList();
             if (selectedTab != null && !tabs.Contains(selectedTab)) selectedTab = null;
             if (selectedTab == null) selectedTab = tabs.FirstOrDefault(t => t.Checked) ?? tabs.FirstOrDefault(t => t.Visible);
-            foreach (var t in tabs)
-            {
-                if (t.Checked != (t == selectedTab)) t.Checked = t == selectedTab;
-                if (t.Panel != null && t.Panel != selectedTab?.Panel) t.Panel.Visible = false;
-            }
-            if (selectedTab?.Panel != null) { selectedTab.Panel.Visible = true; selectedTab.Panel.BringToFront(); }
+            foreach (var t in tabs) if (t.Checked != (t == selectedTab)) t.Checked = t == selectedTab;
+            foreach (var p in Controls.OfType<RibbonPanel>()) if (p != selectedTab?.Panel) p.Visible = false;
+            if (selectedTab?.Panel?.Parent == this) { selectedTab.Panel.Visible = true; selectedTab.Panel.BringToFront(); }
         }
         public override void RecalcLayout() { base.RecalcLayout(); ApplySelection(); }
     }

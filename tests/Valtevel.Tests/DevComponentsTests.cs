@@ -55,7 +55,7 @@ namespace Valtevel.Tests
                 tabs.SelectedTab = preview;
                 Assert.Equal(Padding.Empty, preview.AttachedControl.Padding);
             };
-            try { Helper("Start", dm, typeof(DataExchangeModule), check); }
+            try { Helper("Start", dm, typeof(DataExchangeModule), check, new Type[0]); }
             catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
         }
     }

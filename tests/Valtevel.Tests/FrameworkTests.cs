@@ -39,10 +39,10 @@ namespace Valtevel.Tests
         }
 
         /// <summary>
-        /// Starts the framework with one module, as a host program does, and runs check in the main
-        /// window once AfterInit fired; the window is closed afterwards.
+        /// Starts the framework with one module (and any others), as a host program does, and runs check
+        /// in the main window once AfterInit fired; the window is closed afterwards.
         /// </summary>
-        private static void Start(DataManager dm, Type moduleType, Action<MainForm, PanModule> check) {
+        private static void Start(DataManager dm, Type moduleType, Action<MainForm, PanModule> check, params Type[] others) {
             Exception failure = null;
             bool afterInit = false;
             Action onAfterInit = () => {
@@ -55,7 +55,7 @@ namespace Valtevel.Tests
             Globals.AfterInit += onAfterInit;
             Globals.User = null;
             var thread = new Thread(() => {
-                try { Program.StartSingleApplication("Test", new Version(1, 0, 0), dm, new List<Module> { Module.Create(dm, moduleType.Name, moduleType) }); }
+                try { Program.StartSingleApplication("Test", new Version(1, 0, 0), dm, others.Prepend(moduleType).Select(t => Module.Create(dm, t.Name, t)).ToList()); }
                 catch (Exception e) { failure = failure ?? e; }
             });
             thread.SetApartmentState(ApartmentState.STA);
@@ -132,6 +132,17 @@ namespace Valtevel.Tests
                 module.RefreshModule();
                 if (shown != null) Assert.Contains(Texts(module), text => text != null && text.Contains(shown));
             });
+        }
+
+        [Fact]
+        public void SwitchingScreens_HidesThePreviousScreensRibbonPanels() {
+            Start(Database(""), typeof(LogViewer), (form, module) => {
+                var panels = module.RibbonTabItems.OfType<DevComponents.DotNetBar.RibbonTabItem>().Select(t => t.Panel).ToList();
+                form.SelectModule(nameof(LogViewer));
+                Assert.Contains(panels, p => p.Visible);
+                form.SelectModule(nameof(SearchModule));
+                Assert.DoesNotContain(panels, p => p.Visible);
+            }, typeof(SearchModule));
         }
     }
 }
