@@ -55,7 +55,7 @@ namespace TMS.Tests
         }
 
         [Fact]
-        public void ConnectAndRead_SyncsReadsTheChargersValuesAndLogsAndStoresThem()
+        public void ConnectAndRead_SyncsReadsTheChargersValuesAndLogsAndStoresThem_DeInitDisconnectsIt()
         {
             WithCharger(d => { }, (module, charger, device) =>
             {
@@ -67,6 +67,10 @@ namespace TMS.Tests
                 Assert.Equal(TimeSpan.FromHours(2), charger.EndOfChargeEntries.Single().LoadingTime);
                 Assert.Contains(TmsProgram.DataManager.GetAll<Charger>(), c => c.Identifier == charger.Identifier);
                 Assert.Contains(charger, module.Chargers);
+                var belatron = ((BelatronUSBProtocol)charger.BelatronDevice.Protocol).Belatron;
+                module.DeInit(); // as when the main window closes
+                Assert.False(charger.IsConnected);
+                Assert.Equal(Belatron.DeviceStates.STOPPED, belatron.DeviceState); // set once its receive threads have ended
             });
         }
 
@@ -142,7 +146,7 @@ namespace TMS.Tests
                     Assert.True(module.Update(charger, file));
                     Assert.Equal(container, device.Uploaded[ChargerDevice.FirmwareImage]);
                 });
-                Assert.Equal(2, dialogs.Count(d => d.Contains("Die Firmware wurde nicht übertragen")));
+                Assert.Equal(2, dialogs.Count(d => d.Contains("Die Firmware wurde nicht übertragen: Die Datei passt nicht zu diesem Ladegerät oder ist kein gültiges Firmware-Abbild.")));
                 Assert.Single(dialogs, d => d.Contains("Die Firmware wurde übertragen."));
             }
             finally

@@ -116,6 +116,16 @@ namespace Telveren.TMS.Desktop.Modules
             RefreshModule();
         }
 
+        /// <summary>
+        /// When the main window closes: disconnects the connected chargers as "Trennen" does, so their clients' threads end.
+        /// </summary>
+        public override void DeInit()
+        {
+            base.DeInit();
+            foreach (var charger in Devices.Values.Where(c => c.IsConnected))
+                charger.Disconnect();
+        }
+
         public override void RefreshModule()
         {
             base.RefreshModule();
@@ -287,7 +297,7 @@ namespace Telveren.TMS.Desktop.Modules
             if (uploaded)
                 MessageForm.Show(Globals.Translator.Translate("Die Firmware wurde übertragen."));
             else
-                WarnForm.Show(Globals.Translator.Translate("Die Firmware wurde nicht übertragen: Das Ladegerät hat die Datei abgelehnt."));
+                WarnForm.Show(Globals.Translator.Translate("Die Firmware wurde nicht übertragen: Die Datei passt nicht zu diesem Ladegerät oder ist kein gültiges Firmware-Abbild."));
             return uploaded;
         }
 
