@@ -76,10 +76,10 @@ namespace TMS.Tests
             Directory.CreateDirectory(payload);
             Directory.CreateDirectory(Path.Combine(root, "home", "Desktop"));
             var bin = AppDomain.CurrentDomain.BaseDirectory;
-            foreach (var file in new[] { "TMS.exe", "admin.db", "tms.db" }.Concat(Directory.GetFiles(bin, "*.dll").Select(Path.GetFileName)))
+            foreach (var file in new[] { "TMS.exe", "admin.db", "tms.db", "libe_sqlite3.so" }.Concat(Directory.GetFiles(bin, "*.dll").Select(Path.GetFileName)))
                 File.Copy(Path.Combine(bin, file), Path.Combine(payload, file));
             // The started program makes this table again once it runs (before its licence check).
-            new SQLiteDb(Path.Combine(payload, "tms.db")).ExecuteStatement("DROP TABLE Scheduler");
+            new SQLiteDb(Path.Combine(payload, "tms.db")).ExecuteStatement("DROP TABLE IF EXISTS Scheduler");
             File.WriteAllText(Path.Combine(payload, "license"), "installed with the program");
             File.Copy(Path.Combine(bin, "TMS.ico"), Path.Combine(root, "setup", "TMS.ico"));
             var desktop = Environment.GetEnvironmentVariable("XDG_DESKTOP_DIR");

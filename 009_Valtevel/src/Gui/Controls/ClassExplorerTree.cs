@@ -134,7 +134,7 @@ namespace Valtevel.Gui.Controls
 			foreach (string file in System.IO.Directory.GetFiles(Globals.WorkingDirectory, "*.dll"))
 			{
 				try { loaded.Add(Assembly.LoadFile(file)); }
-				catch (BadImageFormatException) { } // a native library beside the program, e.g. SQLite.Interop.dll under Mono
+				catch (BadImageFormatException) { } // a native library beside the program
 			}
 			// Assemblies are listed in name order; one is added only if at least one of its types
 			// passes the filter.
