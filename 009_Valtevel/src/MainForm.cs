@@ -410,7 +410,9 @@ namespace Valtevel {
 		}
 		
 		private void MainForm_FormClosed(object sender, FormClosedEventArgs e) {
-			CloseForm.ShowForm();
+			// After a user change the program goes on with a new window, so it tells of no ending.
+			if (Program.ChosenUser == null)
+				CloseForm.ShowForm();
 			// WF 4.0-Bug unter Win 2003 Server
 			// https://connect.microsoft.com/VisualStudio/feedback/details/322314/winforms-timer-ticks-after-disposed
 			try {
@@ -441,8 +443,12 @@ namespace Valtevel {
 		}
 
 		private void changeUserButtonItem_Click(object sender, EventArgs e) {
-			// The form closes only when the user change went through.
+			// The form closes only when the user change went through, saving its layout for its own user; Program then
+			// makes it again for the chosen user.
+			var user = Globals.User;
 			if (Globals.ChangeUser()) {
+				Program.ChosenUser = Globals.User;
+				Globals.User = user;
 				Close();
 			}
 		}

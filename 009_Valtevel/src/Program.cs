@@ -21,10 +21,13 @@ namespace Valtevel
         public static Type PropertiesFormType { get; set; } = typeof(PanSettingsForm);
         /// <summary>Shows the organisation in the main window's title.</summary>
         public static bool DisplayOrganisation { get; set; } = true;
+        /// <summary>The user chosen by "Benutzer wechseln": the closed main window is made again for this user.</summary>
+        internal static User ChosenUser { get; set; }
 
         /// <summary>
         /// Starts the framework with the host's modules: shows the startup form, creates MainForm,
-        /// raises Globals.Created, gives the user each module and runs MainForm until it closes.
+        /// raises Globals.Created, gives the user each module and runs MainForm until it closes; a window closed by a
+        /// user change is made again for the chosen user.
         /// </summary>
         public static void StartSingleApplication(string name, Version version, DataManager dataManager, List<Module> modules) {
             Globals.ApplicationName = name;
@@ -47,11 +50,15 @@ namespace Valtevel
             Globals.ValtevelForm = form;
             StartupForm.SetProgress(30, "Preparing user...");
             Globals.TriggerCreated();
+            // After a user change the window is the chosen user's, whoever Created set.
+            Globals.User = ChosenUser ?? Globals.User;
+            ChosenUser = null;
             Globals.Login(version, "Application", name);
 
             AddModules(Globals.User, modules ?? new List<Module>());
             StartupForm.SetProgress(40, "Loading modules...");
             System.Windows.Forms.Application.Run(form);
+            if (ChosenUser != null) StartSingleApplication(name, version, dataManager, modules);
             IsClosed = true;
         }
 
@@ -63,6 +70,10 @@ namespace Valtevel
             var userModules = user.Modules;
             int sorting = userModules.Count;
             foreach (var module in modules) {
+                // The host's module is stored once (found by form and name), so its UserModule rows reference it.
+                var stored = Globals.DataManager.GetAll<Module>().FirstOrDefault(m => m.ModuleForm == module.ModuleForm && m.Name == module.Name);
+                if (stored == null) Globals.DataManager.Save(module);
+                else module.Id = stored.Id;
                 var um = userModules.FirstOrDefault(u => u.Module != null && u.Module.ModuleForm == module.ModuleForm && u.Module.Name == module.Name);
                 if (um == null) {
                     um = Globals.DataManager.Create<UserModule>();
@@ -75,6 +86,8 @@ namespace Valtevel
                 // The host's module object carries its data manager, so it replaces the stored row.
                 um.Module = module;
             }
+            // Stored rows of modules the host does not give (e.g. no longer licensed) stay out of this start.
+            foreach (var um in userModules.Where(u => !modules.Contains(u.Module))) um.Enabled = false;
         }
 
         /// <summary>Asks for the connection of the active data manager's database and stores it.</summary>

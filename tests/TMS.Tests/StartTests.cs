@@ -169,17 +169,66 @@ namespace TMS.Tests
             }
         }
 
+        /// <summary>
+        /// "Benutzer wechseln" answered with a stored user closes the main window and makes it again for that user, with its
+        /// modules; closing that window ends the start.
+        /// </summary>
+        [Fact]
+        public void Start_BehindLicence_ChangeUser_MakesTheWindowAgainForTheChosenUser()
+        {
+            TmsProgram.Db.ExecuteStatement("INSERT INTO Users (username) VALUES ('Prüfer')");
+            var windows = new Dictionary<MainForm, string>();
+            bool changed = false;
+            Answer = dialog =>
+            {
+                if (!(dialog is Valtevel.Gui.Forms.Input.StringInputForm input))
+                    return false;
+                input.Value = "Prüfer";
+                input.DialogResult = DialogResult.OK;
+                return true;
+            };
+            try
+            {
+                StartBehindLicence(new string[0], form =>
+                {
+                    windows[form] = Globals.User.Username;
+                    // Instead of StartBehindLicence's close of the first window the user picks "Benutzer wechseln".
+                    form.FormClosing += (s, e) =>
+                    {
+                        if (changed)
+                            return;
+                        changed = e.Cancel = true;
+                        form.BeginInvoke((Action)(() => typeof(MainForm).GetMethod("changeUserButtonItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty })));
+                    };
+                });
+                Assert.Equal(2, windows.Count);
+                Assert.NotEqual("Prüfer", windows.Values.First());
+                Assert.Equal("Prüfer", windows.Values.Last());
+                Assert.Equal(4, windows.Keys.Last().Modules.Count);
+                Assert.All(windows.Keys.Last().Modules.Keys, um => Assert.Equal("Prüfer", um.User.Username));
+            }
+            finally
+            {
+                Answer = null;
+                TmsProgram.Db.ExecuteStatement("DELETE FROM UserModules WHERE userId IN (SELECT id FROM Users WHERE username = 'Prüfer')");
+                TmsProgram.Db.ExecuteStatement("DELETE FROM Users WHERE username = 'Prüfer'");
+            }
+        }
+
         [Fact]
         public void Start_BehindLicence_StartModulePreference_AndWithoutDeveloperNoInspector()
         {
             try
             {
                 StartBehindLicence(new string[0], form => Globals.User.SetProperty("User", "Behaviour", "StartModule", "BELATRON"));
+                var userModules = TmsProgram.Db.GetValueByQuery("SELECT COUNT(*) FROM UserModules");
                 StartBehindLicence(new string[0], form =>
                 {
                     Assert.DoesNotContain(form.Modules.Values, m => m is PacketInspectionModule);
                     Assert.Same(BelatronModule.Instance.ModuleNode, form.ModuleTree.SelectedNode);
                 }, developer: false);
+                // The second start found the user's rows of the first.
+                Assert.Equal(userModules, TmsProgram.Db.GetValueByQuery("SELECT COUNT(*) FROM UserModules"));
             }
             finally
             {

@@ -39,7 +39,7 @@ namespace Valtevel.Core.Model
             return Globals.DataManager.GetEntityWhere<Module>("mainform = " + Globals.DataManager.ToSql(name ?? ""));
         }
 
-        [DbColumn(IsPrimaryKey = true)]
+        [DbColumn(IsPrimaryKey = true, IsGeneratedKey = true)]
         public int Id { get; set; }
 
         [DbReference(MyField = "parentId", ToField = "id")]
