@@ -15,6 +15,9 @@ CREATE TABLE `Users` (`id` INTEGER PRIMARY KEY AUTOINCREMENT, `languageId` INTEG
   `password` TEXT, `email` TEXT, `firstname` TEXT, `lastname` TEXT, `isAdmin` BOOLEAN NOT NULL DEFAULT 0,
   `isEmailAdmin` BOOLEAN NOT NULL DEFAULT 0, `defaultPrinter` TEXT, `isDisabled` BOOLEAN NOT NULL DEFAULT 0,
   `isOnline` BOOLEAN NOT NULL DEFAULT 0, `shortname` TEXT);
+-- User.Roles, read whenever a module refreshes the user with its lists.
+CREATE TABLE `Roles` (`id` INTEGER PRIMARY KEY, `category` TEXT, `name` TEXT, `description` TEXT, `isDefault` BOOLEAN);
+CREATE TABLE `User2Roles` (`userId` INTEGER, `roleId` INTEGER, PRIMARY KEY (`userId`, `roleId`));
 -- Valtevel.Program looks the user up by name and gives it a UserModule per module.
 CREATE TABLE `Applications` (`id` INTEGER PRIMARY KEY AUTOINCREMENT, `name` TEXT, `version` TEXT, `type` TEXT, `isOnline` BOOLEAN,
   `isUniqueUser` BOOLEAN, `ip` TEXT, `port` INTEGER, `userId` INTEGER);

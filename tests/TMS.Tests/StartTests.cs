@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -8,6 +9,7 @@ using DevComponents.AdvTree;
 using Telveren.TMS.Desktop;
 using Telveren.TMS.Desktop.Modules;
 using Valtevel;
+using Valtevel.Core.Data;
 using Valtevel.Core.Language;
 using Xunit;
 using TmsProgram = Telveren.TMS.Desktop.Program;
@@ -144,10 +146,16 @@ namespace TMS.Tests
         public void Start_BehindLicence_MainWindowHoldsTheLicensedModules()
         {
             var user = Globals.User;
+            // A fresh tms.db as the build makes it from data/tms.sql: no stored user, so the start creates and saves one.
+            var db = typeof(TmsProgram).GetField("db", BindingFlags.NonPublic | BindingFlags.Static);
+            var shared = TmsProgram.Db;
+            var file = Path.GetTempFileName();
+            db.SetValue(null, new SQLiteDb(file));
+            TmsProgram.Db.ExecuteStatement(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../005_TelverenTMSDesktop/data/tms.sql")));
             TmsProgram.Db.ExecuteStatement("INSERT INTO BatcomBatteries (Identifier) VALUES ('00-0B-57-00-00-10')");
             try
             {
-                StartBehindLicence(new string[0], form =>
+                var dialogs = StartBehindLicence(new string[0], form =>
                 {
                     var modules = form.Modules.Values.ToList();
                     Assert.Equal(new[] { typeof(BatcomModule), typeof(BelatronModule), typeof(PacketInspectionModule), typeof(LanguageManagement) },
@@ -161,11 +169,16 @@ namespace TMS.Tests
                     // Init ran: no start-module preference selects the first module, which lists the stored battery.
                     Assert.Same(modules[0].ModuleNode, form.ModuleTree.SelectedNode);
                     Assert.Contains(BatcomModule.Instance.BatteryGridView.Rows.Cast<DataGridViewRow>(), r => Equals(r.Cells[0].Value, "00-0B-57-00-00-10"));
+                    form.ModuleTree.SelectedNode = modules[1].ModuleNode;
                 });
+                // No error form (title "Error") at the start nor at the module click.
+                Assert.DoesNotContain(dialogs, d => d.StartsWith("Error:"));
             }
             finally
             {
-                TmsProgram.Db.ExecuteStatement("DELETE FROM BatcomBatteries WHERE Identifier = '00-0B-57-00-00-10'");
+                db.SetValue(null, shared);
+                RunMain();
+                File.Delete(file);
             }
         }
 
