@@ -69,9 +69,10 @@ namespace Valtevel
         private static void AddModules(User user, List<Module> modules) {
             var userModules = user.Modules;
             int sorting = userModules.Count;
+            var storedModules = Globals.DataManager.GetAll<Module>();
             foreach (var module in modules) {
                 // The host's module is stored once (found by form and name), so its UserModule rows reference it.
-                var stored = Globals.DataManager.GetAll<Module>().FirstOrDefault(m => m.ModuleForm == module.ModuleForm && m.Name == module.Name);
+                var stored = storedModules.FirstOrDefault(m => m.ModuleForm == module.ModuleForm && m.Name == module.Name);
                 if (stored == null) Globals.DataManager.Save(module);
                 else module.Id = stored.Id;
                 var um = userModules.FirstOrDefault(u => u.Module != null && u.Module.ModuleForm == module.ModuleForm && u.Module.Name == module.Name);
