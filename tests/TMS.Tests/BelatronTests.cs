@@ -238,19 +238,23 @@ namespace TMS.Tests
         }
 
         [Fact]
-        public void Measurements_CollectTheChargersLiveValues()
+        public void Measurements_CollectTheChargersLiveValues_TheSocGaugeShowsTheChargersSoc()
         {
-            WithCharger(d => { }, (module, charger, device) =>
+            WithCharger(d => d.SetFloat(ChargerDevice.MeasuredValues, 88, 58f), (module, charger, device) =>
             {
                 using (var form = new MeasurementsForm(charger))
                 {
                     form.Show();
-                    for (int i = 0; i < 50 && charger.Datalogs.Count == 0; i++)
+                    object Field(string name) => typeof(MeasurementsForm).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+                    ((Valtevel.Gui.Controls.PanTabControl)Field("panTabControl")).SelectedTabIndex = 2; // Live Ansicht
+                    var soc = (DevComponents.Instrumentation.NumericIndicator)((DevComponents.Instrumentation.GaugeControl)Field("socGaugeControl")).GaugeItems[0];
+                    for (int i = 0; i < 100 && (charger.Datalogs.Count == 0 || soc.Value != 58); i++) // the next sample comes after the interval
                     {
                         Application.DoEvents();
                         Thread.Sleep(100);
                     }
                     Assert.Equal(53.25, charger.Datalogs.First().OutputVoltage, 2);
+                    Assert.Equal(58, soc.Value, 2);
                 }
             });
         }

@@ -122,13 +122,15 @@ namespace Valtevel.Tests
         public void WebServerAnswersRestRequest()
         {
             var dm = SqliteManager("webjob");
-            var item = Add(dm, "gamma", 5);
+            var item = Add(dm, "Halle Süd 2 €", 5);
             var server = StartServer(dm, out string url);
             try
             {
                 string json = Call(url + item.Id, "GET");
-                Assert.Contains("\"Name\": \"gamma\"", json);
+                Assert.Contains("\"Name\": \"Halle Süd 2 €\"", json);
                 Assert.Contains("\"Amount\": 5", json);
+                Assert.True(new Valtevel.Tools.Net.HttpRequest(url + item.Id) { Method = "GET" }.ExecuteJson()["Name"].TryGet(out string name)); // the JSON reader
+                Assert.Equal("Halle Süd 2 €", name);
             }
             finally { server.Stop(); }
         }

@@ -315,6 +315,7 @@ namespace Telveren.TMS.Desktop.Model.Belatron
                 data.ElectricCurrent = BelatronDevice.OutputCurrent; ;
                 data.MiddleCurrent = BelatronDevice.OutputCurrent; ;
                 data.CapacityLoaded = BelatronDevice.LoadedCapacity;
+                data.SOC = BelatronDevice.SOC;
                 data.VoltageMaster = BelatronDevice.OutputVoltage;
                 data.Temperature = BelatronDevice.BatteryTemperature;
                 data.IsMasterAdjusted = BelatronDevice.IsMasterAdjusted;

@@ -60,7 +60,7 @@ namespace Valtevel.Web.Pages
 
                 string key = this.RestAPI.CaseSensitive ? split[0] : split[0].ToLower();
 
-                Response.ContentType = "application/json";
+                Response.ContentType = "application/json; charset=UTF-8";
 
                 if (this.RestAPI.RestHandlers.ContainsKey(key))
                 {
