@@ -171,7 +171,7 @@ namespace TMS.Tests
                 Assert.ThrowsAny<Exception>(() => BatcomModule.Instance.Update(other, bad));
             });
         }
-            static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+            internal static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 
         [Fact]
         public void Report_ShowsTheHandlersCounts_AndAChangedThresholdTurnsTheLightRed()

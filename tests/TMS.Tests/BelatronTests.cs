@@ -245,9 +245,8 @@ namespace TMS.Tests
                 using (var form = new MeasurementsForm(charger))
                 {
                     form.Show();
-                    object Field(string name) => typeof(MeasurementsForm).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
-                    ((Valtevel.Gui.Controls.PanTabControl)Field("panTabControl")).SelectedTabIndex = 2; // Live Ansicht
-                    var soc = (DevComponents.Instrumentation.NumericIndicator)((DevComponents.Instrumentation.GaugeControl)Field("socGaugeControl")).GaugeItems[0];
+                    BatcomTests.Field<Valtevel.Gui.Controls.PanTabControl>(form, "panTabControl").SelectedTabIndex = 2; // Live Ansicht
+                    var soc = (DevComponents.Instrumentation.NumericIndicator)BatcomTests.Field<DevComponents.Instrumentation.GaugeControl>(form, "socGaugeControl").GaugeItems[0];
                     for (int i = 0; i < 100 && (charger.Datalogs.Count == 0 || soc.Value != 58); i++) // the next sample comes after the interval
                     {
                         Application.DoEvents();
@@ -271,7 +270,7 @@ namespace TMS.Tests
                     using (var form = new SettingsForm(charger))
                     {
                         form.Show();
-                        var upDown = (NumericUpDown)typeof(SettingsForm).GetField("displayBrightnessUpDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+                        var upDown = BatcomTests.Field<NumericUpDown>(form, "displayBrightnessUpDown");
                         Assert.Equal(70, upDown.Value);
                     }
                     var settings = new Settings();
