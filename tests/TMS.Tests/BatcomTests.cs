@@ -414,14 +414,21 @@ namespace TMS.Tests
 
         static IEnumerable<Control> Descendants(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Descendants(x)));
 
-        /// <summary>Fills a file dialog's name box with path and presses its OK button.</summary>
+        /// <summary>
+        /// Fills a file dialog's name box with path and presses its OK button. A dialog opening an existing file is first sent to
+        /// its folder: Mono's dialog refuses every name, with a message box, while it shows a folder that is gone (the last folder
+        /// it remembers in ~/.mono, or a missing ~/Desktop).
+        /// </summary>
         static bool AnswerFileDialog(Form dialog, string path)
         {
             var name = Descendants(dialog).OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
             if (name == null)
                 return false;
-            name.Text = path;
-            ((Button)dialog.AcceptButton).PerformClick();
+            foreach (var text in File.Exists(path) ? new[] { Path.GetDirectoryName(path), path } : new[] { path })
+            {
+                name.Text = text;
+                ((Button)dialog.AcceptButton).PerformClick();
+            }
             return true;
         }
 
