@@ -75,6 +75,7 @@ namespace Zaldavex.Base.Byte.TypeConverter
                 {
                     if(!zaldavexObject.ValidateBytes())
                     {
+                        state.Result = false;
                         state.AddError("The validation was not successful");
                         state.AddFrame(zaldavexObject, state.Offset, null);
                     }
