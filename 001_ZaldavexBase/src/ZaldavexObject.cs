@@ -231,6 +231,8 @@ namespace Zaldavex.Base {
                     // The text cache is cleared after every parse, so the next get rebuilds it
                     // from the parsed parts.
                     ClearStringCache();
+                    ClearByteCache();
+                    _BytesLength = null;
 
                     // The converter can finish without throwing yet mark the state as failed;
                     // turning that into an exception sends it through the same restore path as a
@@ -272,6 +274,8 @@ namespace Zaldavex.Base {
                 _StringLength = aState.Offset;
 
                 ClearStringCache();
+                ClearByteCache();
+                _BytesLength = null;
 
                 if (!aState.Result) {
                     throw new Exception("Something went wrong");
@@ -301,8 +305,8 @@ namespace Zaldavex.Base {
         /// </summary>
         public Int32 BytesLength {
 			get {
-				// Cached after the first sum; ClearByteCache leaves it as it is, and only a set of
-				// Bytes updates it.
+				// Cached after the first sum; ClearByteCache leaves it as it is, and only a parse
+				// updates it.
 				if (!_BytesLength.HasValue) {
 					_BytesLength = 0;
 					foreach (ByteTangible aTan in ByteTangibles) {
@@ -352,6 +356,8 @@ namespace Zaldavex.Base {
 					// As with the text, the byte length is the parser's end offset, even for a
 					// rejected parse.
 					_BytesLength = aState.Offset;
+					ClearStringCache();
+					_StringLength = null;
 
 					ClearByteCache();
 
@@ -499,8 +505,7 @@ namespace Zaldavex.Base {
                 if (StringChildren == null) {
                     throw new Exception();
                 }
-                // The loop has no break after a container or a list child, so a later child can
-                // overwrite the result found by an earlier one.
+                // The loop stops at the first child that yields a leaf.
                 foreach (var child in StringChildren) {
                     if (child is ZaldavexObject) {
                         if (((ZaldavexObject)child).IsLeaf) {
@@ -508,12 +513,17 @@ namespace Zaldavex.Base {
                             break;
                         }
                         result = ((ZaldavexObject)child).GetNextLeaf(true);
+                        if (result != null) {
+                            break;
+                        }
                     } else {
                         IList helper = child as IList;
-                        // Only the first entry of a list child is looked at, and an empty list
-                        // makes helper[0] throw.
-                        if (helper != null && helper[0] is ZaldavexObject) {
+                        // Only the first entry of a list child is looked at.
+                        if (helper != null && helper.Count > 0 && helper[0] is ZaldavexObject) {
                             result = ((ZaldavexObject)helper[0]).GetNextLeaf(true);
+                            if (result != null) {
+                                break;
+                            }
                         }
                     }
                 }
@@ -598,9 +608,9 @@ namespace Zaldavex.Base {
         /// <param name="newObject">The new object</param>
         /// <returns>List</returns>
         private List<ZaldavexObject> AddToList(List<ZaldavexObject> list, Object newObject) {
-            // Strings are IEnumerable too, so a string part is walked char by char and each char
-            // then hits the last branch and throws.
-            if (newObject is IEnumerable) {
+            // Strings are IEnumerable too; a string part holds no leaves and is skipped.
+            if (newObject is string) {
+            } else if (newObject is IEnumerable) {
                 foreach (var child in (IEnumerable)newObject) {
                     AddToList(list, child);
                 }
