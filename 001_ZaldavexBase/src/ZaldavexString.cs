@@ -345,7 +345,7 @@ namespace Zaldavex.Base
 
 			// Fallback is derived last, so its Consume is the most derived override and the one
 			// dispatched virtually.
-			if (fallback != null) newClassType = GenerateDerivateFallback(newClassType, newBase);
+			if (fallback != null) newClassType = GenerateDerivateFallback(newClassType, newClassType);
 
 			//Instantiating
 			StringTangible ret = (StringTangible)Activator.CreateInstance(newClassType);
