@@ -224,12 +224,16 @@ namespace Telveren
         private ADDRESS_TYPE getAddressType()
         {
             ADDRESS_TYPE addressType = ADDRESS_TYPE.PUBLIC;
-            // Bit 0 is tested before bit 1, so a byte with both bits set reads as STATIC.
-            if (1 == (_BdAddr[5] & 0x01))
+            // The top two bits of the most significant byte give the random address type.
+            if (_public)
+            {
+                addressType = ADDRESS_TYPE.PUBLIC;
+            }
+            else if (0xC0 == (_BdAddr[5] & 0xC0))
             {
                 addressType = ADDRESS_TYPE.STATIC;
             }
-            else if (2 == (_BdAddr[5] & 0x02))
+            else if (0x40 == (_BdAddr[5] & 0xC0))
             {
                 addressType = ADDRESS_TYPE.RESOLVABLE;
             }
