@@ -87,6 +87,7 @@ namespace Telveren
                 }
 
                 // Can be done here as it depends on the above set data
+                _values = null;
                 getMeasuredValuesList();
             }
         }
@@ -236,8 +237,8 @@ namespace Telveren
         /// <param name="_measuredValuesParameter"></param>
         void createMeasuredValues( MeasuredValueParameter[] _measuredValuesParameter )
         {
-            // The list is built once and cached. A parameter skipped here stays out until
-            // patchVersion clears the list.
+            // The list is cached until the next full DataUpdate or patchVersion clears it. A
+            // parameter skipped here stays out until then.
             _values = new List<MeasuredValue>( _measuredValuesParameter.Length );
 
             foreach( MeasuredValueParameter parameter in _measuredValuesParameter )
@@ -285,7 +286,7 @@ namespace Telveren
             }
 
             // Basic length is given by address + data length
-            if( (parameter.Address+length) < _dataStream.Length )
+            if( (parameter.Address+length) <= _dataStream.Length )
             {   // With the correct fit Valid!
                 ret = true;
             }
@@ -460,9 +461,9 @@ namespace Telveren
         {
             get
             {
-                // With no source, the getter returns a fresh object instead of null.
+                // With no source, the getter returns the value given to the constructor.
                 if (null == _source)
-                    return new object();
+                    return _object;
                 // Each read decodes again from the current stream, so the result reflects the
                 // latest DataUpdate.
                 return _source.getMeasuredValue(_parameter);
