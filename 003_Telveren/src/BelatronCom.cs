@@ -109,6 +109,10 @@ namespace Telveren
             if (0 >= _rxQueue.Count)
             {
                 _waitMsg.Reset();
+                if (0 < _rxQueue.Count)
+                {
+                    _waitMsg.Set();
+                }
             }
 
             return retval;
@@ -226,8 +230,10 @@ namespace Telveren
                 // Ends the thread normally after Abort so the finally block still runs.
                 Thread.ResetAbort();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                EmitDebugMessage(ex.Message);
+                MessageReceived(new MessageReceivedArgs(Result.ERROR));
             }
             finally
             {
@@ -325,8 +331,10 @@ namespace Telveren
             {
                 Thread.ResetAbort();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                EmitDebugMessage(ex.Message);
+                MessageReceived(new MessageReceivedArgs(Result.ERROR));
             }
             finally
             {
