@@ -115,6 +115,7 @@ namespace Telveren
                 // Reading runs only while this event is set; the timer callback, a complete frame,
                 // a bad length or an error resets it to end the loop.
                 _receiveActive.Set();
+                _timeout.Start();
             }
             else
             {
