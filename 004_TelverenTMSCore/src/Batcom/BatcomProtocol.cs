@@ -1196,9 +1196,9 @@ namespace Telveren.TMS.Core.Batcom
                 case "SetChargeDetectionVoltage":
                     {
                         // Stored in hundredths of a volt. Example: 2.20 V becomes 220. The
-                        // accepted range 210–230 is 2.10–2.30 V. The cast truncates, so 2.199
-                        // becomes 219.
-                        var threshold = (int)((double)parameters[0] * 100.0);
+                        // accepted range 210–230 is 2.10–2.30 V. The value is rounded, so 2.199
+                        // becomes 220.
+                        var threshold = (int)Math.Round((double)parameters[0] * 100.0);
 
                         if( threshold < 210 || threshold > 230)
                             throw new Exception(Config.Translator.Translate("value is not in range"));
@@ -2296,7 +2296,7 @@ namespace Telveren.TMS.Core.Batcom
                                 evento.Position = eventOffset + all.Count + offset;
                             }
 
-                            all.AddRange(result.Take(Math.Min(eventLimit, result.Count)));
+                            all.AddRange(result.Take(Math.Min(eventLimit - all.Count, result.Count)));
 
                             // An empty batch would otherwise loop forever, so it ends the read
                             // with an exception.
@@ -2371,7 +2371,7 @@ namespace Telveren.TMS.Core.Batcom
                                 measure.Position = measureOffset + all.Count + offset;
                             }
 
-                            all.AddRange(result.Take(Math.Min(measureLimit, result.Count)));
+                            all.AddRange(result.Take(Math.Min(measureLimit - all.Count, result.Count)));
 
                             if (result.Count == 0)
                             {
