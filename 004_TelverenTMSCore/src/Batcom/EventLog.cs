@@ -559,10 +559,10 @@ namespace Telveren.TMS.Core.Batcom
 						counterMessageId = 0x01;
 						break;
 					case 0x02:
-						counterMessageId = 0x03;
+						counterMessageId = 0x0C;
 						break;
 					case 0x03:
-						counterMessageId = 0x02;
+						counterMessageId = 0x0D;
 						break;
 					case 0x04:
 						counterMessageId = 0x05;
