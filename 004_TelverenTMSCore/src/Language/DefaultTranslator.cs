@@ -23,7 +23,7 @@ namespace Telveren.TMS.Core.Language
         {
             get
             {
-                return "dd.MM.yyyy HH:ii";
+                return "dd.MM.yyyy HH:mm";
             }
         }
 
@@ -65,10 +65,10 @@ namespace Telveren.TMS.Core.Language
         {
             String ret = key;
             int i = 1;
-            // Every substitution must be a string; any other type throws a cast exception in the
-            // loop.
-            foreach (String replacement in substitutions) {               
-                ret = ret.Replace("$" + i, replacement);
+            // Each substitution is inserted using its string form; a null value is inserted as
+            // an empty string.
+            foreach (object replacement in substitutions) {               
+                ret = ret.Replace("$" + i, Convert.ToString(replacement));
                 i++;
             }
             return ret;
