@@ -38,7 +38,7 @@ namespace Telveren.TMS.Core.Message
             
             // Recursion stops at MessageStack itself, so MessageStack's own properties are only
             // read when type is MessageStack.
-            if (type.GetTypeInfo().BaseType != typeof(MessageStack))
+            if (type != typeof(MessageStack) && type.GetTypeInfo().BaseType != typeof(MessageStack))
             {
                 this.Init(type.GetTypeInfo().BaseType);
             }
