@@ -79,10 +79,7 @@ namespace Telveren.TMS.Core
         /// </summary>
         private void ListChanged()
         {
-            if (this.Count > 0)
-            {
-                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(null));
-            }
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(null));
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
