@@ -482,6 +482,7 @@ using Newtonsoft.Json;namespace Telveren.TMS.Desktop.Model.Belatron.JSON
             HardwareId = charger.BelatronDevice.HardwareId;
             SerialNumber = charger.BelatronDevice.SerialNumber;
             HardwareNumber = charger.BelatronDevice.HardwareNumber;
+            SoftwareVersion = charger.BelatronDevice.SoftwareVersion;
             DisplayConnected = charger.BelatronDevice.DisplayConnected;
             DisplayBrightness = charger.BelatronDevice.DisplayBrightness;
             DisplaySleepmode = charger.BelatronDevice.DisplaySleepmode;
@@ -528,9 +529,15 @@ using Newtonsoft.Json;namespace Telveren.TMS.Desktop.Model.Belatron.JSON
             Frequency = charger.BelatronDevice.Frequency;
             OutputVoltage = charger.BelatronDevice.OutputVoltage;
             OutputCurrent = charger.BelatronDevice.OutputCurrent;
+            VoltageZK = charger.BelatronDevice.VoltageZK;
+            CurrentZK = charger.BelatronDevice.CurrentZK;
+            PowerZK = charger.BelatronDevice.PowerZK;
             TemperatureLLCprimary = charger.BelatronDevice.TemperatureLLCprimary;
             LoadedCapacity = charger.BelatronDevice.LoadedCapacity;
+            RemainingLoadingTime = charger.BelatronDevice.RemainingLoadingTime;
+            UtcTime = charger.BelatronDevice.UtcTime;
             UpTime = charger.BelatronDevice.UpTime;
+            LoadingBits = charger.BelatronDevice.LoadingBits;
             SOC = charger.BelatronDevice.SOC;
             BatteryTemperature = charger.BelatronDevice.BatteryTemperature;
             LoadingBitsLastLoading = charger.BelatronDevice.LoadingBitsLastLoading;
@@ -543,6 +550,7 @@ using Newtonsoft.Json;namespace Telveren.TMS.Desktop.Model.Belatron.JSON
             IsMasterAdjusted = charger.BelatronDevice.IsMasterAdjusted;
             ButtonModeStartStop = charger.BelatronDevice.ButtonModeStartStop;
             ButtonModeOnlyStop = charger.BelatronDevice.ButtonModeOnlyStop;
+            LightActiveAfterDisconnect = charger.BelatronDevice.LightActiveAfterDisconnect;
             CalibrationChannels = charger.BelatronDevice.CalibrationChannels;
             ChargingSessionDefault = charger.BelatronDevice.ChargingSessionDefault;
             ChargingSessionHWCoded1 = charger.BelatronDevice.ChargingSessionHWCoded1;
@@ -684,6 +692,7 @@ using Newtonsoft.Json;namespace Telveren.TMS.Desktop.Model.Belatron.JSON
             charger.BelatronDevice.IsMasterAdjusted = IsMasterAdjusted;
             charger.BelatronDevice.ButtonModeStartStop = ButtonModeStartStop;
             charger.BelatronDevice.ButtonModeOnlyStop = ButtonModeOnlyStop;
+            charger.BelatronDevice.LightActiveAfterDisconnect = LightActiveAfterDisconnect;
             // None of the list and session properties in this class has an initializer. After
             // loading a file that lacks one of these keys, the property is null, and that null is
             // handed to the charger unchanged.
@@ -709,7 +718,7 @@ using Newtonsoft.Json;namespace Telveren.TMS.Desktop.Model.Belatron.JSON
             charger.BelatronDevice.DisplaySleepmodeMax = DisplaySleepmodeMax;
             charger.BelatronDevice.ChargingCableLengthMax = ChargingCableLengthMax;
             charger.BelatronDevice.ChargingCableLengthMin = ChargingCableLengthMin;
-            charger.BelatronDevice.DisplaySleepmodeMax = DisplaySleepmodeMax;
+            charger.BelatronDevice.NominalCapacity = NominalCapacity;
             charger.BelatronDevice.CellCount = CellCount;
             charger.BelatronDevice.OutputVoltageMode = OutputVoltageMode;
             charger.BelatronDevice.BatteryI50CutinTemperature = BatteryI50CutinTemperature;
