@@ -23,11 +23,12 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
         public bool Save()
         {
             bool success = true;
+            int periodHours;
             // The ring-storage offer runs before CheckAllInputs. Accepting it switches on ring
             // storage so the too-long period can be accepted. Because && short-circuits, the
             // question is only asked when the period is defined, ring storage is off and the hours
             // exceed MaxRecordPeriod.
-            if (!useAsRingStorageCheckbox.Checked && MaxRecordPeriod < TimeSpan.FromHours(int.Parse(recordPeriodTextBox.Text)) && recordPeriodDefinedRadio.Checked &&
+            if (!useAsRingStorageCheckbox.Checked && int.TryParse(recordPeriodTextBox.Text, out periodHours) && MaxRecordPeriod < TimeSpan.FromHours(periodHours) && recordPeriodDefinedRadio.Checked &&
                 Globals.Ask(Globals.Translator.Translate("Zuwenig Speicher!"),
                 Globals.Translator.Translate("Der Speicher reicht für diese Konfiguration nicht aus. Möchten Sie den Ringspeicher aktivieren?")))
             {
