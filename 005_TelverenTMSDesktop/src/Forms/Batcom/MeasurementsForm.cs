@@ -205,7 +205,7 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
                         // With auto-scroll on, jump to the last row, where Math.Max keeps an empty
                         // grid at 0. Otherwise restore the first visible row captured before
                         // SetData rebuilt the rows.
-                        logDataGridView.FirstDisplayedScrollingRowIndex = this.autoScrollCheckBox.Checked ? Math.Max(logDataGridView.RowCount - 1, 0) : index;
+                        logDataGridView.FirstDisplayedScrollingRowIndex = this.autoScrollCheckBox.Checked ? Math.Max(logDataGridView.RowCount - 1, 0) : Math.Max(index, 0);
                     }
                 }
                 else if (panTabControl.SelectedTab == graphicsTabItem)
