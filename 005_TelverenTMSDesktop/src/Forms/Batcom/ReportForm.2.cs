@@ -39,6 +39,7 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
             // The Subtract argument is evaluated only when lastTime is not null, so an empty list
             // yields null here rather than an exception.
             TimeSpan? totalTime = lastTime?.EventLog.Date.Subtract(BatEvents.OrderBy(b => b.EventLog.Date).FirstOrDefault().EventLog.Date);
+            if (totalTime == TimeSpan.Zero) totalTime = null;
             BatteryEvent lastBatEvent = null;
             bool? lastWasLoading = null;
             foreach (BatteryEvent batEvent in BatEvents)
@@ -207,7 +208,7 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
             double estimatedUsageDays = residualCapacity * (totalDays / totalAhUsed);
             double estimatedUsageYears = estimatedUsageDays / 365.0;   
 
-            this.estimatedResidualTimePanLabel.Text = Translator.Translate("Voraussichtliche Restnutzung: $1 Jahre oder $2 Ah", new object[] { Math.Round(estimatedUsageYears, 2), Battery.BatcomDevice.GuaranteedResidualCapacity.ToString("#,##0") });
+            this.estimatedResidualTimePanLabel.Text = Translator.Translate("Voraussichtliche Restnutzung: $1 Jahre oder $2 Ah", new object[] { totalAhUsed != 0 ? (object)Math.Round(estimatedUsageYears, 2) : "-", Battery.BatcomDevice.GuaranteedResidualCapacity.ToString("#,##0") });
 
             this.batcomDataTitlePanel.Title = License.Instance.BatcomName + "-" + Translator.Translate("DATEN VOM") + " " + Battery.BatcomDevice.LastReadDateTime;
         }
