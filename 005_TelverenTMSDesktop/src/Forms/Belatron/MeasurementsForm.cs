@@ -355,7 +355,7 @@ namespace Telveren.TMS.Desktop.Forms.Belatron
 
         private void autoScrollCheckBox_CheckedChanged(object sender, CheckBoxChangeEventArgs e)
         {
-            if (autoScrollCheckBox.Checked)
+            if (autoScrollCheckBox.Checked && logDataGridView.Rows.Count > 0)
                 logDataGridView.FirstDisplayedScrollingRowIndex = Math.Max(logDataGridView.RowCount - 1, 0);
         }
 
