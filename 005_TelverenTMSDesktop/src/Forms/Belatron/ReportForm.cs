@@ -311,7 +311,7 @@ namespace Telveren.TMS.Desktop.Forms.Belatron {
 
       // The average is rounded to whole Ah with Math.Round's default to-even rule. For example,
       // three charges of 300, 330 and 360 Ah give 990 / 3 = 330.
-      double avgLoadedCapacity = Math.Round(this.EndOfChargeEntries.Sum(e => e.LoadedCapacity) / this.EndOfChargeEntries.Count, 0);
+      double avgLoadedCapacity = this.EndOfChargeEntries.Count == 0 ? 0 : Math.Round(this.EndOfChargeEntries.Sum(e => e.LoadedCapacity) / this.EndOfChargeEntries.Count, 0);
       this.avLFLabel.Text = Globals.Translator.Translate("Ø eingeladene Kapazität $1", avgLoadedCapacity);
 
       // 80 % of the nominal capacity counts as usable. For example, a 500 Ah battery gives 400 Ah.
