@@ -223,7 +223,14 @@ namespace Telveren.TMS.Desktop.Handler.Batcom
             // optional second row supplies percentages for the legend, and format is appended to
             // each slice label.
             Valtevel.Gui.Controls.Input.PanLabel panLabel;
-            ChartControl chartControl = null;
+            ChartControl chartControl = new ChartControl
+            {
+                Size = new System.Drawing.Size(width, height - 50),
+                BackColor = Color.White,
+                Dock = DockStyle.Left,
+                ForeColor = Color.Black,
+                TabStop = false
+            };
 
             // This is the label height, and the chart control is made 50 pixels shorter than
             // requested; for example, 285 gives 235.
@@ -266,14 +273,6 @@ namespace Telveren.TMS.Desktop.Handler.Batcom
             if (dataTable != null)
             {
 
-                chartControl = new ChartControl
-                {
-                    Size = new System.Drawing.Size(width, height),
-                    BackColor = Color.White,
-                    Dock = DockStyle.Left,
-                    ForeColor = Color.Black,
-                    TabStop = false
-                };
                 
                 int j = 0;
                 foreach (DataColumn column in dataTable.Columns)
@@ -372,8 +371,11 @@ namespace Telveren.TMS.Desktop.Handler.Batcom
             }
 
             // The palette is set on the single series, so the colours follow slice order.
-            pieChart.ChartSeries[0].CustomPalette = color;
-            pieChart.ChartSeries[0].PaletteGroup = PaletteGroup.Office;
+            if (pieChart.ChartSeries.Count > 0)
+            {
+                pieChart.ChartSeries[0].CustomPalette = color;
+                pieChart.ChartSeries[0].PaletteGroup = PaletteGroup.Office;
+            }
             chartControl.ChartPanel.ChartContainers.Add(pieChart);
 
             #endregion
