@@ -64,14 +64,14 @@ namespace Telveren.TMS.Desktop.Handler.Batcom
 
             // The cast to double makes Logs.Count / all a fractional division. For example, 30
             // full and 10 partial sessions give all = 40, so the shares are 75 and 25. With no
-            // sessions at all, 0 / 0 gives NaN.
+            // sessions at all, both shares are 0.
             var all = (double)(FullChargeLogs.Count + IntermediateLogs.Count);
 
             // The first row holds raw counts: all sessions, then partial sessions.
             dt.Rows.Add(all, Logs.Count);
-            // The second row holds percentages, which add up to 100: the share of full charges,
-            // then the share of partial charges.
-            dt.Rows.Add(100 - ((Logs.Count / all) * 100), (Logs.Count / all) * 100);
+            // The second row holds percentages, which add up to 100 when there are sessions: the
+            // share of full charges, then the share of partial charges.
+            dt.Rows.Add(all > 0 ? 100 - ((Logs.Count / all) * 100) : 0, all > 0 ? (Logs.Count / all) * 100 : 0);
 
             return dt;
         }
