@@ -103,7 +103,7 @@ namespace Telveren.TMS.Desktop.Handler.Batcom
 			dt.Rows.Add(totalHours, dischargeHours);
 			// The first row holds absolute hours and the second the share in percent. For example,
 			// 50 h in total with 5 h of deep discharge gives 90 and 10.
-			dt.Rows.Add(100 - (dischargeHours / totalHours * 100), dischargeHours / totalHours * 100);
+			dt.Rows.Add(totalHours == 0 ? 0 : 100 - (dischargeHours / totalHours * 100), totalHours == 0 ? 0 : dischargeHours / totalHours * 100);
 			return dt;
 		}
 
@@ -117,7 +117,7 @@ namespace Telveren.TMS.Desktop.Handler.Batcom
 			// integer division.
 			double cyclesCount = FullChargeLogs.Count + IntermediateLogs.Count;
 			dt.Rows.Add(cyclesCount, Logs.Count);
-			dt.Rows.Add(100 - (Logs.Count / cyclesCount * 100), Logs.Count / cyclesCount * 100);
+			dt.Rows.Add(cyclesCount == 0 ? 0 : 100 - (Logs.Count / cyclesCount * 100), cyclesCount == 0 ? 0 : Logs.Count / cyclesCount * 100);
 			return dt;
 		}
 
