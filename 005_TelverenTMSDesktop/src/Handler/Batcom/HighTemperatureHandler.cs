@@ -89,9 +89,9 @@ namespace Telveren.TMS.Desktop.Handler.Batcom
             {
                 // The first row holds hours and the second row holds percentages.
                 dtTemp.Rows.Add(Battery.BatcomDevice.Uptime.TotalHours - lostUpTimeDur, lostUpTimeDur);
-                // Example: with 100 h uptime and 20 h out of limits, 20 / 80 * 100 = 25, so the
-                // rows are 75 and 25.
-                double ok = Math.Abs(100 - lostUpTimeDur / (Battery.BatcomDevice.Uptime.TotalHours - lostUpTimeDur) * 100);
+                // Example: with 100 h uptime and 20 h out of limits, 20 / 100 * 100 = 20, so the
+                // rows are 80 and 20.
+                double ok = Math.Abs(100 - lostUpTimeDur / Battery.BatcomDevice.Uptime.TotalHours * 100);
                 dtTemp.Rows.Add(ok, 100 - ok);
             }
             return dtTemp;
