@@ -66,10 +66,10 @@ namespace Telveren.TMS.Desktop.Handler.Batcom
             if (Battery.BatcomDevice.Uptime.TotalHours != 0)
             {
                 dt.Rows.Add(Battery.BatcomDevice.Uptime.TotalHours - hoursLowTemp, hoursLowTemp);
-                // The cold share is taken against normal hours, not total uptime. For example,
-                // uptime 100 h and cold 20 h give 20/80*100 = 25, so num = 75 and the row is (75,
-                // 25).
-                double num = Math.Abs(100.0 - (hoursLowTemp / (Battery.BatcomDevice.Uptime.TotalHours - hoursLowTemp) * 100.0));
+                // The cold share is taken against total uptime. For example,
+                // uptime 100 h and cold 20 h give 20/100*100 = 20, so num = 80 and the row is (80,
+                // 20).
+                double num = Math.Abs(100.0 - (hoursLowTemp / Battery.BatcomDevice.Uptime.TotalHours * 100.0));
                 dt.Rows.Add(num, 100 - num);
             }
             return dt;
