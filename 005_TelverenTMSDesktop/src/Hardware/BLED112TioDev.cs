@@ -396,11 +396,14 @@ namespace Telveren.TMS.Desktop.Hardware
                 return;
             }
 
-            TxActive = false;
-            TxQueue.Clear();
-            TransmitData(bglib.BLECommandConnectionDisconnect(0));
-            TxActive = false;
-            TxQueue.Clear();
+            lock (thisLock)
+            {
+                TxActive = false;
+                TxQueue.Clear();
+                TransmitData(bglib.BLECommandConnectionDisconnect(0));
+                TxActive = false;
+                TxQueue.Clear();
+            }
             Console.WriteLine("disconnect this.ConnectionChanged.Set()");
             // This also wakes a Connect waiting on ConnectionChanged. The event stays set until
             // the next Connect resets it.
@@ -482,6 +485,8 @@ namespace Telveren.TMS.Desktop.Hardware
                     TransmitData(bglib.BLECommandGAPDiscover(2));
                     break;
                 case OperationStates.INIT_CONNECTING:
+                    TxCredits = 0;
+                    RxCredits = 0;
                     TransmitData(bglib.BLECommandGAPSetMode(0, 0));
                     break;
                 case OperationStates.CONNECTING:
@@ -631,12 +636,15 @@ namespace Telveren.TMS.Desktop.Hardware
         ///
         void TriggerTxQueue()
         {
-            if (TxActive)
+            lock (thisLock)
             {
-                TxActive = false;
-                if (0 < TxQueue.Count)
+                if (TxActive)
                 {
-                    TransmitGATTCommand(TxQueue.Dequeue());
+                    TxActive = false;
+                    if (0 < TxQueue.Count)
+                    {
+                        TransmitGATTCommand(TxQueue.Dequeue());
+                    }
                 }
             }
         }
