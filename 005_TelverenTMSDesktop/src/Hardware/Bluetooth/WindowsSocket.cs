@@ -300,6 +300,8 @@ namespace Telveren.TMS.Desktop.Hardware.Bluetooth
                 await TxCredits.WriteClientCharacteristicConfigurationDescriptorAsync(GattClientCharacteristicConfigurationDescriptorValue.None);
                 TxCredits = null;
             }
+
+            mre.Set();
         }
         #endregion
 
@@ -334,7 +336,10 @@ namespace Telveren.TMS.Desktop.Hardware.Bluetooth
             {
                 try
                 {
-                    await RxCredits?.WriteValueAsync(rxCreditsP.AsBuffer(), GattWriteOption.WriteWithResponse);
+                    var rxCreditsCharacteristic = RxCredits;
+                    if (rxCreditsCharacteristic == null)
+                        return;
+                    await rxCreditsCharacteristic.WriteValueAsync(rxCreditsP.AsBuffer(), GattWriteOption.WriteWithResponse);
                     // The counter only rises after the device has acknowledged the write.
                     Serial.RxCredits += credits;
                 }
