@@ -29,7 +29,7 @@ namespace Telveren.TMS.Desktop
                         // Next.
                         cur.Prev = last;
                     }
-                    if (last != null)
+                    if (last != null && !ReferenceEquals(last, cur))
                         last.Next = cur;
                 }
                 if ((log.IsEndEvent || log.IsRestart) && cur != null)
