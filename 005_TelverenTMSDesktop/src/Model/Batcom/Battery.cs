@@ -346,6 +346,7 @@ namespace Telveren.TMS.Desktop.Model.Batcom
                     }
                     catch (Exception)
                     {
+                        hasError_LoadEvents = true;
                     }
 
                     if (hasError_LoadEvents)
@@ -440,6 +441,7 @@ namespace Telveren.TMS.Desktop.Model.Batcom
                         }
                         catch (Exception)
                         {
+                            hasError_LoadMeasures = true;
                         }
 
                         if (hasError_LoadMeasures)
