@@ -2074,7 +2074,7 @@ namespace Telveren.TMS.Core.Batcom
 
                 case "GetRestPeriodLoading":
                     {
-                        return (int)Talk(socket,
+                        return (double)Talk(socket,
                             request: KeyValueMsg.ReadRequest(key: 129),
                             response: KeyValueMsg.ReadResponse(key: 129, value: new KeyValueMsg.UINT16ValueLE())
                             ).GetValue<KeyValueMsg.UINT16ValueLE>().Value;

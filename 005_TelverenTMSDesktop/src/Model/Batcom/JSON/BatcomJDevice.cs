@@ -269,10 +269,10 @@ namespace Telveren.TMS.Desktop.Model.Batcom.JSON
         /// <summary>
         /// Reading RestPeriod returns the unloading value; setting it writes the same number to
         /// both halves. Example: loading 1.5 and unloading 2.0 read as 2.0, and assigning 3.0 makes
-        /// both 3.0. Because RestPeriod is saved too, a file that lists it after the two separate
-        /// values ends with both set to the saved unloading value.
+        /// both 3.0. RestPeriod is saved too, but first, so on loading the two separate values that
+        /// follow it keep their own numbers.
         /// </summary>
-        [JsonProperty]
+        [JsonProperty(Order = -2)]
         public override double RestPeriod { get => RestPeriodUnloading; set { RestPeriodLoading = value; RestPeriodUnloading = value; } }
 
         /// <summary>
@@ -430,9 +430,10 @@ namespace Telveren.TMS.Desktop.Model.Batcom.JSON
             Serives = battery.BatcomDevice.Serives;
             MeasureCount = battery.BatcomDevice.MeasureCount;
             KnownMeasures = battery.BatcomDevice.KnownMeasures;
-            // Goes through the combined setter, so loading and unloading rest periods both become
-            // the source's RestPeriod value.
-            RestPeriod = battery.BatcomDevice.RestPeriod;
+            // Loading and unloading rest periods are copied separately, so differing values are
+            // both kept.
+            RestPeriodLoading = battery.BatcomDevice.RestPeriodLoading;
+            RestPeriodUnloading = battery.BatcomDevice.RestPeriodUnloading;
             FirstQuarterLoadingTime = battery.BatcomDevice.FirstQuarterLoadingTime;
             SecondQuarterLoadingTime = battery.BatcomDevice.SecondQuarterLoadingTime;
             ThirdQuarterLoadingTime = battery.BatcomDevice.ThirdQuarterLoadingTime;
@@ -564,8 +565,8 @@ namespace Telveren.TMS.Desktop.Model.Batcom.JSON
             battery.BatcomDevice.Address = Address;
             battery.BatcomDevice.AddressType = AddressType;
             battery.BatcomDevice.Bond = Bond;
-            // Sends this object's unloading rest period, which the getter also returns.
-            battery.BatcomDevice.RestPeriod = RestPeriod;
+            battery.BatcomDevice.RestPeriodLoading = RestPeriodLoading;
+            battery.BatcomDevice.RestPeriodUnloading = RestPeriodUnloading;
             // Recognition commands and the underscore sensor flags go only to a target whose
             // runtime type name is not "BatcomJDevice". An imported copy has no transport (its
             // SendCommand does nothing), so commands are skipped for it. The check compares the
