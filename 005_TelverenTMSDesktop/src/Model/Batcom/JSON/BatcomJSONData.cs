@@ -251,7 +251,7 @@ namespace Telveren.TMS.Desktop.Model.Batcom.JSON
             {
                 // The file is opened outside the try block, so a missing or locked file throws to
                 // the caller instead of showing the error dialog.
-                using (FileStream fileStream = new FileStream(pathToFile, FileMode.Open))
+                using (FileStream fileStream = new FileStream(pathToFile, FileMode.Open, FileAccess.Read))
                 {
                     try
                     {
