@@ -152,6 +152,7 @@ namespace Telveren.TMS.Desktop.Model.Batcom.JSON
             // types.
             battery.BatcomDevice.IsNominalVoltageRecognitionEnabled = IsNominalVoltageRecognitionEnabled;
             battery.BatcomDevice.NominalVoltage = NominalVoltage;
+            battery.BatcomDevice.NominalCapacity = NominalCapacity;
 
             battery.BatcomDevice.BatteryIdentifier = BatteryIdentifier;
             battery.BatcomDevice.ManufacturerIdentifier = ManufacturerIdentifier;
