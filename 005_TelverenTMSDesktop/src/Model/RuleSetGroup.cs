@@ -29,7 +29,7 @@ namespace Telveren.TMS.Desktop.Model
         }
 
         /// <summary>
-        /// Needs at least one rule set in the group, because changemarks[0] is read further down.
+        /// Falls back to level 1 when no marks are collected for the group.
         /// </summary>
         public ColorWarnLevelLookup GroupWarnLevel
         {
@@ -78,7 +78,8 @@ namespace Telveren.TMS.Desktop.Model
                 }
 
                 // Replaces the level 1 seed fetched above.
-                MIN = changemarks[0].ColorWarnLevel;
+                if (changemarks.Count > 0)
+                    MIN = changemarks[0].ColorWarnLevel;
 
 
 
