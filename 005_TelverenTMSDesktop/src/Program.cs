@@ -61,7 +61,7 @@ namespace Telveren.TMS.Desktop
                     if (dbVersion == default(Model.Config))
                     {
                         dbVersion = DataManager.Create<Model.Config>(true);
-                        dbVersion.Key = "AdminDB-Version";
+                        dbVersion.Key = "DB-Version";
                         dbVersion.Value = "1";
                         dbVersion.Save();
                     }
@@ -72,8 +72,14 @@ namespace Telveren.TMS.Desktop
             set
             {
                 var dbVersion = DataManager.GetEntityWhere<Model.Config>("key = 'DB-Version'");
+                if (dbVersion == default(Model.Config))
+                {
+                    dbVersion = DataManager.Create<Model.Config>(true);
+                    dbVersion.Key = "DB-Version";
+                }
                 dbVersion.Value = value.ToString();
                 dbVersion.Save();
+                MyDbVersion = value;
             }
         }
 
