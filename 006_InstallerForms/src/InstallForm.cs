@@ -132,7 +132,7 @@ namespace Installer.Forms
 			ProcessStartInfo process = new ProcessStartInfo();
 			string winDir = Environment.GetEnvironmentVariable("windir").ToLower().Contains("windows") ? Environment.GetEnvironmentVariable("windir") : "C:\\Windows";
 			process.Verb = "runas";
-			process.UseShellExecute = false;
+			process.UseShellExecute = true;
 
 			// Run pnputil as 64bit
 			process.FileName = winDir + "\\SysNative\\pnputil.exe";
@@ -172,7 +172,7 @@ namespace Installer.Forms
 			string winDir = Environment.GetEnvironmentVariable("windir").ToLower().Contains("windows") ? Environment.GetEnvironmentVariable("windir") : "C:\\Windows";
 
 			process.Verb = "runas";
-			process.UseShellExecute = false;
+			process.UseShellExecute = true;
 
 			// Run RUNDLL32.exe shell related instruction as 64bit
 			process.FileName = winDir + "\\SysNative\\RUNDLL32.exe";
