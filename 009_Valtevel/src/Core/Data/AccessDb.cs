@@ -222,7 +222,9 @@ namespace Valtevel.Core.Data
 		public override void ExecuteStatement(String statement)
 		{
 			int affectedRows = -1;
-			// Runs without sm_Mutex, unlike Query.
+			// Runs under sm_Mutex, like Query.
+			lock (sm_Mutex)
+			{
 			using (DbCommand cmd = (DbCommand) m_Connection.CreateCommand())
 			{
 				cmd.CommandText = statement;
@@ -232,6 +234,7 @@ namespace Valtevel.Core.Data
 				cmd.CommandTimeout = 86400;
 
 				affectedRows = cmd.ExecuteNonQuery();
+			}
 			}
 		}
 
