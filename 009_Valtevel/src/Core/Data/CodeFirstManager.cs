@@ -73,9 +73,8 @@ namespace Valtevel.Core.Data {
                 var columnDefinitions2 = new List<SqlColumnDefinition>();
                 columnDefinitions2.Add(new SqlColumnDefinition(typeof(int), kvp.Value.OverFrom, isPrimary: true));
                 columnDefinitions2.Add(new SqlColumnDefinition(typeof(int), kvp.Value.OverTo, isPrimary: true));
-                // This checks the declaring type of the list property, which is normally t and
-                // already in CheckedTypes.
-                CheckTable(kvp.Key.ReflectedType, GetDataManager(dataManager, kvp.Value.DataManager));
+                // This checks the listed type, using the element type for generic collections.
+                CheckTable(kvp.Key.PropertyType.GetGenericArguments().Any() ? kvp.Key.PropertyType.GetGenericArguments()[0] : kvp.Key.PropertyType, GetDataManager(dataManager, kvp.Value.DataManager));
                 // The link table is only created, never altered, so later changes to OverFrom or
                 // OverTo are not applied to an existing table.
                 if (!Model.Meta.TABLE.Exists(kvp.Value.Over)) {
