@@ -241,9 +241,8 @@ namespace Valtevel.Core.Data
         {
             get
             {
-                // This reads CfgDatabase, so it throws for instances created without a
-                // configuration entry.
-                return CfgDatabase.Db.Connection.State == ConnectionState.Open;
+                // This reads the configuration entry's database if there is one, else Db.
+                return (CfgDatabase?.Db ?? Db).Connection.State == ConnectionState.Open;
             }
         }
 
@@ -1171,7 +1170,10 @@ namespace Valtevel.Core.Data
                     }
                 }
                 // The relation is cached after the lock is released.
-                owner.CacheRelation(et, toField, refValue, (IPersistent)entity);
+                if (entity != null)
+                {
+                    owner.CacheRelation(et, toField, refValue, (IPersistent)entity);
+                }
             }
             else
             {
@@ -1744,7 +1746,11 @@ namespace Valtevel.Core.Data
         /// <returns>Returns Null if the object is not in Cache.</returns>
         public virtual IPersistent GetFromCache(IPersistent obj)
         {
-            Type t = obj.GetType();
+            Type t = GetBaseType(obj.GetType());
+            if (BackORMappings.ContainsKey(t))
+            {
+                t = BackORMappings[t];
+            }
             PrimaryKey key = obj.PrimaryKey;
             if (InstanceCache.ContainsKey(t) && InstanceCache[t].ContainsKey(key))
             {
@@ -3086,9 +3092,11 @@ namespace Valtevel.Core.Data
                         {
                             newSet.Add(obj2);
                         }
-                        // The quick mode returns at once with the set comparison of the first
-                        // list, so any lists after it are not checked.
-                        return !oldSet.SetEquals(newSet);
+                        // The quick mode compares each list as a set.
+                        if (!oldSet.SetEquals(newSet))
+                        {
+                            return true;
+                        }
                     }
                 }
             }
@@ -3564,7 +3572,7 @@ namespace Valtevel.Core.Data
                     if (dblCol.IsPrimaryKey)
                     {
                         // An update keyed on an access-denied reference is refused; the exception
-                        // is only logged.
+                        // is logged and passed on.
                         if (newInst?.IsAccessDeniedObject == true)
                         {
                             throw new Exception("[PersistentObject] Instance is not accessible!");
@@ -3575,6 +3583,10 @@ namespace Valtevel.Core.Data
                 catch (Exception ex)
                 {
                     Logger.LogException(ex);
+                    if (dblCol.IsPrimaryKey)
+                    {
+                        throw;
+                    }
                 }
             }
             // Nothing is written when no column changed; with ForceUpdate and no changes the SET
@@ -3626,9 +3638,8 @@ namespace Valtevel.Core.Data
                 ExecuteStatement(query);
                 obj.Deleted = true;
             }
-            // The cache entry is removed again after the delete; InstanceCache[t] exists here only
-            // if it was created in the else branch or earlier.
-            if (InstanceCache[t].ContainsKey(obj.PrimaryKey))
+            // The cache entry is removed again after the delete, if the type has a cache bucket.
+            if (InstanceCache.ContainsKey(t) && InstanceCache[t].ContainsKey(obj.PrimaryKey))
             {
                 InstanceCache[t].Remove(obj.PrimaryKey);
             }
