@@ -30,9 +30,9 @@ namespace Valtevel.Core.Data {
 				}
 
                 if(AccessMode == AccessMode.ChildrenHaveAccess) {
-                    // Unlike the parent branch, this does not check Globals.Organisation for null
+                    // Like the parent branch, this checks Globals.Organisation for null
                     // before use.
-                    return Organisation == null || (Globals.Organisation.ChildOf(Organisation.Id));
+                    return Organisation == null || ((Globals.Organisation != null) && Globals.Organisation.ChildOf(Organisation.Id));
                 } else if(AccessMode == AccessMode.ParentHasAccess) {
                     return Organisation == null || ((Globals.Organisation != null) && Globals.Organisation.Owns(Organisation.Id));
                 } else {
