@@ -499,9 +499,8 @@ namespace Valtevel.Core.Data
         {
             DataTable dt = new DataTable();
             int lastID = -1;
-            // LAST_INSERT_ID is per connection; the table name only becomes an argument that sets
-            // the value, not a table lookup.
-            dt = Query("SELECT LAST_INSERT_ID('"+tableName+"')");
+            // LAST_INSERT_ID is per connection; the table name is not used for a table lookup.
+            dt = Query("SELECT LAST_INSERT_ID()");
             if (dt.Rows.Count == 1)
             {
                 lastID = int.Parse(dt.Rows[0].ItemArray[0].ToString());
@@ -676,7 +675,7 @@ namespace Valtevel.Core.Data
             }
 
             // ignore if exception is thrown due to this updater outrun by the other
-            catch (Exception ex) when (IgnoreExceptions || (ex.InnerException != null && ex.InnerException.HResult == -2147467259))
+            catch (Exception ex) when (IgnoreExceptions || (ex.InnerException as MySqlException)?.Number == 1060)
             { }
         }
 
@@ -722,7 +721,7 @@ namespace Valtevel.Core.Data
             try
             {
                 // get all table names
-                DataTable tables = Query("SELECT * FROM information_schema.TABLES WHERE TABLE_SCHEMA = '" + Catalog + "'");
+                DataTable tables = Query("SELECT * FROM information_schema.TABLES WHERE TABLE_SCHEMA = '" + Catalog + "' AND TABLE_TYPE = 'BASE TABLE'");
                 int tableCount = tables.Rows.Count;
                 int tableProgress = 0;
 
@@ -765,7 +764,7 @@ namespace Valtevel.Core.Data
                         {
                             sb.Append(first ? "\n\t" : ",\n\t");
                             sb.Append("`" + column["COLUMN_NAME"] + "` ");
-                            sb.Append(column["COLUMN_TYPE"].ToString().ToUpper());
+                            sb.Append(column["COLUMN_TYPE"].ToString());
                             // Columns are rebuilt from information_schema. Indexes other than the
                             // primary key, and foreign keys, are not written.
                             sb.Append(column["IS_NULLABLE"].ToString() == "YES" ? " NULL" : " NOT NULL");
@@ -1068,7 +1067,7 @@ namespace Valtevel.Core.Data
                 // detect escaping
                 else if (c == '\\')
                 {
-                    wasEscaped = true;
+                    wasEscaped = !wasEscaped;
                     if (!removeEscapes)
                     {
                         buffer.Append(c);
