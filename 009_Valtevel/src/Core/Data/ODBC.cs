@@ -53,7 +53,7 @@ namespace Valtevel.Core.Data {
             Catalog = database;
             m_User = user;
             m_Password = password;
-            m_ConnectionString = "DSN=" + host;
+            m_ConnectionString = "DSN=" + host + ";Uid=" + user + ";Pwd=" + password;
             Connect();
         }
 
