@@ -210,8 +210,21 @@ namespace Valtevel.Core.Data {
                             il.Emit(OpCodes.Call, cast[0]);
                         } else {
                             // Nullable and other value types without a unique converter are
-                            // unboxed directly, so the boxed type must match exactly.
+                            // unboxed directly, so the boxed type must match exactly. A null
+                            // value yields the default of the property type.
+                            var notNull = il.DefineLabel();
+                            var unboxed = il.DefineLabel();
+                            il.Emit(OpCodes.Dup);
+                            il.Emit(OpCodes.Brtrue, notNull);
+                            il.Emit(OpCodes.Pop);
+                            var localDefault = il.DeclareLocal(propertyInfo.PropertyType);
+                            il.Emit(OpCodes.Ldloca, localDefault);
+                            il.Emit(OpCodes.Initobj, propertyInfo.PropertyType);
+                            il.Emit(OpCodes.Ldloc, localDefault);
+                            il.Emit(OpCodes.Br, unboxed);
+                            il.MarkLabel(notNull);
                             il.Emit(OpCodes.Unbox_Any, propertyInfo.PropertyType);
+                            il.MarkLabel(unboxed);
                         }
                     } else {
                         il.Emit(OpCodes.Castclass, propertyInfo.PropertyType);
