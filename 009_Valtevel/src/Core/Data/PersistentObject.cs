@@ -207,14 +207,16 @@ namespace Valtevel.Core.Data {
         /// the error, and the lookup here throws KeyNotFoundException.
         /// </summary>
         public static PersistentType GetPersistentType(Type t) {
-            if (!Types.ContainsKey(t))
-                CacheType(t);
-            return Types[t];
+            lock (Types) {
+                if (!Types.ContainsKey(t))
+                    CacheType(t);
+                return Types[t];
+            }
         }
 
         public static void CacheType(Type t) {
-            // Locks on the Type object, so only construction for the same type is serialised.
-            lock (t) {
+            // Locks on the shared dictionary, so construction and writes for all types are serialised.
+            lock (Types) {
                 try {
                     PersistentType ptype = new PersistentType(t);
                     Types[t] = ptype;
@@ -1215,11 +1217,13 @@ namespace " + nameSpace + @" {
             Stopwatch sw = new Stopwatch();
             sw.Start();
             while (my == null && (!maxWaitTime.HasValue || sw.ElapsedMilliseconds < maxWaitTime.Value.TotalMilliseconds)) {
-                if (!TryLock(out my))
+                if (TryLock())
+                    my = ObjectLock;
+                else
                     Thread.Sleep(400);
             }
-            if (my == null)
-                TryLock(out my);
+            if (my == null && TryLock())
+                my = ObjectLock;
             return my;
         }
 
