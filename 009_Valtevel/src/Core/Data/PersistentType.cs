@@ -306,8 +306,8 @@ namespace Valtevel.Core.Data
                 if (c == 0)
                 {
                     // Public members are read only on the class itself. GetProperties on the class
-                    // already returns inherited public members, so base classes add only their
-                    // non-public ones.
+                    // already returns inherited public and non-private members, so base classes
+                    // add only their private ones.
                     bf = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
                 }
                 else
@@ -315,6 +315,7 @@ namespace Valtevel.Core.Data
                     bf = BindingFlags.NonPublic | BindingFlags.Instance;
                 }
                 var properties = type.GetProperties(bf);
+                if (c > 0) properties = properties.Where(p => p.GetAccessors(true).All(m => m.IsPrivate)).ToArray();
                 for (var i = 0; i < properties.Length; i++)
                 {
                     PropertyInfo prop = properties[i];
