@@ -36,21 +36,21 @@ namespace Valtevel.Core.Data
             if (o is bool) return ((bool)o) ? "1" : "0";
             if (o is double || o is decimal || o is float) return o.ToString().Replace(',', '.');
             if (o is Int32 || o is Int64 || o is Int16) return o.ToString();
-            // The cast to int unboxes, so it throws for an enum whose underlying type is not int.
-            if (o.GetType().IsEnum) return ((int)o).ToString();
+            // An enum is rendered as the number of its underlying type.
+            if (o.GetType().IsEnum) return Convert.ChangeType(o, Enum.GetUnderlyingType(o.GetType())).ToString();
             if (o is string) return "'" + ((string)o).Replace("\\", "\\\\").Replace("'", "''") + "'";
             return ToSql(o.ToString());
         }
 
         public static bool operator ==(PrimaryKey o1, object o2)
         {
-            // o1 must not be null, or the call throws.
-            return o1.Equals(o2);
+            // A null o1 equals only a null o2.
+            return (object)o1 == null ? o2 == null : o1.Equals(o2);
         }
 
         public static bool operator !=(PrimaryKey o1, object o2)
         {
-            return !o1.Equals(o2);
+            return (object)o1 == null ? o2 != null : !o1.Equals(o2);
         }
 
         public PrimaryKey(PersistentObject obj)
@@ -137,16 +137,16 @@ namespace Valtevel.Core.Data
                     }
                     else return false;
                 }
-                // GetType() never returns an interface or an exactly typed PersistentObject from a
-                // subclass. In practice only a PrimaryKey argument is compared by its WHERE text.
-                if (objT == typeof(IPersistent))
+                // A persistent object of the key's own type, or a PrimaryKey, is compared by its
+                // WHERE text.
+                if (obj is IPersistent)
                 {
                     if (objT == m_MyType)
                     {
                         return Where == ((IPersistent)obj).PrimaryWhere;
                     }
                 }
-                else if (objT == typeof(PersistentObject))
+                else if (obj is PersistentObject)
                 {
                     if (objT == m_MyType)
                     {
