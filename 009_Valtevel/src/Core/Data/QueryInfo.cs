@@ -66,8 +66,9 @@ namespace Valtevel.Core.Data {
         public int StartIndex { get; set; }
         public int ColCount {
             get {
-                return PersistentObject.Types[DataManager.GetBaseType(Type)].DbColumns.Count +
-                    PersistentObject.Types[DataManager.GetBaseType(Type)].DbReferences.Count;
+                return PersistentObject.Types[DataManager.GetBaseType(Type)].DbColumns.Select(c => c.Value.Name ?? c.Key.Name)
+                    .Concat(PersistentObject.Types[DataManager.GetBaseType(Type)].DbReferences.Values.Select(r => r.MyField))
+                    .Distinct().Count();
             }
         }
         public int TotalCount {
