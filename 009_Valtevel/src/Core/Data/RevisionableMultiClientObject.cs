@@ -30,7 +30,7 @@ namespace Valtevel.Core.Data {
                 // current one, may see the record.
                 switch(AccessMode) {
                     case AccessMode.ChildrenHaveAccess:
-                        return Organisation == null || Globals.Organisation.ChildOf(Organisation.Id);
+                        return Organisation == null || (Globals.Organisation != null && Globals.Organisation.ChildOf(Organisation.Id));
                     case AccessMode.ParentHasAccess:
                         return Organisation == null || (Globals.Organisation != null && Globals.Organisation.Owns(Organisation.Id));
                 }
