@@ -170,6 +170,7 @@ namespace Valtevel.Core.Data
                 if (RevisioningEnabled)
                 {
                     r = Globals.DataManager.Create<RevisionObj>(true);
+                    r.Transaction = RevisionTransaction.Instance;
                     r.User = Globals.User;
                     r.RevisionNo = Revision;
                     r.RevisionDate = DateTime.Now;
