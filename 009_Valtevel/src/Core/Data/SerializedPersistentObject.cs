@@ -59,9 +59,9 @@ namespace Valtevel.Core.Data
 			this.SerializableValues = new Dictionary<string, object>();
 			if (_PersistentObject != null)
 			{
-				// Only properties declared on the concrete type are read, so properties inherited
-				// from base classes are not captured.
-				foreach (PropertyInfo pi in _PersistentObject.GetType().GetProperties(BindingFlags.DeclaredOnly | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
+				// Properties declared on the concrete type and those inherited from base classes
+				// are read.
+				foreach (PropertyInfo pi in _PersistentObject.GetType().GetProperties(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
 				{
 					if (pi.PropertyType.IsSerializable && pi.PropertyType != this.GetType() && pi.CanWrite && pi.CanRead)
 					{
