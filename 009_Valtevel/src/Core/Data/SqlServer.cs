@@ -114,10 +114,10 @@ namespace Valtevel.Core.Data {
 		}
 		/// <summary>
 		/// The copy takes KeepAlive from DefaultKeepAlive, not from this instance. It is created
-		/// for SQL authentication even when m_User is null.
+		/// for SQL authentication only when m_User is set.
 		/// </summary>
 		public override IDatabase Clone() {
-			SqlServer server = new SqlServer(this.m_Host, this.m_Database, this.m_User, this.m_Password);
+			SqlServer server = string.IsNullOrEmpty(this.m_User) ? new SqlServer(this.m_Host, this.m_Database) : new SqlServer(this.m_Host, this.m_Database, this.m_User, this.m_Password);
 			server.Connect();
 			return server;
 		}
