@@ -43,10 +43,10 @@ namespace Valtevel.Core.Language
             var res = key;
             int i = 1;
             // "$1" is replaced before "$10", so "$10" becomes the first value followed by "0".
-            // Each item is cast to string, so a non-string argument throws.
-            foreach (string substitution in substitutions)
+            // Each item is converted with ToString.
+            foreach (object substitution in substitutions)
             {
-                res = res.Replace("$" + i, substitution);
+                res = res.Replace("$" + i, substitution?.ToString());
                 i++;
             }
             return res;
