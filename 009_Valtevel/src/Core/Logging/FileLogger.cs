@@ -34,10 +34,10 @@ namespace Valtevel.Core.Logging
         }
 
         /// <summary>
-        /// This constructor reads Globals.User.Username without a null check, unlike the other two.
+        /// This constructor falls back to Globals.Username when no user has signed in.
         /// </summary>
         public FileLogger(string path, string filename, int level)
-            : base(Globals.User.Username, level)
+            : base(Globals.User == null ? Globals.Username : Globals.User.Username, level)
         {
             m_strFilename = path + "\\" + filename;
         }
