@@ -158,8 +158,8 @@ namespace Valtevel.Core.Model {
     public void StopServices() {
       foreach (ApplicationService service in Services) {
 
-        // Unlike StartServices, a null Service throws here before the try and ends the loop.
-        Globals.Logger.Info("Stopping Service " + service.Name + " (" + service.Service.Class + ")");
+        // A null Service is logged without a class; any failure in Stop is caught below.
+        Globals.Logger.Info("Stopping Service " + service.Name + " (" + service.Service?.Class + ")");
         try {
           service.Stop();
         } catch (Exception e) {
