@@ -26,8 +26,8 @@ namespace Valtevel.Core.Model
             p.Type = type;
             p.Category = category;
             p.Ident = ident;
-            p.MayOverride = false;
             p.Refresh(true);
+            p.MayOverride = userMayOverride;
             p.Value = value;
             p.Save(0);
         }
