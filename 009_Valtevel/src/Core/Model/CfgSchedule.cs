@@ -52,8 +52,8 @@ namespace Valtevel.Core.Model
 		public CfgSchedule Clone()
 		{
 			var result = Clone<CfgSchedule>();
-			LastDate = null;
-			CalcNext(false);
+			result.LastDate = null;
+			result.CalcNext(false);
 
 			return result;
 		}
