@@ -166,7 +166,11 @@ namespace Valtevel.Core.Model
         public override void Delete()
         {
             if (IsDeleted) base.Delete();
-            else IsDeleted = true;
+            else
+            {
+                IsDeleted = true;
+                Save();
+            }
         }
     }
 }
