@@ -162,9 +162,8 @@ namespace Valtevel.Core.Model.FileSystem {
             DataManager mgr = dataManager == null ? Globals.DataManager : dataManager;
 
             // The name may be a path with "/" or "\" separators, and each segment is found or
-            // created under the one before it. Quotes are doubled here before ToSql runs.
+            // created under the one before it. Quotes are left for ToSql to escape.
             string[] parts = name
-                .Replace("'", "''")
                 .Replace(":", "")
                 .Replace(@"\", "/")
                 .Split('/');
@@ -191,9 +190,8 @@ namespace Valtevel.Core.Model.FileSystem {
         }
 
         /// <summary>
-        /// Matches existing subfolders without regard to case, then falls back to creating by full
-        /// path. Because that path starts at the root, an existing folder found along the way is
-        /// reused.
+        /// Matches existing subfolders without regard to case, then falls back to finding or
+        /// creating the name under this folder.
         /// </summary>
         public Directory GetOrCreateSubDir(string name) {
             Directory ret = null;
@@ -210,7 +208,7 @@ namespace Valtevel.Core.Model.FileSystem {
             }
 
             if (ret == null) {
-                ret = GetOrCreate(this.FullPath + "/" + name);
+                ret = GetOrCreate(this, name);
             }
 
             return ret;
