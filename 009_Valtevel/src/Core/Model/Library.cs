@@ -73,7 +73,14 @@ namespace Valtevel.Core.Model
         /// True when the installed installer's version is older than the version stored here.
         /// Installer is null when no InstallerClass is set.
         /// </summary>
-        public bool NeedsUpdate => Installer.Version < Version;
+        public bool NeedsUpdate
+        {
+            get
+            {
+                var installer = Installer;
+                return installer != null && installer.Version < Version;
+            }
+        }
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         DateTime? _UpdateMessageShown = null;
