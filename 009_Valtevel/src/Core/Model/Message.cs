@@ -68,9 +68,9 @@ namespace Valtevel.Core.Model
             get
             {
                 Image image = null;
-                // Unlike IsRead, this does not check for null and throws when the current user has
-                // no UserMessage.
-                if (UserMessageOfThisUser.IsMarked) image = Resources.Star_16x16;
+                // Like IsRead, this treats a missing UserMessage for the current user as not
+                // marked.
+                if (UserMessageOfThisUser != null && UserMessageOfThisUser.IsMarked) image = Resources.Star_16x16;
                 else image = Resources.StarBorder_16x16;
                 return image;
             }
