@@ -89,13 +89,13 @@ namespace Valtevel.Core.Model
         public bool HasRole(string name)
         {
             bool ret = false;
-            foreach (UserModuleRole umr in Roles)
+            foreach (UserModuleRole umr in Roles.ToList())
             {
-                // A role link that points to a missing role deletes this whole user module, not
-                // just the link, and the loop keeps going.
+                // A role link that points to a missing role is deleted, and the loop keeps going.
                 if (umr.Role == null)
                 {
-                    Delete();
+                    umr.Delete();
+                    Roles.Remove(umr);
                     continue;
                 }
                 // The comparison ignores case. A match returns the stored IsSet flag, not simply
