@@ -36,7 +36,7 @@ namespace Valtevel.Core.Model
 
         public static Module GetByMainform(string name)
         {
-            return Globals.DataManager.GetEntityWhere<Module>("mainform = " + Globals.DataManager.ToSql(name ?? ""));
+            return Globals.DataManager.GetEntityWhere<Module>("ModuleForm = " + Globals.DataManager.ToSql(name ?? ""));
         }
 
         [DbColumn(IsPrimaryKey = true, IsGeneratedKey = true)]
