@@ -188,17 +188,17 @@ namespace Valtevel.Core.Model
 
         public bool HasModule<T>() where T : PanModule
         {
-            return Modules.Any(m => m.Module.ModuleForm == typeof(T).FullName);
+            return Modules.Any(m => m.Module != null && m.Module.ModuleForm == typeof(T).FullName);
         }
 
         public UserModule GetModule(string name)
         {
-            return Modules.FirstOrDefault(m => m.Module.Name.Equals(name, StringComparison.CurrentCultureIgnoreCase));
+            return Modules.FirstOrDefault(m => m.Module != null && m.Module.Name.Equals(name, StringComparison.CurrentCultureIgnoreCase));
         }
 
         public UserModule GetModule(int moduleId)
         {
-            return Modules.FirstOrDefault(m => m.Module.Id == moduleId);
+            return Modules.FirstOrDefault(m => m.Module != null && m.Module.Id == moduleId);
         }
 
         public string DisplayName
@@ -421,8 +421,7 @@ namespace Valtevel.Core.Model
 
         public void SetBool(string ident, bool boolValue)
         {
-            // The change is not saved here. It only lasts past this session if something else
-            // saves the CfgProperty.
+            // The BoolValue setter saves the change at once, like the other setters.
             GetOrCreateProperty("UserProperty", "bool", ident, boolValue).BoolValue = boolValue;
         }
 
