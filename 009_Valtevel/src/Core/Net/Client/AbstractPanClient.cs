@@ -36,6 +36,7 @@ namespace Valtevel.Core.Net.Client {
             this.Logger.Info("Connecting to " + this.Host + ":" + this.Port + "...");
 
             try {
+                this.Client = new TcpClient();
                 this.Client.Connect(this.Host, this.Port);
 
                 if(this.Authenticate()) {
