@@ -79,8 +79,12 @@ namespace Valtevel.Core.Net.Client
             {
                 int bufferSize = 4096;
                 byte[] buffer = new byte[bufferSize];
-                m_Client.GetStream().Read(buffer, 0, bufferSize);
-                response = response + ASCIIEncoding.Default.GetString(buffer);
+                int read = m_Client.GetStream().Read(buffer, 0, bufferSize);
+                if (read == 0)
+                {
+                    break;
+                }
+                response = response + ASCIIEncoding.Default.GetString(buffer, 0, read);
             }
             if (!m_IsKeepAlive)
             {
@@ -107,14 +111,21 @@ namespace Valtevel.Core.Net.Client
             byte[] ba = encoding.GetBytes(command);
             m_Client.GetStream().Write(ba, 0, ba.Length);
             String response = "";
+            Decoder decoder = encoding.GetDecoder();
             // Keeps reading while bytes are still waiting, even after a trailing NUL has been
             // seen.
             while (!response.EndsWith("\0") || m_Client.GetStream().DataAvailable)
             {
                 int bufferSize = 1024;
                 byte[] buffer = new byte[bufferSize];
-                m_Client.GetStream().Read(buffer, 0, bufferSize);
-                response = response + encoding.GetString(buffer);
+                int read = m_Client.GetStream().Read(buffer, 0, bufferSize);
+                if (read == 0)
+                {
+                    break;
+                }
+                char[] chars = new char[encoding.GetMaxCharCount(read)];
+                int charCount = decoder.GetChars(buffer, 0, read, chars, 0);
+                response = response + new String(chars, 0, charCount);
             }
             response = response.Replace("\0", "");
             if (!m_IsKeepAlive)
@@ -153,7 +164,10 @@ namespace Valtevel.Core.Net.Client
             {
                 int bufferSize = 1024;
                 byte[] buffer = new byte[bufferSize];
-                m_Client.GetStream().Read(buffer, 0, bufferSize);
+                if (m_Client.GetStream().Read(buffer, 0, bufferSize) == 0)
+                {
+                    break;
+                }
                 response = response + encoding.GetString(buffer);
                 // NULs are stripped on each pass so the eos check sees the end of the real text.
                 response = response.Replace("\0", "");
