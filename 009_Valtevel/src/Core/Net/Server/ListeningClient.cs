@@ -94,6 +94,7 @@ namespace Valtevel.Core.Net.Server {
                     } catch(Exception e) {
                         if(this.Status == State.Running || this.Status == State.Paused) {
                             this.Owner.Logger.LogException(e);
+                            this.Owner.Close();
                         }
                     }
                 }
