@@ -97,6 +97,7 @@ namespace Valtevel.Core.Search
             }
             // Primary keys go to the front so that row[basePrimaryKeys.IndexOf(pk)] reads the key
             // column by position.
+            baseSelectionFields.RemoveAll(f => basePrimaryKeys.Contains(f));
             baseSelectionFields.InsertRange(0, basePrimaryKeys.Where(pk => !baseSelectionFields.Contains(pk)));
 
             string baseQuery = "SELECT " + StringTools.Join(baseSelectionFields, ",") + " FROM " + baseClass.SqlTableName + " ";
@@ -137,9 +138,9 @@ namespace Valtevel.Core.Search
                         entry.Root = entry;
 
                         searchEntries.Add(entry);
-                        // Add throws if two rows produce the same where clause. Child entries at
-                        // 211 overwrite instead.
-                        entryMapping.Add(entry.PrimaryQuery, entry);
+                        // Entries are keyed by manager name and where clause, so rows of different
+                        // managers do not collide. Child entries at 211 overwrite instead.
+                        entryMapping.Add(entry.DataManagerName + "|" + entry.PrimaryQuery, entry);
 
                         int j = 0;
                         // ItemArray positions match table.Columns, so j gives the column name each
@@ -205,6 +206,10 @@ namespace Valtevel.Core.Search
                     {
                         foreach (DataTable referenceTable in referencedData)
                         {
+                            if (refSetting.DataManagers[referencedData.IndexOf(referenceTable)].Name != baseSetting.DataManagers[baseData.IndexOf(other)].Name)
+                            {
+                                continue;
+                            }
                             // Matches each base row to the referenced rows whose RefField equals
                             // the base row's property.Name value. The matches are then grouped by
                             // base row in dict.
@@ -238,14 +243,14 @@ namespace Valtevel.Core.Search
                                     first = false;
                                     // Rebuilds the parent's where clause exactly as it was built
                                     // at 105, so the lookup at 203 finds the parent entry.
-                                    wherePart += primaryKey.ToLower() + " = " + refSetting.DataManagers[referencedData.IndexOf(referenceTable)].ToSql(table[basePrimaryKeys.IndexOf(primaryKey)]);
+                                    wherePart += primaryKey.ToLower() + " = " + baseSetting.DataManagers[baseData.IndexOf(other)].ToSql(table[basePrimaryKeys.IndexOf(primaryKey)]);
                                 }
 
                                 SearchEntry tableEntry;
 
                                 // Referenced rows are indexed only under a parent that already has
                                 // an entry. Base rows that got no entry are skipped.
-                                if (entryMapping.TryGetValue(wherePart, out tableEntry))
+                                if (entryMapping.TryGetValue(baseSetting.DataManagers[baseData.IndexOf(other)].Name + "|" + wherePart, out tableEntry))
                                 {
                                     foreach (DataRow referenceRow in refTables)
                                     {
@@ -257,7 +262,7 @@ namespace Valtevel.Core.Search
                                         // entry.
                                         SearchEntry referenceEntry = new SearchEntry(tableEntry.GetRoot(), tableEntry, wherePart2, classReference.AssemblyName, refSetting.DataManagers[referencedData.IndexOf(referenceTable)].Name, classReference.TypeName);
                                         searchEntries.Add(referenceEntry);
-                                        entryMapping[referenceEntry.PrimaryQuery] = referenceEntry;
+                                        entryMapping[referenceEntry.DataManagerName + "|" + referenceEntry.PrimaryQuery] = referenceEntry;
 
                                         int j = 0;
                                         foreach (object oIdent in referenceRow.ItemArray)
@@ -309,6 +314,7 @@ namespace Valtevel.Core.Search
                     List<SearchEntry> allEntriesOfObject = searchManager.GetWhere<SearchEntry>("assemblyName = " + searchManager.ToSql(obj.GetType().Assembly.GetName().Name) + " AND primaryQuery = LOWER(" + searchManager.ToSql(obj.PersistentType.DbTable.Name + "." + obj.PrimaryWhere.Replace("`", "")) + ")");
 
 
+                    List<SearchEntry> storedEntries = allEntriesOfObject;
                     // Keeps only entries that hold a key for at least one field saved in this
                     // change.
                     allEntriesOfObject = allEntriesOfObject
@@ -317,24 +323,34 @@ namespace Valtevel.Core.Search
                     .Select(f => f.Name).Contains(s.PropertyName)))
                     .ToList();
 
-                    // With no matching entry, the object is indexed from scratch instead of being
-                    // updated.
+                    // With no matching entry, stored entries get keys for the saved fields; with
+                    // no stored entry at all, the object is indexed from scratch.
                     if (allEntriesOfObject.Count > 0)
                     {
                         foreach (SearchEntry entry in allEntriesOfObject)
                         {
                             List<string> savedProperties = obj.SavedFields.Select(f => f.Name).ToList();
+                            List<string> addedIdents = new List<string>();
 
-                            foreach (SearchKey key in entry.SearchKeys.Where(k => savedProperties.Select(f => f).Contains(k.PropertyName)))
+                            foreach (SearchKey key in entry.SearchKeys.Where(k => savedProperties.Select(f => f).Contains(k.PropertyName)).ToList())
                             {
                                 object value = ClassTools.Resolve(obj, key.PropertyName);
+                                bool keyUsed = false;
                                 foreach (string filtered in Filter(Convert.ToString(value)))
                                 {
-                                    // A word already on the entry is skipped. Each new word
-                                    // overwrites the same key, so only the last new word of the
-                                    // value stays on that key.
-                                    if (!key.Entry.SearchKeys.Select(k => k.Ident).Contains(filtered))
+                                    // A word already on the entry is skipped. The first new word
+                                    // overwrites this key; further new words get keys of their own.
+                                    if (!key.Entry.SearchKeys.Select(k => k.Ident).Contains(filtered) && !addedIdents.Contains(filtered))
                                     {
+                                        addedIdents.Add(filtered);
+                                        if (keyUsed)
+                                        {
+                                            SearchKey newKey = new SearchKey(filtered, key.Entry, key.PropertyName, 100, job.EquivalenceAlgorithm);
+                                            newKey.Id = (int)DataManager.GetInstance("PAN").Db.GetValueByQuery("SELECT MAX(id) FROM searchkeys", -1) + 1;
+                                            newKey.Save();
+                                            continue;
+                                        }
+                                        keyUsed = true;
                                         key.Ident = filtered;
                                         // The equivalence class must be recomputed whenever Ident
                                         // changes.
@@ -349,9 +365,13 @@ namespace Valtevel.Core.Search
                     else
                     {
                         // If nothing was saved, no new index entry is created.
-                        if (obj.SavedFields.Count > 0)
+                        if (obj.SavedFields.Count > 0 && storedEntries.Count == 0)
                         {
                             CreateObjectIndex(null, null, obj, job, 0);
+                        }
+                        else if (obj.SavedFields.Count > 0)
+                        {
+                            AddKeys(storedEntries, classSetting, obj, job);
                         }
                     }
                 }
@@ -359,6 +379,23 @@ namespace Valtevel.Core.Search
             catch (Exception e)
             {
                 ErrorForm.ShowError("Error at incremental indexing", e);
+            }
+        }
+
+        private static void AddKeys(List<SearchEntry> entries, SearchClassSetting classSetting, PersistentObject obj, SearchJob job)
+        {
+            List<string> savedProperties = obj.SavedFields.Select(f => f.Name).ToList();
+            foreach (SearchEntry entry in entries)
+            {
+                foreach (SearchProperty property in classSetting.IndexProperties.Where(p => p.PanType == "DbColumn" && savedProperties.Contains(p.Name)))
+                {
+                    foreach (string ident in Filter(Convert.ToString(ClassTools.Resolve(obj, property.Name))))
+                    {
+                        SearchKey key = new SearchKey(ident, entry, property.Name, 100, job.EquivalenceAlgorithm);
+                        key.Id = (int)DataManager.GetInstance("PAN").Db.GetValueByQuery("SELECT MAX(id) FROM searchkeys", -1) + 1;
+                        key.Save();
+                    }
+                }
             }
         }
 
