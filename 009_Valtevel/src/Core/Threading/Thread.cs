@@ -58,6 +58,7 @@ namespace Valtevel.Core.Threading {
 
         protected ThreadStart m_ThreadStart = null;
         protected System.Threading.Thread m_Thread = null;
+        ApartmentState m_ApartmentState;
         int errorCount = 0;
 
         // Constructors
@@ -81,6 +82,7 @@ namespace Valtevel.Core.Threading {
                 m_Thread.SetApartmentState(ApartmentState.MTA);
             else
                 m_Thread.SetApartmentState(ApartmentState.STA);
+            m_ApartmentState = m_Thread.GetApartmentState();
 
             Status = State.Created;
 
@@ -93,6 +95,10 @@ namespace Valtevel.Core.Threading {
         /// </summary>
         public void Start() {
             if(Status == State.Created || Status == State.Stopped || Status == State.Terminated) {
+                if(Status != State.Created) {
+                    m_Thread = new System.Threading.Thread(m_ThreadStart);
+                    m_Thread.SetApartmentState(m_ApartmentState);
+                }
                 m_Thread.Start();
             } else {
                 throw new PanException("Unable to start Thread in state '" + Status.ToString() + "'");
@@ -185,6 +191,7 @@ namespace Valtevel.Core.Threading {
             catch(Exception e) {
                 Globals.HandleException("Thread " + this.GetType().Name + " has been killed!", e, "");
             }
+            if(IsRunning) Status = State.Stopped;
         }
 
         // Sub-Types

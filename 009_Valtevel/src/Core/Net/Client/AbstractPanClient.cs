@@ -43,7 +43,7 @@ namespace Valtevel.Core.Net.Client {
                     this.Thread = new ClientThread(this);
                     this.Thread.Start();
 
-                    while(!this.Thread.IsRunning) {//Wait for thread.
+                    while(!this.Thread.IsRunning && !this.Thread.IsStopped) {//Wait for thread.
                         System.Threading.Thread.Sleep(10);
                     }
 
