@@ -131,9 +131,10 @@ namespace Valtevel.Core.Tools.CSharp
                     case StackBehaviour.Varpop:
                         if (OpCode == OpCodes.Ret)
                         {
-                            // A constructor's GetReturnType gives its reflected type, so a ret in
-                            // a constructor body expects one value on the stack.
-                            types.AddRange(GetReturnType(Body.MethodBase));
+                            // A constructor returns void, so a ret in a constructor body pops
+                            // nothing.
+                            if (Body.MethodBase is MethodInfo)
+                                types.AddRange(GetReturnType(Body.MethodBase));
                         }
                         else if (Operand is OperandMethod om)
                         {
@@ -155,7 +156,7 @@ namespace Valtevel.Core.Tools.CSharp
                 List<Type> types = new List<Type>();
 
                 // Push1_push1 (dup) yields two entries. Varpush yields the callee's return type,
-                // none for void, and for a constructor call the type it builds.
+                // none for void or for a constructor call.
                 switch (OpCode.StackBehaviourPush)
                 {
                     case StackBehaviour.Push0:
@@ -173,7 +174,7 @@ namespace Valtevel.Core.Tools.CSharp
                         types.Add(typeof(object));
                         break;
                     case StackBehaviour.Varpush:
-                        if (Operand is OperandMethod om)
+                        if (Operand is OperandMethod om && !(om.Value is ConstructorInfo))
                         {
                             types.AddRange(GetReturnType(om.Value));
                         }
@@ -363,6 +364,8 @@ namespace Valtevel.Core.Tools.CSharp
                 }
                 else if (Operand is OperandSwitch os)
                 {
+                    To.Add(Next);
+                    Next.From.Add(this);
                     foreach (Instruction i in os.Targets)
                     {
                         To.Add(i);
@@ -632,7 +635,7 @@ namespace Valtevel.Core.Tools.CSharp
             }
             else if (OpCode == OpCodes.Ldloc)
             {
-                return CodeElement.Create(this, LocalName(Int));
+                return CodeElement.Create(this, LocalName(UInt));
             }
             else if (OpCode == OpCodes.Ldsfld)
             {
@@ -683,7 +686,7 @@ namespace Valtevel.Core.Tools.CSharp
             }
             else if (OpCode == OpCodes.Stloc)
             {
-                return CodeElement.RightUni(this, LocalName(Int) + " = ", Sinks[0].CreateCode(LocalType(Int)));
+                return CodeElement.RightUni(this, LocalName(UInt) + " = ", Sinks[0].CreateCode(LocalType(UInt)));
             }
             else if (OpCode == OpCodes.Stsfld)
             {
@@ -996,23 +999,23 @@ namespace Valtevel.Core.Tools.CSharp
                     done = true;
                     if (mb.Name == "op_UnaryPlus")
                     {
-                        e = CodeElement.LeftUni(this, "+", Sinks[0].CreateCode(info));
+                        e = CodeElement.RightUni(this, "+", Sinks[0].CreateCode(info));
                     }
                     else if (mb.Name == "op_UnaryNegation")
                     {
-                        e = CodeElement.LeftUni(this, "-", Sinks[0].CreateCode(info));
+                        e = CodeElement.RightUni(this, "-", Sinks[0].CreateCode(info));
                     }
                     else if (mb.Name == "op_Increment")
                     {
-                        e = CodeElement.LeftUni(this, "++", Sinks[0].CreateCode(info));
+                        e = CodeElement.RightUni(this, "++", Sinks[0].CreateCode(info));
                     }
                     else if (mb.Name == "op_Decrement")
                     {
-                        e = CodeElement.LeftUni(this, "--", Sinks[0].CreateCode(info));
+                        e = CodeElement.RightUni(this, "--", Sinks[0].CreateCode(info));
                     }
                     else if (mb.Name == "op_LogicalNot")
                     {
-                        e = CodeElement.LeftUni(this, "!", Sinks[0].CreateCode(info));
+                        e = CodeElement.RightUni(this, "!", Sinks[0].CreateCode(info));
                     }
                     //  For Binary Operators
                     else if (mb.Name == "op_Addition")
