@@ -120,7 +120,7 @@ namespace Valtevel.Core.Tools.CSharp
             {
                 throw new Exception("Unknown CallingConvention ExplicitThis");
             }
-            if (mb.CallingConvention.HasFlag(CallingConventions.HasThis) && mb is MethodInfo)
+            if (mb.CallingConvention.HasFlag(CallingConventions.HasThis))
             {
                 ret.Add(new Tuple<string, Type>("this", mb.ReflectedType));
             }
@@ -150,7 +150,8 @@ namespace Valtevel.Core.Tools.CSharp
                         string name;
                         do
                         {
-                            name = $"{char.ToLower(item.LocalType.Name[0])}{(item.LocalType.Name.Length > 1 ? item.LocalType.Name.Substring(1) : "")}{(i == 0 ? "" : i.ToString())}";
+                            var typeName = new string(item.LocalType.Name.Where(c => char.IsLetterOrDigit(c) || c == '_').ToArray());
+                            name = $"{char.ToLower(typeName[0])}{(typeName.Length > 1 ? typeName.Substring(1) : "")}{(i == 0 ? "" : i.ToString())}";
                             i++;
                         } while (names.Contains(name));
                         names.Add(name);
