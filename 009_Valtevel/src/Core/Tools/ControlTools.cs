@@ -302,7 +302,7 @@ namespace Valtevel.Core.Tools
 			while (parent != null)
 			{
 				if (parent is UserControl)
-					path = (path == "" ? parent.Name : parent.ToString() + "." + path);
+					path = (path == "" ? parent.Name : parent.Name + "." + path);
 				parent = parent.Parent;
 			}
 			return path;
