@@ -43,26 +43,25 @@ namespace Valtevel.Core.Tools.Excel
 
         public void Show(ITranslator t)
         {
-            RefactorDocument();
+            RefactorDocument(t);
             Show();
         }
 
         /// <summary>
-        /// The default pattern stops at a double quote, not at ")", so it is not the same as the
-        /// one RefactorDocument uses.
+        /// The default pattern stops at the first ")", the same as the one RefactorDocument uses.
         /// </summary>
         public void TranslateCell(ITranslator t, Range r, Regex regex = null)
         {
             if (regex == null)
             {
-                string pattern = @"T\(([^""]*)\)";
+                string pattern = @"T\(([^)]*)\)";
                 regex =  new Regex(pattern);
             }
 
-            // Text is the displayed value, so a formula cell is written back as its shown text.
+            // Text is the displayed value, so a formula cell holding a placeholder is written back as its shown text.
             object text = r.Text;
             string val = text == null ? null : text.ToString();
-            if (!string.IsNullOrEmpty(val))
+            if (!string.IsNullOrEmpty(val) && regex.IsMatch(val))
             {
                 for (Match m = regex.Match(val); m.Success; m = m.NextMatch())
                 {
@@ -85,7 +84,7 @@ namespace Valtevel.Core.Tools.Excel
         {
             if (regex == null)
             {
-                string pattern = @"T\(([^""]*)\)";
+                string pattern = @"T\(([^)]*)\)";
                 regex = new Regex(pattern);
             }
 
