@@ -598,6 +598,24 @@ namespace Microsoft.Office.Interop.Excel
 		}
 
 		/// <summary>
+		/// As Value2, but a formula cell gives its formula ("=...").
+		/// </summary>
+		public dynamic Formula
+		{
+			get
+			{
+				object[,] result = (object[,])Array.CreateInstance(typeof(object), new[] { LastRow - Row + 1, LastColumn - Column + 1 }, new[] { 1, 1 });
+				for (int r = Row; r <= LastRow; r++)
+					for (int c = Column; c <= LastColumn; c++)
+					{
+						ICell cell = GetCell(r, c, false);
+						result[r - Row + 1, c - Column + 1] = cell?.CellType == CellType.Formula ? "=" + cell.CellFormula : Read(cell);
+					}
+				return Row == LastRow && Column == LastColumn ? result[1, 1] : result;
+			}
+		}
+
+		/// <summary>
 		/// The text of the first cell as it is shown.
 		/// </summary>
 		public object Text

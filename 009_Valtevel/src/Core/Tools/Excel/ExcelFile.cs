@@ -81,6 +81,7 @@ namespace Valtevel.Core.Tools.Excel
             // Value2 of a multi-cell range is a 1-based array, so cells are read at [r, c] and
             // written into the 0-based temp at [r - 1, c - 1].
             object[,] orig = ActiveRange.Value2;
+            object[,] formulas = (object[,])ActiveRange.Formula;
             object[,] temp = new object[ActiveRowCount, ActiveColumnCount];
 
             for (int c = 1; c <= ActiveColumnCount; ++c)
@@ -88,6 +89,9 @@ namespace Valtevel.Core.Tools.Excel
                 for (int r = 1; r <= ActiveRowCount; ++r)
                 {
                     object v = orig[r, c];
+
+                    string f = formulas[r, c] as string;
+                    object cell = (f != null && f.StartsWith("=")) ? f : v;
 
                     string value = v?.ToString();
                     // Only cells holding "${" followed by str are evaluated; the prefix is
@@ -98,10 +102,11 @@ namespace Valtevel.Core.Tools.Excel
                         expr = expr.Replace("${" + str + "}", "${this}");
 
                         value = obj.EvalString(expr);
+                        cell = value;
                     }
-                    // Every cell is written back from temp, so cells without a placeholder are
-                    // stored as their text form and empty cells stay null.
-                    temp[r - 1, c - 1] = value;
+                    // Every cell is written back from temp, so cells without a placeholder keep
+                    // their formula or original value and empty cells stay null.
+                    temp[r - 1, c - 1] = cell;
                 }
             }
             ActiveRange.Value2 = temp;
