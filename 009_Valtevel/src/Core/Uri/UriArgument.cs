@@ -131,8 +131,8 @@ namespace Valtevel.Core.Uri
         public UriArgument CopyHandler(IUriHandler handler)
         {
             var result = new UriArgument(handler);
-            // Union drops duplicates, so repeated parameter values disappear from the copy.
-            result.Args = handler.AsList().Union(Args.Skip(1)).ToList();
+            // Concat keeps every value, so repeated parameter values stay in the copy.
+            result.Args = handler.AsList().Concat(Args.Skip(1)).ToList();
             return result;
         }
 
@@ -235,9 +235,9 @@ namespace Valtevel.Core.Uri
             if (handlerName == null) throw new Exception("No handler registered with type '"+typeof(T).Name+"'");
             var uri = UriArgument.Scheme + "://";
             var memberInfo = ex.GetMember();
-            // A member without a UriRoute attribute makes GetCustomAttribute return null, and this
-            // line throws.
-            var method = memberInfo.GetCustomAttribute<UriRoute>().Name ?? memberInfo.Name;
+            // A member without a UriRoute attribute makes GetCustomAttribute return null, and the
+            // member name is used instead.
+            var method = memberInfo.GetCustomAttribute<UriRoute>()?.Name ?? memberInfo.Name;
             uri += UriRegister.GetName(typeof(T));
             uri += "/"+UriRegister.MemberInfoPrefix + method;
             return uri;
