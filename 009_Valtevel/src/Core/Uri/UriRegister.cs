@@ -251,7 +251,7 @@ namespace Valtevel.Core.Uri
                     if (MemberInfo is PropertyInfo)
                     {
                         var pi = (MemberInfo as PropertyInfo);
-                        pi.SetValue(pi.GetSetMethod().IsStatic ? null : handler, uriArgument.MethodParam[0]);
+                        pi.SetValue(pi.GetSetMethod(true).IsStatic ? null : handler, uriArgument.MethodParam[0]);
                     }
                     else if (MemberInfo is FieldInfo)
                     {
@@ -266,7 +266,7 @@ namespace Valtevel.Core.Uri
                     if (MemberInfo is PropertyInfo)
                     {
                         var pi = (MemberInfo as PropertyInfo);
-                        result = pi.GetValue(pi.GetGetMethod().IsStatic ? null : handler);
+                        result = pi.GetValue(pi.GetGetMethod(true).IsStatic ? null : handler);
                     }
                     else if (MemberInfo is FieldInfo)
                     {
