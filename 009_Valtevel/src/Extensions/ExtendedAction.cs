@@ -109,20 +109,20 @@ namespace Valtevel.Extensions {
         public static Action Retry(this Action action, int reattempts)
         {
             Action result = () => {
-                // The count is captured by the closure and decremented there, so a reused wrapper
-                // keeps the reduced count from earlier calls.
+                // Each call counts down its own copy, so a reused wrapper starts with the full count.
+                int remaining = reattempts;
                 do {
                     try {
                         action();
                         break;
                     }
                     catch {
-                        reattempts--;
+                        remaining--;
                         continue;
                     }
-                } while (reattempts >= 0);
+                } while (remaining >= 0);
                 
-                if(reattempts < 0) {
+                if(remaining < 0) {
                     throw new Exception("All attempts failed");
                 }
             };
@@ -133,17 +133,18 @@ namespace Valtevel.Extensions {
         public static Action<T1> Retry<T1>(this Action<T1> action, int reattempts)
         {
             Action<T1> result = (t1) => {
+                int remaining = reattempts;
                 do {
                     try {
                         action(t1);
                         break;
                     } catch {
-                        reattempts--;
+                        remaining--;
                         continue;
                     }
-                } while (reattempts >= 0);
+                } while (remaining >= 0);
 
-                if (reattempts < 0) {
+                if (remaining < 0) {
                     throw new Exception("All attempts failed");
                 }
             };
