@@ -68,12 +68,14 @@ namespace Valtevel.Extensions {
 				MemoryStream[] filestreams = (MemoryStream[])outlookData.GetData("FileContents");
 
 				// File names and contents are paired by index.
+				fl = new List<string>();
 				for (int i = 0; i < filenames.Length; i++) {
 					// Each attachment stream is disposed after its copy is written.
 					using (filestreams[i])
 					using (FileStream outputFileStream = new FileStream(path + Path.GetFileName(filenames[i]), FileMode.Create)) {
 						filestreams[i].CopyTo(outputFileStream);
 					}
+					fl.Add(path + Path.GetFileName(filenames[i]));
 				}
 
 				#endregion write files as temporary
@@ -102,7 +104,7 @@ namespace Valtevel.Extensions {
 					}
 					foreach (string s in fn) {
 						// The opened streams belong to the caller, who must dispose them.
-						fl.Add(new Tuple<string, Stream>(s, new FileStream(s, FileMode.Open)));
+						fl.Add(new Tuple<string, Stream>(s, new FileStream(s, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)));
 					}
 				}
 			} else if (e.Data.GetDataPresent("FileGroupDescriptor")) {
