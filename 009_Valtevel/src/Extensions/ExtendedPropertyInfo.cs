@@ -17,8 +17,11 @@ namespace Valtevel.Extensions
             if (method == null)
                 return false;
 
-            // GetMethodBody returns null for abstract or extern setters, which would throw here.
-            var methodBodyBytes = method.GetMethodBody().GetILAsByteArray();
+            // GetMethodBody returns null for abstract or extern setters.
+            var methodBody = method.GetMethodBody();
+            if (methodBody == null)
+                return false;
+            var methodBodyBytes = methodBody.GetILAsByteArray();
 
             return
                 //static method
