@@ -24,7 +24,7 @@ namespace Valtevel.Extensions {
                 result = Globals.GetString(name ?? "Text", "", true);
             }
             else if (cinfoS != null) {
-                result = cinfoS.Invoke(new object[] { });
+                result = cinfoS.Invoke(cinfoS.GetParameters().Select(p => p.DefaultValue).ToArray());
             }
             else if (cinfoB != null) {
                 var parameterList = new List<object>();
