@@ -152,6 +152,7 @@ namespace Galvimex.Core.Controls
                         .Replace("'", "''").Split(new char[] { ' ' },
                         StringSplitOptions.RemoveEmptyEntries))
                     {
+                        tagsMatch = false;
                         if (item.Tags != null)
                         foreach (var tag in item.Tags)
                         {
@@ -160,8 +161,8 @@ namespace Galvimex.Core.Controls
                                 tagsMatch = true;
                             }
                         }
-                        isMatch = item.Text.ToLower().Contains(name1.ToLower())
-                            || tagsMatch;
+                        isMatch = isMatch && (item.Text.ToLower().Contains(name1.ToLower())
+                            || tagsMatch);
                     }
                     if (isMatch)
                     {
@@ -258,6 +259,7 @@ namespace Galvimex.Core.Controls
             // which takes them out of _Children and unhooks their events. They are disposed only
             // after the new tiles are in place.
             var Controls = pickControlPanPanel.Controls.Cast<Control>().ToList();
+            _Controls = new List<Control>();
             BeginUpdate();
             pickControlPanPanel.Controls.Clear();
             pickControlPanPanel.Controls.AddRange(PickItems.ToArray());
