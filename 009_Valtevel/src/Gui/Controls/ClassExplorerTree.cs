@@ -107,7 +107,7 @@ namespace Valtevel.Gui.Controls
 		{
 			get
 			{
-				return GetNodePath(SelectedNode);
+				return SelectedNode != null ? GetNodePath(SelectedNode) : null;
 			}
 		}
 
