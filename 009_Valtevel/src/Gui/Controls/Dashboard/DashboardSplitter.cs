@@ -31,16 +31,16 @@ namespace Valtevel.Gui.Controls.Dashboard
 
             if (this.Dock == DockStyle.Right || this.Dock == DockStyle.Left)
             {
-                // The delta between press and release points adds straight to the width, so a drag
-                // from X=2 to X=42 widens the panel by 40 and a leftward drag shrinks it.
-                this.WidgetControl.Width += e.Location.X - StartLocation.X;
+                // With Left docking the delta between press and release points adds straight to the width, so a drag
+                // from X=2 to X=42 widens the panel by 40 and a leftward drag shrinks it; with Right docking it is subtracted.
+                this.WidgetControl.Width += (this.Dock == DockStyle.Right ? -1 : 1) * (e.Location.X - StartLocation.X);
 
                 // Only panels of the widget type are told of the resize.
                 WidgetControl widget = WidgetControl as WidgetControl; if (widget != null) { widget.WidgetSizeChanged(false); }
             }
             else if (this.Dock == DockStyle.Bottom || this.Dock == DockStyle.Top)
             {
-                this.WidgetControl.Height += e.Location.Y - StartLocation.Y;
+                this.WidgetControl.Height += (this.Dock == DockStyle.Bottom ? -1 : 1) * (e.Location.Y - StartLocation.Y);
 
                 WidgetControl widget = WidgetControl as WidgetControl; if (widget != null) { widget.WidgetSizeChanged(false); }
             }
