@@ -87,9 +87,9 @@ namespace Valtevel.Gui.Controls.DataGrid
                         }
                         else 
                         {
-                            // This cast assumes any image column reaching here is a
-                            // PanDataGridViewImageColumn; it is evaluated without a type check.
-                            if (((PanImageColumnInfo)((PanDataGridViewImageColumn)column).Info).DisplayName != null)
+                            // Only a PanDataGridViewImageColumn with a display name gets a text
+                            // filter; any other image column is unsupported.
+                            if (column is PanDataGridViewImageColumn && ((PanImageColumnInfo)((PanDataGridViewImageColumn)column).Info).DisplayName != null)
                             {
                                 filterCell = new PanDataGridFilterTextBoxCell();
                             }
@@ -152,13 +152,13 @@ namespace Valtevel.Gui.Controls.DataGrid
             base.Dispose(disposing);
         }
         /// <summary>
-        /// Escapes the text and then turns ? into any single character and * into any run of
+        /// Escapes the text and then turns ? into any single character and * or % into any run of
         /// characters. The trailing .* makes this a prefix match, so "ab*" also matches "abxyz"
         /// with more text after it.
         /// </summary>
         private string WildCardToRegular(string value)
         {
-            return "^" + Regex.Escape(value).Replace("\\?", ".").Replace("\\*", ".*") + ".*$";
+            return "^" + Regex.Escape(value).Replace("\\?", ".").Replace("\\*", ".*").Replace("%", ".*") + ".*$";
         }
         /// <summary>
         /// A filter with *, % or ? is a wildcard pattern, and anything else is a prefix test.
@@ -166,8 +166,7 @@ namespace Valtevel.Gui.Controls.DataGrid
         /// </summary>
         private bool Matches(string filter, string value)
         {
-            // % starts wildcard mode but WildCardToRegular does not translate it, so it is matched
-            // as a literal %.
+            // % starts wildcard mode and WildCardToRegular translates it like *.
             if (filter.Contains("*") || filter.Contains("%") || filter.Contains("?"))
             {
                 string wildcardPattern = WildCardToRegular(filter);
@@ -315,7 +314,7 @@ namespace Valtevel.Gui.Controls.DataGrid
                         if (checkCell is PanDataGridFilterCheckboxCell)
                         {
                             var cell = row.Cells[checkCell.ColumnIndex];
-                            bool? x = (bool?)cell.Value;
+                            bool? x = cell.Value is bool && (bool)cell.Value;
                             bool? y = (bool?)checkCell.Value;
 
                             isInvalid = (x != y);
@@ -370,12 +369,14 @@ namespace Valtevel.Gui.Controls.DataGrid
                                                 {
                                                     var id = columns.Split(':');
                                                     var gridrow = int.Parse(id[1]);
-                                                    f = f.ToLower().Replace(id[0], row.Cells[gridrow].Value.ToString());
+                                                    var refValue = row.Cells[gridrow].Value.ToString();
+                                                    f = Regex.Replace(f.ToLower(), Regex.Escape(id[0]) + "(?![0-9])", m => refValue);
                                                 }
                                                 else
                                                 {
                                                     var text = columns.Substring(1, columns.Length - 2);
-                                                    f = f.ToLower().Replace(columns.ToLower(), row.Cells[text].Value.ToString());
+                                                    var refColumn = row.DataGridView.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == text);
+                                                    f = f.ToLower().Replace(columns.ToLower(), row.Cells[refColumn.Index].Value.ToString());
                                                 }
                                             }
                                             catch {
