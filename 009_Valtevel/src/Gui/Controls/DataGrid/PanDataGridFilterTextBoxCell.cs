@@ -19,6 +19,7 @@ namespace Valtevel.Gui.Controls.DataGrid
         protected PanDataGridView m_DataGrid;
         protected object m_Value;
         protected object m_LastFilteredValue;
+        private readonly int m_FilterInterval;
 
         // Allows fast comparison with default values
         public object DefaultValue { get { return null; } }
@@ -36,7 +37,8 @@ namespace Valtevel.Gui.Controls.DataGrid
 
             ValueType = typeof(string);
 
-            Timer.Interval = TimerInterval;
+            m_FilterInterval = TimerInterval;
+            Timer.Interval = m_FilterInterval;
             Timer.Tick += new EventHandler(Filter);
         }
 
@@ -95,6 +97,7 @@ namespace Valtevel.Gui.Controls.DataGrid
             if (this.IsInEditMode && !FilterRow.IsFiltering)
             {
                 Timer.Stop();
+                Timer.Interval = m_FilterInterval;
                 Timer.Start();
 
                 // PanDataGrid routine fix m_LastFilterValue.
@@ -130,12 +133,14 @@ namespace Valtevel.Gui.Controls.DataGrid
                     // The timer stops only after a real filter run. Otherwise it keeps ticking
                     // until the value differs.
                     Timer.Stop();
+                    Timer.Interval = m_FilterInterval;
                 }
             }
             catch
             {
-                // After an error the timer keeps running but slows to one tick per minute, and the
-                // cell never resets this.
+                // After an error the timer keeps running but slows to one tick per minute until a
+                // filter run succeeds or the text changes.
+                m_LastFilteredValue = null;
                 Timer.Interval = 60000;
             }
         }
