@@ -222,6 +222,7 @@ namespace Valtevel.Gui.Controls.DataGrid
         public object SetDisplayValue(string value)
         {
             object newVal = null;
+            object newKey = null;
             if (!string.IsNullOrEmpty(value))
             {
                 if (!string.IsNullOrEmpty(PanColumn.DisplayMember))
@@ -229,11 +230,12 @@ namespace Valtevel.Gui.Controls.DataGrid
                     foreach (var item in Items)
                     {
                         var prp = ClassTools.Resolve(item, PanColumn.DisplayMember);
-                        // With a display member, the resolved display value is stored rather than
-                        // the item or its key.
-                        if (prp.ToString().StartsWith(value))
+                        // With a display member, the item's key is stored and the resolved display
+                        // value is returned.
+                        if (prp != null && prp.ToString().StartsWith(value))
                         {
                             newVal = prp;
+                            newKey = item is IPersistent ? ((IPersistent)item).PrimaryKey : prp;
                             break;
                         }
                     }
@@ -243,7 +245,7 @@ namespace Valtevel.Gui.Controls.DataGrid
                     newVal = value;
                 }
             }
-            Val = newVal;
+            Val = newKey ?? newVal;
             return newVal;
         }
 
@@ -300,9 +302,8 @@ namespace Valtevel.Gui.Controls.DataGrid
                     {
                         if(item is IPersistent)
                         {
-                            // == on object compares references, so boxed keys of equal value do
-                            // not match here.
-                            if(((IPersistent)item).PrimaryKey == _value)
+                            // Keys are compared by value, so boxed keys of equal value match here.
+                            if(object.Equals(((IPersistent)item).PrimaryKey, _value))
                             {
                                 newVal = ((IPersistent)item);
                                 break;
