@@ -50,9 +50,9 @@ namespace Valtevel.Gui.Controls.DataGrid
                 IPersistent response = null;
                 foreach (var item in Items)
                 {
-                    // Compares with ==, so for boxed keys this matches only when both are the same
-                    // object; returns null when no item matches or the list is empty.
-                    if (item is IPersistent && ((IPersistent) item).PrimaryKey == Value)
+                    // Compares with object.Equals, so boxed keys match by value; returns null when
+                    // no item matches or the list is empty.
+                    if (item is IPersistent && object.Equals(((IPersistent) item).PrimaryKey, Value))
                     {
                         response = (IPersistent) item;
                         break;
