@@ -22,7 +22,7 @@ namespace Valtevel.Gui.Controls.DataGrid
         public bool IsHighlighted { get; set; } = false;
 
         /// <summary>
-        /// Set once from the first editing control and then reused for all later text cells.
+        /// Set from the grid's editing control each time a text cell starts editing.
         /// </summary>
         public static TextBox EditingControl { get; set; } // Dirty fix. Obviously since we only need one at any time
 
@@ -46,13 +46,13 @@ namespace Valtevel.Gui.Controls.DataGrid
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
             base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
-            if (EditingControl == null) EditingControl = (TextBox)DataGridView.EditingControl;
-            if (LastTextBoxCell != null)
+            if (LastTextBoxCell != null && EditingControl != null)
             {
                 EditingControl.KeyDown -= LastTextBoxCell.TextBoxKeyDown;
                 EditingControl.KeyUp -= LastTextBoxCell.TextBoxKeyUp;
                 EditingControl.PreviewKeyDown -= LastTextBoxCell.PreviewKeyDown;
             }
+            EditingControl = (TextBox)DataGridView.EditingControl;
             EditingControl.KeyDown += TextBoxKeyDown;
             EditingControl.KeyUp += TextBoxKeyUp;
             EditingControl.PreviewKeyDown += PreviewKeyDown;
@@ -148,17 +148,17 @@ namespace Valtevel.Gui.Controls.DataGrid
 
                 // Shift and Shift+arrow releases are skipped so extending a selection does not
                 // copy text.
-                if (e.KeyCode != (Keys.Shift | Keys.Down) &&
-                    e.KeyCode != (Keys.Shift | Keys.Up) &&
+                if (e.KeyData != (Keys.Shift | Keys.Down) &&
+                    e.KeyData != (Keys.Shift | Keys.Up) &&
                     e.KeyCode != Keys.ShiftKey)
                 {
                     if (PanDataGridView != null && PanDataGridView.AllowBulkInput)
                     {
                         if (PanDataGridView.SelectedCells.OfType<PanDataGridViewTextBoxCell>().Count() > 1)
                         {
-                            // SelectedCells[0] is taken as the edited cell; its edited text is
+                            // The current cell is taken as the edited cell; its edited text is
                             // copied to the other selected text cells.
-                            var editingCell = (PanDataGridViewTextBoxCell)PanDataGridView.SelectedCells[0];
+                            var editingCell = (PanDataGridViewTextBoxCell)PanDataGridView.CurrentCell;
                             foreach (var cell in PanDataGridView.SelectedCells.OfType<PanDataGridViewTextBoxCell>().Where((c) => c != editingCell).ToList())
                             {
                                 cell.Value = editingCell.EditedFormattedValue;
