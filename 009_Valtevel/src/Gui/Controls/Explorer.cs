@@ -122,7 +122,8 @@ namespace Valtevel.Gui.Controls
                 var node = new DirectoryNode(dir);
                 directoryTree.Nodes.Add(node);
             }
-            Directory = m_Dir;
+            if (m_Dir != null)
+                Directory = m_Dir;
         }
 
         public Core.Model.FileSystem.Directory Directory
