@@ -91,6 +91,7 @@ namespace Valtevel.Gui.Controls
 		public FolderExplorer()
         {
 			InitializeComponent();
+			tree.DragLeave += (o, e) => tree.DragDropEnabled = true; // external drag left or was cancelled without a drop
 			if (!DesignMode)
             {
 				var contextMenu = new PanTreeContextMenu(tree);
@@ -243,7 +244,12 @@ namespace Valtevel.Gui.Controls
 					// A move is a copy followed by deleting the source; an exception during
 					// copying skips the delete and keeps the source.
 					if (e.Node as FolderNode is FolderNode folderNode) // dragged node is a folder
+					{
+						Directory.CreateDirectory(destinationPath + '/' + folderNode.Text); // keeps an empty folder
+						foreach (var dir in Directory.GetDirectories(folderNode.Path, "*", SearchOption.AllDirectories)) // keeps empty subfolders
+							Directory.CreateDirectory(destinationPath + '/' + folderNode.Text + dir.Substring(folderNode.Path.Length));
 						Directory.Delete(folderNode.Path, true);
+					}
 					else if (e.Node as FileNode is FileNode fileNode) // dragged node is a file
 						File.Delete(fileNode.Path);
 				}
@@ -277,7 +283,7 @@ namespace Valtevel.Gui.Controls
         {
 			if (e.HasFiles())
             {
-				// Turned back on in tree_DragDrop once the files are dropped.
+				// Turned back on in tree_DragDrop once the files are dropped, or when the drag leaves the tree.
 				tree.DragDropEnabled = false; // disable drag drop (using it for dropping files), else error:\nInvalid IDataObject implementation - multiple drop interfaces not supported\n...
 				e.Effect = tree.AllowDrop ? DragDropEffects.Copy : DragDropEffects.None; // ensure that there is no problem with the tree not accepting drag and drop
 			}
