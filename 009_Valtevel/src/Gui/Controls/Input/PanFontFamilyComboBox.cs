@@ -66,6 +66,11 @@ namespace Valtevel.Gui.Controls.Input
                         // which makes IsDirty true.
                         SelectedItem = System.Drawing.FontFamily.Families.FirstOrDefault(f => f.Name == name);
                     }
+                    else
+                    {
+                        InitialFontName = null;
+                        SelectedItem = null;
+                    }
                 }
             }
             catch
