@@ -210,6 +210,7 @@ namespace Valtevel.Gui.Controls.Input {
 		/// </summary>
 		public void Apply(IPersistent obj) {
 			var value = (System.Collections.IList)ClassTools.Resolve(m_Obj, this.PropertyName);
+			if (value == null) return;
 			foreach (PanListViewItem item in this.Items) {
 				if (value.Contains(item.PersistentObject))
 					value.Remove(item.PersistentObject);
