@@ -62,6 +62,10 @@ namespace Valtevel.Gui.Controls.Input
         public void Init(PanDataPanel owner, IPersistent obj)
         {
             Owner = owner;
+            // The record is taken and the loaded value cleared before the rating changes, so the
+            // change event never acts on the previous record.
+            ActiveObj = obj;
+            InitialValue = null;
 
             if (obj != null && PropertyName != "" && PropertyName != null)
             {
@@ -69,10 +73,10 @@ namespace Valtevel.Gui.Controls.Input
                 {
                     var val = ClassTools.Resolve(obj, PropertyName);
 
-                    // The unboxing cast throws for a null or non-int value; the error is shown and
-                    // the rating keeps its previous value with InitialValue unchanged.
-                    Rating = (int)val;
-                    InitialValue = Rating;
+                    // A null value loads as no rating. The unboxing cast throws for a non-int value;
+                    // the error is shown and the rating keeps its previous value with no InitialValue.
+                    InitialValue = val == null ? 0 : (int)val;
+                    Rating = InitialValue.Value;
                 }
                 catch (Exception ex)
                 {
@@ -88,8 +92,6 @@ namespace Valtevel.Gui.Controls.Input
                 Rating = 0;
                 Enabled = false;
             }
-
-            ActiveObj = obj;
         }
 
         protected override void OnRatingChanged(EventArgs eventArgs)
