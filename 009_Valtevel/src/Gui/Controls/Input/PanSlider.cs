@@ -11,8 +11,8 @@ namespace Valtevel.Gui.Controls.Input {
 	/// </summary>
 	public class PanSlider : DevComponents.DotNetBar.Controls.Slider, IDataMapper {
 		/// <summary>
-		/// InitialValue is never set in Init, so IsDirty and the diff compare against 0 unless it
-		/// is set elsewhere.
+		/// InitialValue is set in Init from the loaded record, so IsDirty and the diff compare
+		/// against the value that was loaded.
 		/// </summary>
 		public int InitialValue;
 
@@ -65,6 +65,7 @@ namespace Valtevel.Gui.Controls.Input {
 					this.Minimum = !String.IsNullOrEmpty(this.MinimumLookup) ? (int)ClassTools.Resolve(obj, this.MinimumLookup) : this.Minimum;
 					this.Maximum = !String.IsNullOrEmpty(this.MaximumLookup) ? (int)ClassTools.Resolve(obj, this.MaximumLookup) : this.Maximum;
 					this.Value = value;
+					this.InitialValue = this.Value;
 				} catch (System.Exception ex) {
 					ErrorForm.ShowError("Unable to init PanSlider-Property " + this.PropertyName, ex);
 				}
