@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using Valtevel.Extensions;
 using Valtevel.Gui.Forms.Input;
@@ -300,7 +301,7 @@ namespace Valtevel.Gui.Controls.Input
                         // CSS alpha is A / 255 to two decimal places: A = 128 gives 0.50196,
                         // written as 0.5.
                         this.cssHslTextBox.Text =
-                            $"hsla({Math.Round(color.GetHue(), MidpointRounding.AwayFromZero)}, {Math.Round(color.GetSaturation() * 100, MidpointRounding.AwayFromZero)}%, {Math.Round(color.GetBrightness() * 100, MidpointRounding.AwayFromZero)}%, {Math.Round((float) color.A / 255, 2, MidpointRounding.AwayFromZero)});";
+                            $"hsla({Math.Round(color.GetHue(), MidpointRounding.AwayFromZero)}, {Math.Round(color.GetSaturation() * 100, MidpointRounding.AwayFromZero)}%, {Math.Round(color.GetBrightness() * 100, MidpointRounding.AwayFromZero)}%, {Math.Round((float) color.A / 255, 2, MidpointRounding.AwayFromZero).ToString(CultureInfo.InvariantCulture)});";
                     }
                     if (!this.cmykCyanTextBox.Focused && !this.cmykMagentaTextBox.Focused && !this.cmykYellowTextBox.Focused && !this.cmykKeyTextBox.Focused)
                     {
@@ -314,7 +315,7 @@ namespace Valtevel.Gui.Controls.Input
                     // = 128 adds "80".
                     this.hexColorTextBox.Text = "#" + color.ToHex() + color.A.ToString("X2");
                     cssRgbTextBox.Text =
-                        $"rgba({color.R}, {color.G}, {color.B}, {Math.Round((float) color.A / 255, 2, MidpointRounding.AwayFromZero)});";
+                        $"rgba({color.R}, {color.G}, {color.B}, {Math.Round((float) color.A / 255, 2, MidpointRounding.AwayFromZero).ToString(CultureInfo.InvariantCulture)});";
                 }
                 else
                 {
@@ -647,8 +648,12 @@ namespace Valtevel.Gui.Controls.Input
         private void copyRgbCssButton_Click(object sender, EventArgs e)
         {
             var cssColor = cssRgbTextBox.Text;
-            // Clipboard.SetText throws on an empty string, so this expects a color to have been
-            // selected and the CSS box filled.
+            // Clipboard.SetText throws on an empty string, so nothing is copied while the CSS box
+            // is still empty.
+            if (string.IsNullOrEmpty(cssColor))
+            {
+                return;
+            }
             Clipboard.SetText(cssColor);
         }
 
@@ -886,13 +891,23 @@ namespace Valtevel.Gui.Controls.Input
 
         private void copyHslCssButton_Click(object sender, EventArgs e)
         {
-            // Needs a non-empty CSS box, as Clipboard.SetText rejects empty text.
+            // Clipboard.SetText throws on an empty string, so nothing is copied while the CSS box
+            // is still empty.
+            if (string.IsNullOrEmpty(this.cssHslTextBox.Text))
+            {
+                return;
+            }
             Clipboard.SetText(this.cssHslTextBox.Text);
         }
 
         private void copyHexButton_Click(object sender, EventArgs e)
         {
-            // Needs a non-empty hex box, as Clipboard.SetText rejects empty text.
+            // Clipboard.SetText throws on an empty string, so nothing is copied while the hex box
+            // is still empty.
+            if (string.IsNullOrEmpty(this.hexColorTextBox.Text))
+            {
+                return;
+            }
             Clipboard.SetText(this.hexColorTextBox.Text);
         }
 
