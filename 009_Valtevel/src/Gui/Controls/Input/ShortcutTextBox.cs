@@ -146,13 +146,13 @@ namespace Valtevel.Gui.Controls.Input
                 var kc = new KeysConverter();
 
                 // The first key of a sample replaces the prompt.
-                if (!this.PressedKeys.Any())
+                if (!this.PressedKeys.Any() && (e.KeyCode == Keys.Menu || e.KeyCode == Keys.ShiftKey || e.KeyCode == Keys.ControlKey))
                 {
                     this.Shortcut = "";
                 }
 
                 // Each modifier is appended once, followed by "+".
-                if ((e.KeyCode == Keys.Alt || e.KeyCode == Keys.ShiftKey || e.KeyCode == Keys.ControlKey) && !this.PressedKeys.Contains(e.KeyCode))
+                if ((e.KeyCode == Keys.Menu || e.KeyCode == Keys.ShiftKey || e.KeyCode == Keys.ControlKey) && !this.PressedKeys.Contains(e.KeyCode))
                 {
                     this.Shortcut += kc.ConvertToString(e.KeyCode) + "+";
                     this.PressedModifierKeys.Add(e.KeyCode);
