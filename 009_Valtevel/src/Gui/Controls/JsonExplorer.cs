@@ -118,7 +118,7 @@ namespace Valtevel.Gui.Controls
 		{
 			get => _Root;
 			// Replacing the root starts a new, empty navigation path.
-			set { this._Root = value; this.Selected = value; _PathToRoot = new(); _PathStr = new(); }
+			set { this._Root = value; _PathToRoot = new(); _PathStr = new(); this.Selected = value; }
 		}
 
 		private Stack<string> _PathStr { get; set; } = new();
