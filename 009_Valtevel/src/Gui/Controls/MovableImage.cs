@@ -25,7 +25,7 @@ namespace Valtevel.Gui.Controls
 		private void timer_Tick(object sender, EventArgs e)
 		{
             Point localCp = PointToClient(Cursor.Position);
-			if (Bounds.Contains(localCp))
+			if (ClientRectangle.Contains(localCp))
 				CursorPos = localCp;
 		}
 
@@ -48,6 +48,8 @@ namespace Valtevel.Gui.Controls
         protected override void OnPaintBackground(PaintEventArgs e)
         {
             base.OnPaintBackground(e);
+            if (Image == null)
+                return;
             int max_x = Image.Width - Width;
             int max_y = Image.Height - Height;
             // The pan offset scales linearly with the cursor, so the left edge of the panel shows
