@@ -129,6 +129,7 @@ namespace Valtevel.Gui.Controls
             else
             {
                 this.Checked = false;
+                this.m_InitialChecked = false;
                 Enabled = false;
             }
         }
