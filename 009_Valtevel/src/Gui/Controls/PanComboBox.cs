@@ -75,7 +75,7 @@ namespace Valtevel.Gui.Controls
         [System.ComponentModel.Category("Data Mapping"), System.ComponentModel.DefaultValue("")]
         public PanComboBox Affects { get; set; }
 
-        [System.ComponentModel.Category("Data Mapping"), System.ComponentModel.DefaultValue(true)]
+        [System.ComponentModel.Category("Data Mapping"), System.ComponentModel.DefaultValue(false)]
         public bool IsNullable { get; set; } = true;
 
         [System.ComponentModel.Category("Data Mapping"), System.ComponentModel.DefaultValue(true)]
@@ -329,6 +329,7 @@ namespace Valtevel.Gui.Controls
                                         ErrorForm.ShowError("Error", ex);
                                     }
                                 }
+                                Values?.Remove(m_NullItem);
                                 Values?.Insert(0, m_NullItem);
                                 if (value == null)
                                 {
@@ -585,6 +586,8 @@ namespace Valtevel.Gui.Controls
             if (!_textChanging && !m_Initialazing && !_IgnoreChanges)
             {
                 _textChanging = true;
+                try
+                {
 
                 base.OnTextChanged(e);
                                 
@@ -637,7 +640,7 @@ namespace Valtevel.Gui.Controls
                             {
                                 if (!string.IsNullOrEmpty(DisplayMember))
                                 {
-                                    sValue = ((value != null ? ClassTools.Resolve(value, DisplayMember) : "")).ToString().ToLower();
+                                    sValue = ((value != null ? ClassTools.Resolve(value, DisplayMember) : ""))?.ToString()?.ToLower() ?? "";
                                 }
                                 else
                                 {
@@ -718,9 +721,11 @@ namespace Valtevel.Gui.Controls
                     throw new Exception("Check if ToString() of the assigned object might cause a null reference exception", ex);
                 }
                 base.SelectionLength = 0;
-
-
-                _textChanging = false;
+                }
+                finally
+                {
+                    _textChanging = false;
+                }
             }
 
             if (fallback != null && SelectedItem == null)
