@@ -149,7 +149,7 @@ namespace Valtevel.Gui.Controls
             SelectedNode = n; 
             break; 
           }
-          else if (n.DataKey == value)
+          else if (value != null && n.DataKey == value)
           {
             SelectedNode = n;
             break;
@@ -287,6 +287,7 @@ namespace Valtevel.Gui.Controls
             SelectedItem = propertyObj;
             m_InitialValue = SelectedItem;
           }
+          m_InitialNode = SelectedNode;
 
           // A collection-based lookup with no items is disabled, since nothing can be chosen.
           if (!string.IsNullOrEmpty(LookupProperty))
