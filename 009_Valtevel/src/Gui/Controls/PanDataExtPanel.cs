@@ -152,7 +152,10 @@ namespace Valtevel.Gui.Controls
             base.OnInitObject();
             // Rebuilt from scratch each time the object changes, so controls from the previous
             // type never remain.
+            var oldControls = Controls.Cast<Control>().ToArray();
             Controls.Clear();
+            foreach (var oldControl in oldControls)
+                oldControl.Dispose();
             if (PersistentObject != null)
             {
                 var t = PersistentObject.GetType();
