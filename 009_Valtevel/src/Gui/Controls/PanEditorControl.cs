@@ -109,7 +109,7 @@ namespace Valtevel.Gui.Controls
 
 		public void Apply(IPersistent obj)
 		{
-			string curVal = NullIfEmpty ? ((Text == "" ? null : Code)) : Code;
+			string curVal = NullIfEmpty ? ((Code == "" ? null : Code)) : Code;
 
 			if (obj != null && PropertyName != "" && PropertyName != null)
 				ClassTools.SetProperty(obj, PropertyName, curVal);
