@@ -174,6 +174,7 @@ namespace Valtevel.Gui.Controls
                         }
                 } else
                 {
+                    ActivePreview = null;
                     noPreviewLabelX.Visible = true;
                     noPreviewLabelX.Dock = DockStyle.Fill;
                 }
@@ -268,6 +269,9 @@ namespace Valtevel.Gui.Controls
                             {
                                 Last.Dispose(ActivePreview);
                                 Last = null;
+                                if (_ActivePreview != null)
+                                    panPanel.Controls.Remove(_ActivePreview);
+                                _ActivePreview = null;
                             }
                             ActivePreview = file == null ? p.GeneratePreview(fileName) : p.GeneratePreview(file);
                             Last = p;
