@@ -205,7 +205,7 @@ namespace Valtevel.Gui.Controls
 			// cannot move into the placeholder range. When nothing is selected, the lifted
 			// comparison is false, so the button is disabled.
 			prevButtonItem.Enabled = Image?.Pos > (1 + phs) && string.IsNullOrEmpty(Image?.Ident);
-			nextButtonItem.Enabled = Image?.Pos < Directory.FileCount - phs && string.IsNullOrEmpty(Image?.Ident);
+			nextButtonItem.Enabled = Image?.Pos < ImageControls.Count() && string.IsNullOrEmpty(Image?.Ident);
 			setDefaultButtonItem.Enabled = Image?.IsDefault == false;
 			deleteImageButtonItem.Enabled = Image?.MayDelete ?? false;
 		}
@@ -281,7 +281,7 @@ namespace Valtevel.Gui.Controls
 			{
 				if (Globals.Ask("Bilder löschen?", "Wollen Sie die ausgewählten Bilder wirklich löschen?", "Yes", "No", false))
 				{
-					foreach (File f in SelectedImages)
+					foreach (File f in SelectedImages.Where(f => f != null))
 					{
 						f.Delete(UseTrashcan);
 						OnFileDelete?.Invoke(f);
