@@ -140,8 +140,10 @@ namespace Valtevel.Gui.Controls
                 try
                 {
                     string file = files[0];
-                    Image image = Valtevel.Tools.ImageTools.FromFile(file);
-                    if (files != null) { e.Effect = DragDropEffects.Copy; }
+                    using (Image image = Valtevel.Tools.ImageTools.FromFile(file))
+                    {
+                        if (files != null) { e.Effect = DragDropEffects.Copy; }
+                    }
                 }
                 catch
                 {
@@ -169,7 +171,7 @@ namespace Valtevel.Gui.Controls
                     FileInfo fi = new FileInfo(file);
                     // The image is loaded before any property of File changes, so a dropped file
                     // that cannot be read as an image aborts the drop with File untouched.
-                    Image image = Valtevel.Tools.ImageTools.FromFile(file);
+                    Valtevel.Tools.ImageTools.FromFile(file).Dispose();
                     File.Name = fi.Name;
                     File.Filetype = FileType.GetOrCreate(fi.Extension);
                     File.Content = System.IO.File.ReadAllBytes(fi.FullName);
