@@ -29,7 +29,7 @@ namespace Valtevel.Gui.Controls
                 // Items are copied into the control's own list, so later changes to the passed
                 // collection are not seen here.
                 if(value != null) foreach(Object o in value) _Items.Add(o);
-                ActiveIndex = value==null ? -1 : 0;
+                ActiveIndex = _Items.Count==0 ? -1 : 0;
                 // Raised here too because ActiveIndex only raises ItemChanged when the index value
                 // differs, e.g. a new list while the index stays 0.
                 if(ItemChanged != null) ItemChanged(this, new EventArgs());
@@ -97,10 +97,10 @@ namespace Valtevel.Gui.Controls
                 totalsTextBoxItem.Text = Items.Count.ToString();
             }
 
-            firstButtonItem.Enabled = !IsFirst;
-            prevButtonItem.Enabled = !IsFirst;
-            nextButtonItem.Enabled = !IsLast || EndlessMode;
-            lastButtonItem.Enabled = !IsLast || EndlessMode;
+            firstButtonItem.Enabled = Items.Count > 0 && !IsFirst;
+            prevButtonItem.Enabled = Items.Count > 0 && (!IsFirst || EndlessMode);
+            nextButtonItem.Enabled = Items.Count > 0 && (!IsLast || EndlessMode);
+            lastButtonItem.Enabled = Items.Count > 0 && (!IsLast || EndlessMode);
             totalsTextBoxItem.Enabled = false;
             activeIndexTextBoxItem.Enabled = Items.Count > 0;
         }
@@ -133,8 +133,12 @@ namespace Valtevel.Gui.Controls
         {
             // The box is 1-based: typing "3" selects index 2. Refresh writing the text back yields
             // the same index, so no extra event.
-            if(Tools.StringTools.IsInt(activeIndexTextBoxItem.Text)) 
-                ActiveIndex = int.Parse(activeIndexTextBoxItem.Text)-1;
+            if(Tools.StringTools.IsInt(activeIndexTextBoxItem.Text))
+            {
+                int typedIndex = int.Parse(activeIndexTextBoxItem.Text);
+                if (typedIndex >= 1 && typedIndex <= Items.Count)
+                    ActiveIndex = typedIndex-1;
+            }
         }
 
         //Options
