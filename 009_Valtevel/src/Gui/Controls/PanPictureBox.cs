@@ -95,6 +95,8 @@ namespace Valtevel.Gui.Controls
         public double ZoomFactor { get; set; } = 1;
 
         private PictureBoxSizeMode _preMode;
+        private Image _preImage;
+        private Image _loadedImage;
 
         public PanPictureBox()
         {
@@ -424,6 +426,7 @@ namespace Valtevel.Gui.Controls
                     }
                     // A set MasterImage is magnified instead of the shown image, so a higher
                     // resolution source can back a smaller preview.
+                    _preImage = Image;
                     OrigImage = MasterImage == null ? Image : MasterImage;
                     InitZoom();
                     // Normal mode draws the zoom bitmap pixel for pixel; a stretching mode would
@@ -456,7 +459,7 @@ namespace Valtevel.Gui.Controls
                     }
                     // Restores the unzoomed picture; the zoom bitmap disposed above must no longer
                     // be referenced by Image.
-                    Image = OrigImage;
+                    Image = _preImage;
                     SizeMode = _preMode;
                 }
             }
@@ -524,7 +527,11 @@ namespace Valtevel.Gui.Controls
                     Image = ImageTools.FromFile(file);
                     // The old image is disposed only after the new one has loaded, so a failed
                     // load leaves the current picture in place.
-                    oldImage?.Dispose();
+                    if (oldImage != null && oldImage == _loadedImage)
+                    {
+                        oldImage.Dispose();
+                    }
+                    _loadedImage = Image;
 
                     Invalidate();
                     IsDirty = true;
@@ -546,7 +553,11 @@ namespace Valtevel.Gui.Controls
                 {
                     var oldImage = Image;
                     Image = ImageTools.FromFile(file);
-                    oldImage?.Dispose();
+                    if (oldImage != null && oldImage == _loadedImage)
+                    {
+                        oldImage.Dispose();
+                    }
+                    _loadedImage = Image;
 
                     Invalidate();
                     IsDirty = true;
@@ -576,6 +587,7 @@ namespace Valtevel.Gui.Controls
                 // Writes the current image back even if it is unchanged; read-only boxes never
                 // write.
                 ClassTools.SetProperty(obj, PropertyName, Image);
+                _loadedImage = null;
             }
         }
 
