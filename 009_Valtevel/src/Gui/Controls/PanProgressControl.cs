@@ -94,7 +94,7 @@ namespace Valtevel.Gui.Controls
                             {
                                 if (Enabled)
                                 {
-                                    e.Graphics.FillRectangle(StandardBrush, Bounds);
+                                    e.Graphics.FillRectangle(StandardBrush, ClientRectangle);
                                     switch (Style)
                                     {
                                         default:
@@ -111,7 +111,7 @@ namespace Valtevel.Gui.Controls
                                 }
                                 else
                                 {
-                                    e.Graphics.FillRectangle(DisabledBrush, Bounds);
+                                    e.Graphics.FillRectangle(DisabledBrush, ClientRectangle);
                                 }
                                 if (!String.IsNullOrWhiteSpace(StatusText))
                                 {
