@@ -94,15 +94,21 @@ namespace Valtevel.Gui.Controls
 
         public Boolean Matches(params String[] strings)
         {
-            foreach (String String in strings)
+            String[] Filter = Text.Split(' ');
+            foreach (String Value in Filter)
             {
-                String[] Filter = Text.Split(' ');
-                foreach (String Value in Filter)
+                Boolean Found = false;
+                foreach (String String in strings)
                 {
-                    if (!String.Contains(Value))
+                    if (String != null && String.ToLower().Contains(Value.ToLower()))
                     {
-                        return false;
+                        Found = true;
+                        break;
                     }
+                }
+                if (!Found)
+                {
+                    return false;
                 }
             }
             return true;
