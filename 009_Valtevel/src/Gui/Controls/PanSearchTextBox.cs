@@ -79,7 +79,7 @@ namespace Valtevel.Gui.Controls
                 {
                     // Keeps only hits whose root entry type name contains ObjectType, a substring
                     // match, not an exact one.
-                    if (ObjectType != null && result.RootEntry.ObjectType.Contains(ObjectType))
+                    if (ObjectType != null && result.RootEntry.ObjectType.Contains(ObjectType) && objType.IsInstanceOfType(result.PersistentObject))
                     {
                         typedResults.Add(result.PersistentObject);
                     }
@@ -127,9 +127,8 @@ namespace Valtevel.Gui.Controls
 
         private void _suggestionView_KeyDown(object sender, KeyEventArgs e)
         {
-            // Up on the first item returns focus to the text box; Items[0] throws if the list is
-            // empty.
-            if (e.KeyCode == Keys.Up && SuggestionView.Items[0].Selected)
+            // Up on the first item returns focus to the text box.
+            if (e.KeyCode == Keys.Up && (SuggestionView.Items.Count == 0 || SuggestionView.Items[0].Selected))
             {
                 Focus();
             }
