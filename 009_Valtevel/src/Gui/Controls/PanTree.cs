@@ -35,6 +35,8 @@ namespace Valtevel.Gui.Controls
 
         private static string _Css = null;
         private PanTreeContextMenu _ContextMenu = null;
+        private bool _NodeStripActive = false;
+        private ContextMenuStrip _OwnMenuStrip = null;
 
         [Category("Appeareance")]
         public int? FrozenColumnIndex { get; set; }
@@ -1207,11 +1209,24 @@ namespace Valtevel.Gui.Controls
             PersistentObjectNode persNode = e.Node as PersistentObjectNode;
             if (persNode != null && persNode.ContextMenuStrip != null)
             {
+                if (!_NodeStripActive)
+                {
+                    _OwnMenuStrip = this.ContextMenuStrip;
+                    _NodeStripActive = true;
+                }
                 this.ContextMenu = null;
                 this.ContextMenuStrip = persNode.ContextMenuStrip;
             }
-            else if (this.ContextMenuStrip == null || e.Node == null)
-                this.ContextMenu = (e.Node != null && e.Node.ContextMenu != null) ? null : _ContextMenu;
+            else
+            {
+                if (_NodeStripActive)
+                {
+                    this.ContextMenuStrip = _OwnMenuStrip;
+                    _NodeStripActive = false;
+                }
+                if (this.ContextMenuStrip == null || e.Node == null)
+                    this.ContextMenu = (e.Node != null && e.Node.ContextMenu != null) ? null : _ContextMenu;
+            }
             this.SetLoading(false);
         }
 
