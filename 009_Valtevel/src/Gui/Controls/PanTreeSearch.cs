@@ -139,7 +139,7 @@ namespace Valtevel.Gui.Controls
 					if (parentNode.Visible && pSplits.Any(s => s.ContainsViceVersa(dualSearch ? companySearch : searchString)))
 						HighlightNode(parentNode);
 
-					var highlightSubNodes = parentNode.AllNodes.Where(n => n.Text.ContainsViceVersa(dualSearch ? serverSearch : searchString) || (n is ISearchNode && (n as ISearchNode).CompareNode(dualSearch ? serverSearch : searchString)) || (visibleParent && !dualSearch)).ToList();
+					var highlightSubNodes = parentNode.AllNodes.Where(n => (!dualSearch || visibleParent) && (n.Text.ContainsViceVersa(dualSearch ? serverSearch : searchString) || (n is ISearchNode && (n as ISearchNode).CompareNode(dualSearch ? serverSearch : searchString)) || (visibleParent && !dualSearch))).ToList();
 					// Search sub nodes
 					foreach (Node node in highlightSubNodes) {
 						bool expanded = false;
