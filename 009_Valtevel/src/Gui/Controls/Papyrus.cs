@@ -137,8 +137,8 @@ namespace Valtevel.Gui.Controls
 
             foreach (Control c in SourcePanel.Controls)
             {
-                var x = c.Location.X + c.Width;
-                var y = c.Location.Y + c.Height;
+                var x = c.Location.X - prePrintingAutoScrollPosition.X + c.Width;
+                var y = c.Location.Y - prePrintingAutoScrollPosition.Y + c.Height;
                 maxX =  Math.Max(x, maxX);
                 maxY = Math.Max(y, maxY);
             }
@@ -164,6 +164,7 @@ namespace Valtevel.Gui.Controls
             foreach (var pc in controls)
             {
                 ScaledPanel.Controls.Add(pc.Control);
+                pc.Control.Location = new Point(pc.Location.X - prePrintingAutoScrollPosition.X, pc.Location.Y - prePrintingAutoScrollPosition.Y);
             }
 
             bmp = new Bitmap(ScaledPanel.Width, ScaledPanel.Height);
