@@ -170,7 +170,7 @@ namespace Valtevel.Gui.Controls
                             if (ErrorMessage == null)
                                 ErrorMessage = e.Message;
                             // As a last resort the error message itself is shown as text.
-                            ActivePreview = new TextPreview().GeneratePreview(ErrorMessage);                            
+                            ActivePreview = new DevComponents.DotNetBar.Controls.TextBoxX { Text = ErrorMessage };                            
                         }
                 } else
                 {
@@ -294,7 +294,7 @@ namespace Valtevel.Gui.Controls
                             {
                                 if (ErrorMessage == null)
                                     ErrorMessage = e.Message;
-                                ActivePreview = new TextPreview().GeneratePreview(ErrorMessage);
+                                ActivePreview = new DevComponents.DotNetBar.Controls.TextBoxX { Text = ErrorMessage };
                             }
                     }
                 }

@@ -31,7 +31,7 @@ namespace Valtevel.Gui.Controls.Preview
         public Control GeneratePreview(string text)
         {
             var res = new TextBoxX();
-            res.Text = text;
+            res.Text = System.IO.File.ReadAllText(text);
             return res;
         }
 
