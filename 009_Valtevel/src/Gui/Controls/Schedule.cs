@@ -45,6 +45,7 @@ namespace Valtevel.Gui.Controls {
 
             // The items are boxed ints, so selecting MonthDay matches by value and Apply can cast
             // SelectedItem back to int.
+            monthIntervalComboBoxEx.Items.Clear();
             for (int i = 1; i <= 31; i++) {
                 monthIntervalComboBoxEx.Items.Add(i);
             }
@@ -58,7 +59,7 @@ namespace Valtevel.Gui.Controls {
 
         public void RefreshView() {
             nextRunLabelX.Text = (!m_Schedule.NextDate.HasValue) ? "<i>not set</i>" : Globals.Translator.FormatDateTime(m_Schedule.NextDate);
-            lastRunLabelX.Text = (!m_Schedule.NextDate.HasValue) ? "<i>not set</i>" : Globals.Translator.FormatDateTime(m_Schedule.LastDate);
+            lastRunLabelX.Text = (!m_Schedule.LastDate.HasValue) ? "<i>not set</i>" : Globals.Translator.FormatDateTime(m_Schedule.LastDate);
             daysGroupPanel.Enabled = !monthlyCheckBoxX.Checked;
             monthIntervalComboBoxEx.Enabled = monthlyCheckBoxX.Checked;
         }
