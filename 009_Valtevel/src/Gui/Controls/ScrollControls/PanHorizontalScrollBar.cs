@@ -158,7 +158,7 @@ namespace Valtevel.Gui.Controls.ScrollControls
                         }
                     }
 
-                    Capture = false;
+                    Capture = true;
                 }
                 else if (ScrollRight.Contains(e.Location))
                 {
@@ -175,7 +175,7 @@ namespace Valtevel.Gui.Controls.ScrollControls
                         }
                     }
 
-                    Capture = false;
+                    Capture = true;
                 }
                 else
                 {
