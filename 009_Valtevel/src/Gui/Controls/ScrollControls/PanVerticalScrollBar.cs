@@ -248,11 +248,11 @@ namespace Valtevel.Gui.Controls.ScrollControls
                 }
                 else if (ScrollUp.Contains(e.Location))
                 {
-                    // The bound is checked one pixel ahead and not by ScrollStep, so with a step
-                    // above 1 the first press can pass ScrollMinPosition.
+                    // The bound is checked one pixel ahead and not by ScrollStep, so the result
+                    // is held at ScrollMinPosition when a step above 1 would pass it.
                     if ((ScrollPosition - 1) >= ScrollMinPosition)
                     {
-                        ScrollPosition -= ScrollStep;
+                        ScrollPosition = Math.Max(ScrollPosition - ScrollStep, ScrollMinPosition);
 
                         // The handler is attached only while the timer is off, so repeated presses
                         // do not stack duplicate Elapsed subscriptions.
@@ -271,7 +271,7 @@ namespace Valtevel.Gui.Controls.ScrollControls
                 {
                     if ((ScrollPosition + 1) <= ScrollMaxPosition)
                     {
-                        ScrollPosition += ScrollStep;
+                        ScrollPosition = Math.Min(ScrollPosition + ScrollStep, ScrollMaxPosition);
 
                         if (!_Timer.Enabled)
                         {
