@@ -71,7 +71,7 @@ namespace Valtevel.Gui.Controls
         {
             // pre-fill with extended textbox
             box = new ExTextBox();
-            Child = box;
+            base.Child = box;
 
             // set spellcheck status
             if (!DesignMode)
