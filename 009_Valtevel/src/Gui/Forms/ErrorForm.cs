@@ -383,7 +383,8 @@ namespace Valtevel.Gui.Forms
             Exception exception = this.Exception;
             Loading = true;
             string description = Globals.GetText("Fehlerbeschreibung. Helfen Sie uns den Fehler zu reproduzieren");
-            // A null description ends the handler without reporting anything.
+            // A null description ends the handler without reporting anything; the dialog stays
+            // open and the button is enabled again.
             if(description != null)
             {
                 if (Globals.EmailClient != null)
@@ -498,6 +499,11 @@ namespace Valtevel.Gui.Forms
                     this.mailSupportButtonX.Enabled = true;
                     Globals.Warn("Der Fehler konnte nicht gemeldet werden.", false);
                 }
+            }
+            else
+            {
+                this.Loading = false;
+                this.mailSupportButtonX.Enabled = true;
             }
         }
 
@@ -775,7 +781,7 @@ namespace Valtevel.Gui.Forms
             this.mailSupportButtonX.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.mailSupportButtonX.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.mailSupportButtonX.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
-            this.mailSupportButtonX.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.mailSupportButtonX.DialogResult = System.Windows.Forms.DialogResult.None;
             this.mailSupportButtonX.Image = global::Valtevel.Properties.Resources.Mail_32x32;
             this.mailSupportButtonX.Location = new System.Drawing.Point(713, 9);
             this.mailSupportButtonX.Name = "mailSupportButtonX";
