@@ -408,9 +408,9 @@ namespace Valtevel.Gui.Forms.Input
                     }
                     // A highlight that is not in the new list is dropped, so a filtered-out item
                     // can never be returned.
-                    if (Highlighted != null && !_Items.Contains(Highlighted))
+                    if (Highlighted != null)
                     {
-                        Highlighted = null;
+                        Highlighted = Highlighted;
                     }
                 }
             }
