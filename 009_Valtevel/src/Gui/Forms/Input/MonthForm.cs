@@ -64,6 +64,7 @@ namespace Valtevel.Gui.Forms.Input
 
         private void okbuttonX_Click(object sender, EventArgs e)
         {
+            if (monthComboBoxEx.SelectedItem == null) return;
             DialogResult = DialogResult.OK;
             Close();
         }
