@@ -153,8 +153,8 @@ namespace Valtevel.Gui.Forms.Internal
         }
 
         /// <summary>
-        /// Builds CSV text for the given rows. The header lists the names of visible columns only,
-        /// in column index order.
+        /// Builds CSV text for the given rows. The header has a field for every column, in column
+        /// index order, holding the name of a visible column and empty for a hidden one.
         /// </summary>
         public static CsvFile CreateCsv(PanDataGridView panDataGridView, List<PanDataGridViewRow> rows, string separator, string quote, bool showHeader)
         {
@@ -164,7 +164,7 @@ namespace Valtevel.Gui.Forms.Internal
             var csv = new CsvFile(!string.IsNullOrWhiteSpace(separator) ? separator.First() : CsvFile.DefaultSeparator, !string.IsNullOrWhiteSpace(quote) ? quote.First() : CsvFile.DefaultQuote);
             if (showHeader)
             {
-                csv.AddLine(panDataGridView.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.Name).Join(csv.Separator.ToString()));
+                csv.AddLine(panDataGridView.Columns.Cast<DataGridViewColumn>().Select(c => c.Visible ? c.Name : "").Join(csv.Separator.ToString()));
             }
 
             foreach (var row in rows)
@@ -186,7 +186,7 @@ namespace Valtevel.Gui.Forms.Internal
                 var csv = new CsvFile('\t', ' ');
                 if (excelShowHeaderCheckBox.Checked)
                 {
-                    csv.AddLine(PanDataGridView.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.Name).Join(csv.Separator.ToString()));
+                    csv.AddLine(PanDataGridView.Columns.Cast<DataGridViewColumn>().Select(c => c.Visible ? c.Name : "").Join(csv.Separator.ToString()));
                 }
 
                 foreach (DataGridViewRow row in Rows)
@@ -335,8 +335,8 @@ namespace Valtevel.Gui.Forms.Internal
             {
                 var htmlLi = htmlUl.Add("tr", false);
                 htmlLi.Style = bordered ? "border: 1px solid black;" : "";
-                // Every cell of the row becomes a td, whether its column is visible or not.
-                foreach (var cell in row.Cells.Cast<DataGridViewCell>())
+                // Every cell of a visible column becomes a td, matching the header row.
+                foreach (var cell in row.Cells.Cast<DataGridViewCell>().Where(c => c.OwningColumn.Visible))
                 {
                     var htmlA = htmlLi.Add("td", false);
                     htmlA.Style = bordered ? "border: 1px solid black;" : "";
