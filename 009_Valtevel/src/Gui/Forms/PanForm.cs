@@ -193,7 +193,10 @@ namespace Valtevel.Gui.Forms
                     }
                 }
             }
-            catch {; }
+            catch (Exception ex)
+            {
+                Globals.Logger.LogException(ex);
+            }
         }
 
 
