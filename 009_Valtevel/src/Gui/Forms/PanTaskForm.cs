@@ -78,6 +78,8 @@ namespace Valtevel.Gui.Forms
         {
             if (Jobs.Contains(job))
                 RemoveJob(job);
+            if (IsDisposed)
+                return;
             // The clear is posted to the UI thread because the event may come from a worker
             // thread. The details are cleared even if the finished job was not the one shown.
             this.BeginInvoke(new Action(() =>
