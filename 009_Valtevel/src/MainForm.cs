@@ -561,7 +561,7 @@ namespace Valtevel {
 					Globals.Warn("Das Modul '" + searchString + "' konnte nicht gefunden werden");
 				}
 			}
-			else if (searchModule != null) {
+			else if (searchModule != null && Modules.ContainsKey(searchModule)) {
 				SearchModule s = (SearchModule)Modules[searchModule];
 				// Bei nur einem Zeichen läuft die Suche in der gesamten DB ohne sinnvolles Ergebnis (... between 'm' and 'm~'...)
 				if (searchString.Length < 3) {
