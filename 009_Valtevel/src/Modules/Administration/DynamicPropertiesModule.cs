@@ -124,6 +124,8 @@ namespace Valtevel.Modules.Administration
             }
             else db = dbs[0];
 
+            if (db == null) return;
+
             Type type = PanClassSelectForm.SelectClass(null, "Tabelle / Objekt wählen");
             if (type != null)
             {
