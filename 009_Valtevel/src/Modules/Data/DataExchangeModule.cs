@@ -123,7 +123,7 @@ namespace Valtevel.Modules.Data
         {
             if (DataExchange != null)
             {
-                object[] invoke = new object[2];
+                object[] invoke = new object[3];
                 Dictionary<string, PanColumnInfo> columns = new Dictionary<string, PanColumnInfo>();
                 int empty = 0;
                 // Dictionary keys must be unique, so fields with an empty PropertyKey get numbered
@@ -142,11 +142,12 @@ namespace Valtevel.Modules.Data
                         columns.Add(prop.PropertyKey, new PanTextBoxColumnInfo(prop.ColumnName));
                     }
                 }
-                invoke[0] = DataExchange.GetData();
-                invoke[1] = columns;
+                invoke[0] = DataManager;
+                invoke[1] = DataExchange.GetData();
+                invoke[2] = columns;
                 // Calls the generic SetData with the exchange's object type as its type argument,
                 // because that type is only known at run time.
-                ClassTools.GenericInvoke(this, "SetData", new[] { typeof(DataManager), typeof(IEnumerable),typeof(Dictionary<string, PanColumnInfo>) }, DataExchange.Type, invoke);
+                ClassTools.GenericInvoke(previewDataGridView, "SetData", new[] { typeof(DataManager), typeof(IEnumerable),typeof(Dictionary<string, PanColumnInfo>) }, DataExchange.Type, invoke);
             }
         }
 
