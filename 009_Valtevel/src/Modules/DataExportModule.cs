@@ -102,9 +102,9 @@ namespace Valtevel.Modules
         }
         public void Save()
         {
-            // Saves only while this module is active. Globals.Loading is held true across the
-            // writes.
-            if (IsActiveModule)
+            // Saves only while this module is active and an export is selected. Globals.Loading is
+            // held true across the writes.
+            if (IsActiveModule && DataExport != null)
             {
                 Globals.Loading = true;
                 // The editor's script is not bound to the data panel, so it is copied onto the
