@@ -106,6 +106,7 @@ WHERE
 		{
 			base.RefreshModule();
 			Globals.Loading = true;
+			try {
             this.filesDataGridView.SetData
 			(
 				this.DataManager,
@@ -123,8 +124,10 @@ WHERE
 					{ f.IsVirtual, new PanCheckBoxColumnInfo("Virtual") }
 				}
 			);
-			Globals.Loading = false;
-			this.RefreshButtons();
+			} finally {
+				Globals.Loading = false;
+				this.RefreshButtons();
+			}
 		}
 
         public void RefreshButtons()
