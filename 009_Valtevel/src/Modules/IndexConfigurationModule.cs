@@ -247,21 +247,24 @@ namespace Valtevel.Modules
         /// </summary>
         public void Index()
         {
+            SearchJob searchJob = SearchJob;
+            if (searchJob == null)
+                return;
             Globals.Loading = true;
             ClearIndexes();
             Tasker.Instance.Add((job) =>
             {
                 // The progress maximum is the number of class settings with AllowIndexing set.
                 // Each step is labelled with the class being indexed.
-                job.MaxProgress = SearchJob.ClassSettings.Where(cs => cs.AllowIndexing).Count();
-                foreach (SearchClassSetting cs in SearchJob.ClassSettings.Where(cs => cs.AllowIndexing))
+                job.MaxProgress = searchJob.ClassSettings.Where(cs => cs.AllowIndexing).Count();
+                foreach (SearchClassSetting cs in searchJob.ClassSettings.Where(cs => cs.AllowIndexing))
                 {
                     foreach (DataManager dm in cs.DataManagers)
                     {
                         job.SetProgress(job.CurrentProgress + 1, "Indiziere " + cs.SearchClass.Name);
                         // The type is resolved at run time from the stored assembly name and type
                         // name, so both must still match a loadable assembly.
-                        Indexer.Index(Assembly.Load(cs.SearchClass.AssemblyName).GetType(cs.SearchClass.TypeName), SearchJob);
+                        Indexer.Index(Assembly.Load(cs.SearchClass.AssemblyName).GetType(cs.SearchClass.TypeName), searchJob);
                     }
                 }
             }, "Indizierung");
