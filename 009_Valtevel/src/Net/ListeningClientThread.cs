@@ -18,7 +18,7 @@ namespace Valtevel.Net
         {
             this.Owner = owner;
             this.Client = client;
-            ClientIp = Client.Client.LocalEndPoint.ToString().Split(':')[0];
+            ClientIp = Client.Client.RemoteEndPoint.ToString().Split(':')[0];
         }
 
         public bool Authenticate()
