@@ -114,7 +114,11 @@ namespace Valtevel.Net {
 					Send( client, RequestType.PanCommand, ClassTools.Serialize(command) );
 					res = ReceiveResponse( client );
 				}catch(Exception ex){
-					client.GetStream().Flush();
+					try {
+						NetworkStream s = client.GetStream();
+						byte[] discard = new byte[16384];
+						while( s.DataAvailable && s.Read( discard, 0, discard.Length ) > 0 ) { }
+					} catch { }
 					try {
 						Globals.Logger.LogException( ex );
 						Globals.Logger.Warn( "PanProtocol","Flushing Stream" );
