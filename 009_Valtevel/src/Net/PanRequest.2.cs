@@ -30,7 +30,7 @@ namespace Valtevel.Net {
 						if(o is PersistentObject) {
 							_types.Add( "!" + ((PersistentObject)o).SerializationItem.ObjectType_Name );
 						} else {
-							_types.Add( o.GetType().FullName );
+							_types.Add( o == null ? typeof(object).FullName : o.GetType().FullName );
 						}
 					}
 
