@@ -400,8 +400,8 @@ namespace Valtevel
                         }
 
                         // Module menu items go in before the last item already in the main menu
-                        // bar.
-                        int addPos = this.menuBar.Items.Count - 1;
+                        // bar, or at the start when the bar is empty.
+                        int addPos = Math.Max(0, this.menuBar.Items.Count - 1);
 
                         List<BaseItem> newItems = new List<BaseItem>();
                         // The items are copied into a list first, so the insert loop does not
