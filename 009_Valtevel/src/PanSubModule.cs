@@ -100,11 +100,12 @@ namespace Valtevel {
 
         public void Setup(PanModule owner, UserModule module) {
             this.PanModule = owner;
+            this.UserModule = module;
             this.DataManager = module.Module.ModuleDataManager;
         }
 
         public bool UserHasRole(string role, bool setByDefault = false) {
-            // Setup does not assign UserModule; until it is set, every role check is false,
+            // Until UserModule is set, every role check is false,
             // whatever setByDefault is.
             return UserModule != null ? UserModule.HasModuleRole(role, setByDefault) : false;
         }
