@@ -138,8 +138,8 @@ namespace Valtevel.Tests
         [TestCase]
         public void TestLengthRestrictions()
         {
-            Assert(StringTools.MaxLength("Dies ist ein zu langer Test Text", 10, "...") == "Die ist...", "Failed To Reduce 'Dies ist ein zu langer Test Text' to 'Dies is...'", null, false);
-            Assert(StringTools.SpecificLength("Dies ist ein zu langer Test Text", 10, ' ') == "Die ist...", "Failed To Reduce 'Dies ist ein zu langer Test Text' to 'Dies ist ei", null, false);
+            Assert(StringTools.MaxLength("Dies ist ein zu langer Test Text", 10, "...") == "Dies is...", "Failed To Reduce 'Dies ist ein zu langer Test Text' to 'Dies is...'", null, false);
+            Assert(StringTools.SpecificLength("Dies ist ein zu langer Test Text", 10, ' ') == "Dies ist e", "Failed To Reduce 'Dies ist ein zu langer Test Text' to 'Dies ist ei", null, false);
             // "Dies " has 5 characters and is padded with spaces up to exactly 10.
             Assert(StringTools.SpecificLength("Dies ", 10, ' ') == "Dies      ", "Failed To Expand 'Dies' to 'Dies      '", null, false);
         }
