@@ -80,8 +80,16 @@ namespace Valtevel.Tools {
             // Bucket removal and re-arming happen under the lock, but jobs run outside it so a job
             // may call Add without deadlocking.
             lock (sync) {
+                if (chronosJobs.Count == 0)
+                    return;
+
                 //Get the list of tasks to run now
                 long min = chronosJobs.Keys.Min();
+                long wait = min - stopWatch.ElapsedMilliseconds;
+                if (wait > 0) {
+                    timer.Change(wait, -1);
+                    return;
+                }
                 jobList = chronosJobs[min];
 
                 //Remove the list from memory
