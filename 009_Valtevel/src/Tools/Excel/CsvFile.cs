@@ -111,15 +111,16 @@ namespace Valtevel.Tools.Excel
                             sb.Append("=");
                         }
                         // Every field is quoted regardless of UseQuote, and quote characters
-                        // inside a field are not doubled.
+                        // inside a field are doubled (a space as quote, as for the clipboard,
+                        // is left single).
                         sb.Append(Quote);
                         if (cell.StartsWith("="))
                         {
-                            sb.Append(cell.Substring(1));
+                            sb.Append(Escape(cell.Substring(1)));
                         }
                         else
                         {
-                            sb.Append(cell);
+                            sb.Append(Escape(cell));
                         }
                         sb.Append(Quote);
                     }
@@ -128,6 +129,8 @@ namespace Valtevel.Tools.Excel
                 return sb.ToString();
             }
         }
+
+        private string Escape(string cell) => Quote == ' ' ? cell : cell.Replace(Quote.ToString(), new string(Quote, 2));
 
         /// <summary>
         /// Removes the forced-text marker so the fields hold their plain values.
