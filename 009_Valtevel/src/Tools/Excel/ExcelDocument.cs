@@ -90,7 +90,7 @@ namespace Valtevel.Tools.Excel
                     // The key goes into the pattern unescaped, so regex characters in a key change
                     // what it matches. For example, ${order.Total[N2]} gives group 1 "order.Total"
                     // and group 2 "N2".
-                    Regex rgx = new Regex(@"\${(" + key + @"(?:\w*\d*\.*)*)(?:\[(.*)\])?}", RegexOptions.None);
+                    Regex rgx = new Regex(@"\${(" + key + @"(?:\w*\d*\.*)*)(?:\[([^\]]*)\])?}", RegexOptions.None);
 
                     for (Match m = rgx.Match(content); m.Success; m = m.NextMatch())
                     {
@@ -117,9 +117,9 @@ namespace Valtevel.Tools.Excel
                             val = e.Message;
                         }
 
-                        // A null result replaces the placeholder with empty text. The
-                        // defaultOnNull stored at index 1 is not used here.
-                        content = content.Replace(m.Value, (string)val);
+                        // A null result replaces the placeholder with the defaultOnNull text
+                        // stored at index 1.
+                        content = content.Replace(m.Value, (string)(val ?? entry.Value[1]));
 
                         cell.Value2 = content;
                     }
@@ -139,7 +139,7 @@ namespace Valtevel.Tools.Excel
                 string value = "";
                 if (!String.IsNullOrEmpty(content))
                 {
-                    Regex rgx = new Regex(@"\${(" + key + @"(?:\w*\d*\.*)*)(?:\[(.*)\])?}", RegexOptions.None);
+                    Regex rgx = new Regex(@"\${(" + key + @"(?:\w*\d*\.*)*)(?:\[([^\]]*)\])?}", RegexOptions.None);
 
                     for (Match m = rgx.Match(content); m.Success; m = m.NextMatch())
                     {
@@ -159,7 +159,7 @@ namespace Valtevel.Tools.Excel
                             val = e.Message;
                         }
 
-                        content = content.Replace(m.Value, (string)val);
+                        content = content.Replace(m.Value, (string)(val ?? entry.Value[1]));
                     }
                 }
             }
@@ -190,10 +190,13 @@ namespace Valtevel.Tools.Excel
                     // An empty marker "T()" is removed without calling the translator.
                     text = text.Replace(v, String.IsNullOrEmpty(cad) ? "" : t.Translate(cad.ToString()));
                 }
-                // Cells with text are written back even when nothing matched. This stores the
+                // Cells with text are written back only when a marker changed them. This stores the
                 // displayed text, so a formula or number format in such a cell is replaced by
                 // plain text.
-                r.Value2 = text;
+                if (text != r.Text?.ToString())
+                {
+                    r.Value2 = text;
+                }
             }
                        
         }
@@ -289,10 +292,9 @@ namespace Valtevel.Tools.Excel
                         InsertRows(range, rows-1, colShift ?? cols); // Ensure Space
                     }
 
-                    // The target range is rebuilt from the saved row and column on ActiveSheet, so
-                    // the table lands on the active sheet rather than necessarily the cell's own
-                    // sheet.
-                    range = ((Microsoft.Office.Interop.Excel.Range)ActiveSheet.Cells[row, col]).Resize[rows, cols];
+                    // The target range is rebuilt from the saved row and column on the cell's own
+                    // sheet, so the table lands where its marker was.
+                    range = ((Microsoft.Office.Interop.Excel.Range)range.Worksheet.Cells[row, col]).Resize[rows, cols];
 
                     if (setBorders)
                     {
