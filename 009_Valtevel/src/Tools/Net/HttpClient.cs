@@ -48,8 +48,9 @@ namespace Valtevel.Tools.Net
                     throw;
 
                 var responseStream = e.Response.GetResponseStream();
-                // Setting Position throws if the error response stream does not support seeking.
-                responseStream.Position = 0;
+                // Position is reset only when the error response stream supports seeking.
+                if (responseStream.CanSeek)
+                    responseStream.Position = 0;
                 string responseStr;
                 using (System.IO.StreamReader reader = new System.IO.StreamReader(responseStream, Encoding.UTF8))
                     responseStr = reader.ReadToEnd();
