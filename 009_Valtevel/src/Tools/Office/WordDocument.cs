@@ -111,9 +111,9 @@ namespace Valtevel.Tools.Office
 
         public void SaveToFS(string filename, bool autoClose = false)
         {
-            // Every hyphen is removed from the whole path, including folder names, before the file
+            // Every hyphen is removed from the file name, but not from folder names, before the file
             // is saved.
-            filename = filename.Replace("-", "");
+            filename = Path.Combine(Path.GetDirectoryName(filename) ?? "", Path.GetFileName(filename).Replace("-", ""));
             SubstituteAllVariables();
             // An existing file is deleted first so that SaveAs does not stop on a file that is
             // already there.
@@ -205,8 +205,8 @@ namespace Valtevel.Tools.Office
         {
             System.Drawing.Image img = System.Drawing.Image.FromFile(filename);
             Selection finder = this.Application.Selection;
-            // The search covers the whole main text. When it fails, the picture is added at the
-            // current selection instead.
+            // The search covers the whole main text. When it fails, the selection is collapsed to
+            // its start and the picture is added there instead.
             finder.SetRange(0, Document.Characters.Count);
             finder.Find.Text = search;
             finder.Find.Execute(
@@ -225,6 +225,7 @@ namespace Valtevel.Tools.Office
                 ref missing,
                 ref missing,
                 ref missing);
+            if (!finder.Find.Found) finder.Collapse(ref missing);
             finder.Range.Select();
             // The picture is embedded (link false, save with document true), so the document does
             // not depend on the temporary file.
@@ -266,7 +267,7 @@ namespace Valtevel.Tools.Office
                 // The key goes into the pattern unescaped. It matches ${key.Member.Sub} with an
                 // optional [format] part. Group 1 holds the member path and group 2 holds the
                 // format argument that is passed to ToString.
-                Regex hlMatch = new Regex(@"\${(" + key + @"(?:\w*\d*\.*)*)(?:\[(.*)\])?}", RegexOptions.IgnoreCase);
+                Regex hlMatch = new Regex(@"\${(" + key + @"[\w.]*)(?:\[(.*)\])?}", RegexOptions.IgnoreCase);
                 for (Match m = hlMatch.Match(this.Text); m.Success; m = m.NextMatch())
                 {
                     field = m.Groups[1].Value.Replace(key + ".", "");
@@ -312,7 +313,7 @@ namespace Valtevel.Tools.Office
                 string key = docVar.Key;
                 string field = "";
                 object val = null;
-                Regex hlMatch = new Regex(@"\${(" + key + @"(?:\w*\d*\.*)*)(?:\[(.*)\])?}", RegexOptions.IgnoreCase);
+                Regex hlMatch = new Regex(@"\${(" + key + @"[\w.]*)(?:\[(.*)\])?}", RegexOptions.IgnoreCase);
                 // Matches are taken from the text as it stood before any replacement. Each Replace
                 // is a replace-all, so a placeholder that repeats is handled on the first match
                 // and the later matches find nothing left.
