@@ -63,7 +63,7 @@ namespace Valtevel.Tools
                 result = string.Copy(street);
                 foreach (string part in street.Split(' ', '.').Skip(1))
                 {
-                    if (part.Any(c => char.IsDigit(c)) || found)
+                    if (part.Length > 0 && (part.Any(c => char.IsDigit(c)) || found))
                     {
                         result = result.Replace(part, "");
                         found = true;
@@ -266,16 +266,16 @@ namespace Valtevel.Tools
         {
             string result = "";
             int number = 0;
-            while (Math.Pow(10, number) <= i)
+            while (Math.Pow(10, number) <= Math.Abs((double)i))
             {
                 if (number != 0 && number % 3 == 0)
                 {
                     result = "." + result;
                 }
-                result = (int)((i / Math.Pow(10, number)) % 10) + result;
+                result = (int)((Math.Abs((double)i) / Math.Pow(10, number)) % 10) + result;
                 number++;
             }
-            return result;
+            return (i < 0 ? "-" : "") + (result == "" ? "0" : result);
         }
         public static string injectNewlines(string str, int length)
         {
@@ -493,7 +493,7 @@ namespace Valtevel.Tools
 
         public static int ToNumber(string number)
         {
-            Regex rgx = new Regex(@"[^(\+|\-|\d)]");
+            Regex rgx = new Regex(@"[^\+\-\d]");
             number = rgx.Replace(number, "");
             return int.Parse(number);
         }
@@ -504,8 +504,8 @@ namespace Valtevel.Tools
             if (!string.IsNullOrEmpty(str))
             {
                 int value = 0;
-                int.TryParse(str, out value);
-                result = value;
+                if (int.TryParse(str, out value))
+                    result = value;
             }
             
             return result;
@@ -517,8 +517,8 @@ namespace Valtevel.Tools
             if (!string.IsNullOrEmpty(str))
             {
                 decimal value = 0;
-                decimal.TryParse(str, out value);
-                result = value;
+                if (decimal.TryParse(str, out value))
+                    result = value;
             }
 
             return result;
@@ -588,8 +588,8 @@ namespace Valtevel.Tools
             if (s == null) return "";
 
             s = s.ToLower();
-            if (s.StartsWith("v.")) s.Replace("v.", "");
-            if (s.StartsWith("von")) s.Replace("von", "");
+            if (s.StartsWith("v.")) s = s.Replace("v.", "");
+            if (s.StartsWith("von")) s = s.Replace("von", "");
 
             s = s.Replace("ä", "ae");
             s = s.Replace("ö", "oe");
@@ -604,8 +604,8 @@ namespace Valtevel.Tools
             if (s == null) return "";
 
             s = s.ToLower();
-            if (s.StartsWith("v.")) s.Replace("v.", "");
-            if (s.StartsWith("von")) s.Replace("von", "");
+            if (s.StartsWith("v.")) s = s.Replace("v.", "");
+            if (s.StartsWith("von")) s = s.Replace("von", "");
 
             s = s.Replace("ä", "ae");
             s = s.Replace("ö", "oe");
@@ -625,6 +625,10 @@ namespace Valtevel.Tools
                 return true;
             }
             catch (FormatException)
+            {
+                return false;
+            }
+            catch (ArgumentException)
             {
                 return false;
             }
