@@ -60,11 +60,15 @@ namespace Valtevel.Tools.Tasker
             {
                 List<TaskJob> jobs = new List<TaskJob>();
 
-                foreach (TaskJob queuedJob in QueuedJobs)
-                    jobs.Add(queuedJob);
+                lock (this)
+                {
+                    foreach (TaskJob queuedJob in QueuedJobs)
+                        jobs.Add(queuedJob);
 
-                if (CurrentJob != null)
-                    jobs.Add(CurrentJob);
+                    TaskJob currentJob = CurrentJob;
+                    if (currentJob != null)
+                        jobs.Add(currentJob);
+                }
 
                 return jobs;
             }
