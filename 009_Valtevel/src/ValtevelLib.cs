@@ -147,14 +147,15 @@ namespace Valtevel
             }
 
             // Steps up to 1.2.39 go through Update(), which records the version reached in one go.
-            // The 1.3.x steps always run and check lib.Version themselves.
+            // The 1.3.x steps run once 1.2.39 is reached and check lib.Version themselves.
             if (Library.Version < new Version(1, 2, 39))
             {
                 Update();
             }
 
             //v1.3
-            Update_1_3_X(Library);
+            if (!(Library.Version < new Version(1, 2, 39)))
+                Update_1_3_X(Library);
         }
 
         /// <summary>
@@ -567,7 +568,7 @@ namespace Valtevel
                 }
                 else
                 {
-                    result &= ExecuteStatement("CREATE TABLE Sessions (id VARCHAR(100) NOT NULL, userId INT NULL, lastChange DATETIME NOT NULL, json TEXT NULL, rawData VARBINARY NULL, PRIMARY KEY(id))");
+                    result &= ExecuteStatement("CREATE TABLE Sessions (id VARCHAR(100) NOT NULL, userId INT NULL, lastChange DATETIME NOT NULL, json TEXT NULL, rawData VARBINARY(MAX) NULL, PRIMARY KEY(id))");
                 }
             }
 
