@@ -79,8 +79,10 @@ public abstract class AbstractDownload : AbstractWebPage
                 string errorText = "";
                 errorText += "<h1>Fehler</h1>";
                 errorText += "<pre>";
-                errorText += ex.ToString();
+                errorText += System.Net.WebUtility.HtmlEncode("Das Dokument konnte nicht erstellt werden.");
                 errorText += "</pre>";
+                // The details go to the log, not to the client.
+                Globals.Logger.LogException("Web", ex);
 
                 // The timer is still stopped on failure and flagged as an error, so every Start
                 // has a matching Stop.
