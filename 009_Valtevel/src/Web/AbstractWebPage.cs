@@ -100,12 +100,17 @@ namespace Valtevel.Web {
                     System.IO.Stream body = value.InputStream;
                     System.Text.Encoding encoding = value.ContentEncoding;
                     string form_body = null;
-                    using (var reader = new System.IO.StreamReader(body, encoding)) {
-                        form_body = reader.ReadToEnd();
-                        RequestBody = form_body;
+                    byte[] bodyBytes;
+                    using (var ms = new System.IO.MemoryStream()) {
+                        body.CopyTo(ms);
+                        bodyBytes = ms.ToArray();
                     }
+                    form_body = encoding.GetString(bodyBytes);
+                    RequestBody = form_body;
                     body.Close();
                     if (form_body.StartsWith("-----")) {
+                        encoding = Encoding.GetEncoding(28591);
+                        form_body = encoding.GetString(bodyBytes);
                         string[] splits = form_body.Split('\n');
                         string key = splits[0];
                         Files = new Dictionary<string, List<FileUpload>>();
@@ -260,10 +265,10 @@ namespace Valtevel.Web {
         }
         public List<string> GetArray(string key) {
             var result = new List<string>();
-            var values = GetParam(key);
+            var values = Parameters.ContainsKey(key) ? Parameters[key] : null;
             if (values != null) {
                 foreach (var value in values.Split('&')) {
-                    result.Add(value);
+                    result.Add(this.Server == null || this.Server.PreventXSS ? HttpUtility.HtmlEncode(value) : value);
                 }
             }
             return result;
