@@ -15,9 +15,12 @@ namespace Valtevel.Web
         public static Dictionary<string,object> sm_Mutex = new Dictionary<string,object>();
         public static object GetMutex(string key)
         {
-            if (!sm_Mutex.ContainsKey(key))
-                sm_Mutex[key] = new object();
-            return sm_Mutex[key];
+            lock (sm_Mutex)
+            {
+                if (!sm_Mutex.ContainsKey(key))
+                    sm_Mutex[key] = new object();
+                return sm_Mutex[key];
+            }
         }
 
         public PanWebServer Server { get; private set; }
