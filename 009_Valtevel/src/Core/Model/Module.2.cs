@@ -21,8 +21,8 @@ namespace Valtevel.Core.Model
             if (!user.IsPersistent)
                 throw new Exception("User is not persistent");
 
-            // Throws if any existing user module has a null Module.
-            HashSet<int> knwon = new HashSet<int>(user.Modules.Select(m => m.Module.Id));
+            // User modules with a null Module are skipped.
+            HashSet<int> knwon = new HashSet<int>(user.Modules.Where(m => m.Module != null).Select(m => m.Module.Id));
 
             foreach (Model.Module m in Globals.DataManager.GetAll<Model.Module>().Where(m => !knwon.Contains(m.Id)))
             {
@@ -162,7 +162,7 @@ namespace Valtevel.Core.Model
             UserModule sub = null;
             foreach (UserModule um in SubModules)
             {
-                if (um.Module.Id == moduleId)
+                if (um.Module != null && um.Module.Id == moduleId)
                 {
                     sub = um;
                     break;
