@@ -611,7 +611,7 @@ namespace Valtevel.Core.Tools.CSharp
             }
             else if (OpCode == OpCodes.Ldarg)
             {
-                return CodeElement.Create(this, ParameterName(Int));
+                return CodeElement.Create(this, ParameterName(UInt));
             }
             else if (OpCode == OpCodes.Ldloc_0)
             {
@@ -647,7 +647,7 @@ namespace Valtevel.Core.Tools.CSharp
             }
             else if (OpCode == OpCodes.Ldloca)
             {
-                return CodeElement.Create(this, LocalName(Int));
+                return CodeElement.Create(this, LocalName(UInt));
             }
             else if (OpCode == OpCodes.Ldloca_S)
             {
