@@ -160,15 +160,19 @@ namespace Valtevel.Core.Net.Client
             byte[] ba = encoding.GetBytes(command);
             m_Client.GetStream().Write(ba, 0, ba.Length);
             String response = "";
+            Decoder decoder = encoding.GetDecoder();
             while (!response.EndsWith(eos) || m_Client.GetStream().DataAvailable)
             {
                 int bufferSize = 1024;
                 byte[] buffer = new byte[bufferSize];
-                if (m_Client.GetStream().Read(buffer, 0, bufferSize) == 0)
+                int read = m_Client.GetStream().Read(buffer, 0, bufferSize);
+                if (read == 0)
                 {
                     break;
                 }
-                response = response + encoding.GetString(buffer);
+                char[] chars = new char[encoding.GetMaxCharCount(read)];
+                int charCount = decoder.GetChars(buffer, 0, read, chars, 0);
+                response = response + new String(chars, 0, charCount);
                 // NULs are stripped on each pass so the eos check sees the end of the real text.
                 response = response.Replace("\0", "");
             }
