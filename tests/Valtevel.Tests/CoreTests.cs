@@ -173,6 +173,25 @@ namespace Valtevel.Tests
             finally { listener.Stop(); }
         }
 
+        class CountingThread : Valtevel.Core.Threading.Thread
+        {
+            public int Runs;
+            protected override void Run() => Runs++;
+        }
+
+        [Fact]
+        public void ThreadEndsAndStartsAgain()
+        {
+            var thread = new CountingThread();
+            for (int run = 1; run <= 2; run++)
+            {
+                thread.Start();
+                for (int i = 0; i < 250 && !(thread.IsStopped && thread.Runs == run); i++) System.Threading.Thread.Sleep(20);
+                Assert.True(thread.IsStopped);
+                Assert.Equal(run, thread.Runs);
+            }
+        }
+
         [Fact]
         public void FileLoggerWritesLine()
         {
