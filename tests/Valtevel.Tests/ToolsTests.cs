@@ -82,6 +82,17 @@ namespace Valtevel.Tests
         }
 
         [Fact]
+        public void Excel_SubstitudeKeepsFormulasAndNumbers()
+        {
+            var excel = new Valtevel.Core.Tools.Excel.ExcelFile();
+            excel.ActiveSheet.Range["A1"].Value2 = 2.0;
+            excel.ActiveSheet.Range["A2"].Value2 = "=A1*2";
+            excel.Substitude("row", new Row());
+            Assert.Equal(2.0, (double)excel.ActiveSheet.Range["A1"].Value2);
+            Assert.Equal("=A1*2", (string)excel.ActiveSheet.Range["A2"].Formula);
+        }
+
+        [Fact]
         public void IniFile_WritesAndReads()
         {
             string file = Temp(".ini");
