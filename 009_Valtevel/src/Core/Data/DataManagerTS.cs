@@ -183,13 +183,17 @@ namespace Valtevel.Core.Data {
     }
 
     /// <summary>
-    /// Looks up by the concrete type, not the base type used by CacheObject, so entries cached
-    /// under a base type are not found here.
+    /// Looks up by the base type, as CacheObject does.
     /// </summary>
     public override IPersistent GetFromCache(IPersistent obj) {
       ConcurrentDictionary<PrimaryKey, IPersistent> cache;
       IPersistent cached;
-      if (InstanceCacheTS.TryGetValue(obj.GetType(), out cache) && cache.TryGetValue(obj.PrimaryKey, out cached)) {
+      Type baseType = GetBaseType(obj.GetType());
+      lock (BackORMappings) {
+        Type mapped;
+        baseType = BackORMappings.TryGetValue(baseType, out mapped) ? mapped : baseType;
+      }
+      if (InstanceCacheTS.TryGetValue(baseType, out cache) && cache.TryGetValue(obj.PrimaryKey, out cached)) {
         return cached;
       }
       return null;
