@@ -65,9 +65,7 @@ namespace Valtevel.Core.Data
 			}
 			else if (o.GetType().IsEnum)
 			{
-				// Casting the boxed enum to int only succeeds for enums whose underlying type is
-				// int; other underlying types throw InvalidCastException.
-				return ((int)o).ToString();
+				return Convert.ChangeType(o, Enum.GetUnderlyingType(o.GetType())).ToString();
 			}
 			else if (o is DateTime)
 			{
