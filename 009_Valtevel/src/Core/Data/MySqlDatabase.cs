@@ -91,10 +91,9 @@ namespace Valtevel.Core.Data
                 return o.ToString().Replace(',', '.');
             if (o is int || o is long || o is short)
                 return o.ToString();
-            // Enums are written as their number; the cast to int assumes an int-based enum, and
-            // any other underlying type throws here.
+            // Enums are written as the number of their underlying type.
             if (o.GetType().IsEnum)
-                return ((int)o).ToString();
+                return Convert.ChangeType(o, Enum.GetUnderlyingType(o.GetType())).ToString();
             if (o is DateTime)
                 return "'" + ((DateTime)o).ToString(DateTimeFormat) + "'";
             // Values read with Allow Zero Datetime arrive as MySqlDateTime; zero dates cannot
