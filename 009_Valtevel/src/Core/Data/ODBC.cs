@@ -161,8 +161,7 @@ namespace Valtevel.Core.Data {
                 return o.ToString();
             }
             else if(o.GetType().IsEnum) {
-                // The (int) cast unboxes, so it only works for enums whose underlying type is int.
-                return ((int)o).ToString();
+                return Convert.ChangeType(o, Enum.GetUnderlyingType(o.GetType())).ToString();
             }
             else if(o is DateTime) {
                 return "'" + ((DateTime)o).ToString(DateTimeFormat) + "'";
