@@ -150,8 +150,7 @@ namespace Valtevel.Core.Data {
 			} else if (o is int || o is long || o is short) {
 				return o.ToString();
 			} else if (o.GetType().IsEnum) {
-				// The cast to int only succeeds for enums whose underlying type is int.
-				return ((int)o).ToString();
+				return Convert.ChangeType(o, Enum.GetUnderlyingType(o.GetType())).ToString();
 			} else if (o is DateTime) {
 				return "'" + ((DateTime)o).ToString(this.DateTimeFormat) + "'";
 			} else if (o is string) {
