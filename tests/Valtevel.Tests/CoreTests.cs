@@ -28,6 +28,18 @@ namespace Valtevel.Tests
         public int Amount { get; set; }
     }
 
+    public enum CoreLevel : byte { Low = 1, High = 2 }
+
+    [DbTable(Name = "CoreLevels", Cachable = true)]
+    public class CoreLevelItem : PersistentObject
+    {
+        [DbColumn(IsPrimaryKey = true, IsGeneratedKey = true, ReadOnly = true)]
+        public int Id { get; set; }
+
+        [DbColumn]
+        public CoreLevel Level { get; set; }
+    }
+
     public class CoreTests
     {
         static CoreTests()
@@ -119,6 +131,29 @@ namespace Valtevel.Tests
         }
 
         [Fact]
+        public void SavesEnumNotBackedByInt()
+        {
+            var dm = SqliteManager("enumjob");
+            dm.ExecuteStatement("CREATE TABLE CoreLevels (id INTEGER PRIMARY KEY AUTOINCREMENT, level INT)");
+            var item = dm.Create<CoreLevelItem>();
+            item.Level = CoreLevel.High;
+            item.Save();
+            Assert.Equal(1, dm.Db.Count("CoreLevels", "level = 2"));
+        }
+
+        [Fact]
+        public void LockReturnsTheTakenLock()
+        {
+            var dm = SqliteManager("lockjob");
+            dm.ExecuteStatement("CREATE TABLE ObjectLocks (id INTEGER PRIMARY KEY AUTOINCREMENT, userId INT, applicationId INT, lockDate DATETIME, lockUntil DATETIME, objDataManager TEXT, objType TEXT, objPk TEXT)");
+            Globals.DataManager = dm;
+            var item = Add(dm, "alpha", 3);
+            var held = item.Lock(TimeSpan.FromSeconds(2));
+            Assert.NotNull(held);
+            Assert.Same(item.ObjectLock, held);
+        }
+
+        [Fact]
         public void WebServerAnswersRestRequest()
         {
             var dm = SqliteManager("webjob");
@@ -207,6 +242,12 @@ namespace Valtevel.Tests
             t.Translations["$1 of $2"] = "$1 von $2";
             Assert.Equal("3 von 5", t.TranslateC("any", "$1 of $2", 3, 5));
             Assert.Equal("unknown", t.Translate("unknown"));
+        }
+
+        [Fact]
+        public void DefaultTranslatorFillsInNumbers()
+        {
+            Assert.Equal("3 of 5", new DefaultTranslator().Translate("$1 of $2", 3, 5));
         }
 
         [Fact]
