@@ -459,7 +459,7 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
 
         private void autoScrollCheckBox_CheckedChanged(object sender, DevComponents.DotNetBar.CheckBoxChangeEventArgs e)
         {
-            if (this.autoScrollCheckBox.Checked)
+            if (this.autoScrollCheckBox.Checked && logDataGridView.Rows.Count > 0)
             {
                 this.logDataGridView.FirstDisplayedScrollingRowIndex = Math.Max(logDataGridView.RowCount - 1, 0);
             }
