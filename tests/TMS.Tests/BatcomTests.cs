@@ -133,6 +133,34 @@ namespace TMS.Tests
             });
         }
 
+        [Fact]
+        public void ArchiveData_KeepsTheLoadingAndTheUnloadingRestPeriod()
+        {
+            StartTests.StartBehindLicence(new string[0], form =>
+            {
+                var socket = NewBattery();
+                socket.Values[128] = new byte[] { 10, 0 }; // unloading rest period
+                socket.Values[129] = new byte[] { 15, 0 }; // loading rest period
+                var archive = new Telveren.TMS.Desktop.Model.Batcom.JSON.BatcomJDevice(new Telveren.TMS.Desktop.Model.Batcom.JSON.JsonSocket());
+                archive.ReadFromBattery(ConnectAndRead(socket, "00-0B-57-00-00-15"));
+                var copy = new Telveren.TMS.Desktop.Model.Batcom.JSON.BatcomJDevice(new Telveren.TMS.Desktop.Model.Batcom.JSON.JsonSocket()) { Json = archive.Json };
+                Assert.Equal(15, copy.RestPeriodLoading);
+                Assert.Equal(10, copy.RestPeriodUnloading);
+            });
+        }
+
+        [Fact]
+        public void HighTemperatureShare_IsTakenOfTheWholeUptime()
+        {
+            StartTests.StartBehindLicence(new string[0], form =>
+            {
+                var socket = NewBattery();
+                socket.Values[1] = BitConverter.GetBytes(4u * 3600); // uptime 4 h, of which 1 h too hot
+                var table = new HighTemperatureHandler(ConnectAndRead(socket, "00-0B-57-00-00-16")).GetDtTemperature1();
+                Assert.Equal(new object[] { "75", "25" }, table.Rows[1].ItemArray);
+            });
+        }
+
         // An update file as Battery.CheckUpdateFile accepts it: marker, whole pages, then the image's CRC.
         static string UpdateFile()
         {
