@@ -265,7 +265,7 @@ namespace Valtevel.Gui.Controls.ScrollControls
                         }
                     }
 
-                    Capture = false;
+                    Capture = true;
                 }
                 else if (ScrollDown.Contains(e.Location))
                 {
@@ -282,7 +282,7 @@ namespace Valtevel.Gui.Controls.ScrollControls
                         }
                     }
 
-                    Capture = false;
+                    Capture = true;
                 }
                 else
                 {
