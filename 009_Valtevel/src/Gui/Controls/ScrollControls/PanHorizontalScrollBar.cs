@@ -145,7 +145,7 @@ namespace Valtevel.Gui.Controls.ScrollControls
                 {
                     if ((ScrollPosition - 1) >= ScrollMinPosition)
                     {
-                        ScrollPosition -= ScrollStep;
+                        ScrollPosition = Math.Max(ScrollPosition - ScrollStep, ScrollMinPosition);
 
                         // The handler is attached only while the timer is off, so repeated presses
                         // do not stack duplicate Elapsed subscriptions.
@@ -164,7 +164,7 @@ namespace Valtevel.Gui.Controls.ScrollControls
                 {
                     if ((ScrollPosition + 1) <= ScrollMaxPosition)
                     {
-                        ScrollPosition += ScrollStep;
+                        ScrollPosition = Math.Min(ScrollPosition + ScrollStep, ScrollMaxPosition);
 
                         if (!_Timer.Enabled)
                         {
