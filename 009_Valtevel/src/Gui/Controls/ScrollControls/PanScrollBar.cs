@@ -102,11 +102,11 @@ namespace Valtevel.Gui.Controls.ScrollControls
         {
             ((System.Timers.Timer)source).Interval = 100;
 
-            // The bound is checked one pixel ahead and not by ScrollStep, so with a step above 1 a
-            // tick can move the thumb past ScrollMinPosition.
+            // The bound is checked one pixel ahead and not by ScrollStep, so the result is held
+            // at ScrollMinPosition when a step above 1 would pass it.
             if ((ScrollPosition - 1) >= ScrollMinPosition)
             {
-                ExtendedAction.BeginInvokeIfRequired(new Action(() => ScrollPosition -= ScrollStep), this);
+                ExtendedAction.BeginInvokeIfRequired(new Action(() => ScrollPosition = Math.Max(ScrollPosition - ScrollStep, ScrollMinPosition)), this);
             }
         }
 
@@ -116,7 +116,7 @@ namespace Valtevel.Gui.Controls.ScrollControls
 
             if ((ScrollPosition + 1) <= ScrollMaxPosition)
             {
-                ExtendedAction.BeginInvokeIfRequired(new Action(() => ScrollPosition += ScrollStep), this);
+                ExtendedAction.BeginInvokeIfRequired(new Action(() => ScrollPosition = Math.Min(ScrollPosition + ScrollStep, ScrollMaxPosition)), this);
             }
         }
 
