@@ -254,6 +254,32 @@ namespace Valtevel.Tests
         }
 
         [Fact]
+        public void ExportCsv_KeepsValuesUnderTheirHeadersWithAHiddenColumn()
+        {
+            var dm = Database();
+            using (var host = new Form())
+            {
+                var grid = Grid(dm, host);
+                grid.Columns["Name"].Visible = false;
+                var csv = ExportDataGridForm.CreateCsv(grid, grid.DataRows.ToList(), ";", "\"", true);
+                Assert.Equal(new[] { "|Amount", "|3", "|7" }, csv.Content.Select(r => string.Join("|", r)));
+            }
+        }
+
+        [Fact]
+        public void FilePreview_ShowsATextFilesContent()
+        {
+            var file = Path.Combine(Path.GetTempPath(), "preview" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(file, "Zeile eins");
+            using (var preview = new PanFilePreview())
+            {
+                preview.ShowFile(file);
+                Assert.Equal("Zeile eins", preview.ActivePreview.Text);
+            }
+            File.Delete(file);
+        }
+
+        [Fact]
         public void ColumnEditor_HidesAColumnAndKeepsItInTheView()
         {
             var dm = Database();
