@@ -86,6 +86,7 @@ namespace Zaldavex.Base.String.Tangibles
 
                     if (!zaldavexObject.ValidateString())
                     {
+                        state.Result = false;
                         state.AddError("The validation was not successful");
                         state.AddFrame(zaldavexObject, state.Offset);
                     }
