@@ -26,6 +26,23 @@ namespace Zaldavex.Tests
         public Record() : base(ZaldavexType) { }
     }
 
+    public class Checked : ZaldavexObject   // as text a number other than 0, as bytes an id other than 0
+    {
+        public static ZaldavexType ZaldavexType = CacheType(typeof(Checked));
+
+        [ZaldavexString]
+        public UnsignedIntObject Number { get; set; } = new UnsignedIntObject();
+
+        [ZaldavexByte]
+        public ushort Id { get; set; }
+
+        public Checked() : base(ZaldavexType) { }
+
+        public override bool ValidateString() { return "0" != Number.Number; }
+
+        public override bool ValidateBytes() { return 0 != Id; }
+    }
+
     public class ZaldavexTests
     {
         [Fact]
@@ -48,6 +65,15 @@ namespace Zaldavex.Tests
         {
             Assert.False(new Record().TryParse("'width':120"));
             Assert.False(new Record().TryParse("'width=120"));
+        }
+
+        [Fact]
+        public void ContentThatFailsItsValidationIsRefused()
+        {
+            Assert.True(new Checked().TryParse("7"));
+            Assert.False(new Checked().TryParse("0"));
+            Assert.Equal(5, new Checked { Bytes = new byte[] { 0, 5 } }.Id);
+            Assert.ThrowsAny<System.Exception>(() => new Checked { Bytes = new byte[] { 0, 0 } });
         }
     }
 }
