@@ -50,5 +50,20 @@ namespace Telveren.Tests
             VersionInfo v = sv.getMeasuredValueByName("Secondary(FW)").getAsVersionInfo();
             Assert.Equal(new object[] { (ushort)1, (ushort)0, (ushort)3, (ushort)17, 1553852359u }, new object[] { v.Major, v.Minor, v.Patch, v.Build, v.BuildTime });
         }
+
+        [Fact]
+        public void MeasuredValuesAskedForBeforeTheFirstDataAreListedWhenItComes()
+        {
+            // latest measured values (version 1), asked for before the charger's first full reply
+            LatestMeasuredValues mv = new LatestMeasuredValues();
+            mv.DataUpdate(new byte[] { 1, 0, 86, 0 });
+            Assert.Empty(mv.getMeasuredValuesList());
+            byte[] data = new byte[176]; // the last value, "ERR_STAT_packed12" at 172, ends the block
+            BufferUtilities.FloatToBuffer(ref data, 24, 53.25f);
+            BufferUtilities.UInt32ToBuffer(ref data, 172, 7);
+            mv.DataUpdate(data);
+            Assert.Equal(53.25f, mv.getMeasuredValueByName("Ausgangsspannung").getAsFloat());
+            Assert.Equal(7u, mv.getMeasuredValueByName("ERR_STAT_packed12").getAsUInt32());
+        }
     }
 }
