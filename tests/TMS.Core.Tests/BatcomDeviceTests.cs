@@ -47,5 +47,35 @@ namespace TMS.Core.Tests
             device.SendCommand("DeleteAllEvents");
             Assert.Equal(0, device.SendCommand<int>("GetEventCount"));
         }
+
+        [Fact]
+        public void ReadsOverSeveralFramesStopAtTheLimit()
+        {
+            // 24 entries come in several frames (8 events or 20 measures a frame); a limit of 22 ends inside the last
+            var battery = new BatcomBatterySocket();
+            for (int i = 0; i < 24; i++)
+            {
+                battery.EventLogs.Add(new EventLog { _CategoryId = 1, _Voltage = 4800 });
+                battery.Measures.Add(new Measure { _Voltage_SOC_ElectrolyteLevel = 4850 });
+            }
+            var device = new BatcomDevice(battery);
+            device.Connect();
+
+            Assert.Equal(22, device.SendCommand<List<EventLog>>("GetEventsParameterized", 22, 0).Count);
+            Assert.Equal(22, device.SendCommand<List<Measure>>("GetMeasuresParameterized", 22, 0).Count);
+        }
+
+        [Fact]
+        public void ChargeDetectionVoltageIsWrittenAsGiven()
+        {
+            var battery = new BatcomBatterySocket();
+            battery.Values[75] = new byte[] { 220 };
+            var device = new BatcomDevice(battery);
+            device.Connect();
+
+            device.SendCommand("SetChargeDetectionVoltage", 2.3);
+            Assert.Equal(new byte[] { 230 }, battery.Values[75]);
+            Assert.Equal(2.3, device.SendCommand<double>("GetChargeDetectionVoltage"));
+        }
     }
 }
