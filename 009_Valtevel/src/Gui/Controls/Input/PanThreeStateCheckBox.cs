@@ -86,6 +86,7 @@ namespace Valtevel.Gui.Controls.Input
             else
             {
                 this.Checked = false;
+                m_InitialState = CheckState;
                 this.Enabled = false;
             }
         }
