@@ -73,6 +73,7 @@ namespace Valtevel.Gui.Controls.Input {
 				this.Enabled = !this.ReadOnly;
 			} else {
 				this.Checked = false;
+				this._initiallyChecked = false;
 				this.Enabled = false;
 			}
 		}
