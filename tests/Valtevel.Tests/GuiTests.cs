@@ -143,6 +143,20 @@ namespace Valtevel.Tests
         }
 
         [Fact]
+        public void Grid_FilterWithPercentMatchesAnyRunOfCharacters()
+        {
+            var dm = Database();
+            using (var host = new Form())
+            {
+                var grid = Grid(dm, host);
+                grid.ShowFilter = true;
+                grid.Rows[0].Cells["Name"].Value = "%ta";
+                grid.Filter();
+                Assert.Equal(new object[] { "beta" }, grid.VisibleRows.Select(r => r.Cells["Name"].Value));
+            }
+        }
+
+        [Fact]
         public void Grid_CellEditAutosaveWritesAtOnceAndTypesTheValue()
         {
             var dm = Database();
@@ -303,6 +317,22 @@ namespace Valtevel.Tests
                 grid.LoadDefaultView(Globals.User);
                 Assert.False(grid.Columns["Amount"].Visible);
                 Assert.True(grid.Columns["Name"].Visible);
+            }
+        }
+
+        [Fact]
+        public void RatingStar_LoadingTheNextRecordLeavesThePreviousOneAlone()
+        {
+            var dm = Database();
+            var items = dm.GetAll<GuiItem>().OrderBy(i => i.Name).ToList();
+            items[0].Amount = 2;
+            items[1].Amount = 4;
+            var owner = new PanDataPanel { AutoSave = AutoSaveMode.AutoSave };
+            using (var stars = new Valtevel.Gui.Controls.Input.PanRatingStar { PropertyName = "Amount" })
+            {
+                stars.Init(owner, items[0]);
+                stars.Init(owner, items[1]);
+                Assert.Equal((2, 4, 4), (items[0].Amount, items[1].Amount, stars.Rating));
             }
         }
     }
