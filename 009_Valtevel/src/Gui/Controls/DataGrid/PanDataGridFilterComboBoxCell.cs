@@ -107,7 +107,11 @@ namespace Valtevel.Gui.Controls.DataGrid
                     DataGrid.Filter();
                 }
             }
-            catch { }
+            catch
+            {
+                // After an error the same value filters again when it is chosen next.
+                m_LastFilteredValue = null;
+            }
         }
     }
 }
