@@ -35,7 +35,7 @@ namespace Valtevel.Tools.Excel
         public void RefactorDocument(Valtevel.Core.Language.ITranslator t)
         {
             // The pattern stops at the first ')', so T(a(b)) translates only "a(b".
-            string pattern = @"T\(([^""]*)\)";
+            string pattern = @"T\(([^)]*)\)";
             Regex regex = new Regex(pattern, RegexOptions.Compiled);
 
             // Iterate worksheets are refactorize them
@@ -171,9 +171,9 @@ namespace Valtevel.Tools.Excel
         {
             if(regex == null)
             {
-                // This default pattern differs from the one used by RefactorDocument. It stops at
-                // a double quote instead of at ')', so it can span several markers on one line.
-                string pattern = @"T\(([^""]*)\)";
+                // The default pattern stops at the first ')', the same as the one RefactorDocument
+                // uses.
+                string pattern = @"T\(([^)]*)\)";
                 regex = new Regex(pattern);
             }
 
@@ -205,7 +205,7 @@ namespace Valtevel.Tools.Excel
         {
             if (regex == null)
             {
-                string pattern = @"T\(([^""]*)\)";
+                string pattern = @"T\(([^)]*)\)";
                 regex = new Regex(pattern);
             }
 
