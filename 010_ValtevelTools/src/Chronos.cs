@@ -199,7 +199,16 @@ namespace Valtevel.Tools
             List<ChronosJob> jobs;
             lock (sync)
             {
+                if (chronosJobs.Count == 0)
+                    return;
+
                 long min = chronosJobs.Keys.Min();
+                long wait = min - stopWatch.ElapsedMilliseconds;
+                if (wait > 0)
+                {
+                    timer.Change(wait, -1);
+                    return;
+                }
                 jobs = chronosJobs[min];
                 chronosJobs.Remove(min);
 
