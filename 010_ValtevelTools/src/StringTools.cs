@@ -179,7 +179,7 @@ namespace Valtevel.Tools
                 streetWithoutNumber = string.Copy(street);
                 foreach (string part in parts)
                 {
-                    if (part.Any(c => char.IsDigit(c)) || foundNumber)
+                    if (part.Length > 0 && (part.Any(c => char.IsDigit(c)) || foundNumber))
                     {
                         streetWithoutNumber = streetWithoutNumber.Replace(part, "");
                         foundNumber = true;
@@ -516,16 +516,16 @@ namespace Valtevel.Tools
         {
             string ret = "";
             int n = 0;
-            while (Math.Pow(10, n) < i)
+            while (Math.Pow(10, n) <= Math.Abs((double)i))
             {
                 if (n != 0 && n % 3 == 0)
                 {
                     ret = "." + ret;
                 }
-                ret = ((int)(i / Math.Pow(10, n)) % 10) + ret;
+                ret = ((int)(Math.Abs((double)i) / Math.Pow(10, n)) % 10) + ret;
                 n++;
             }
-            return ret;
+            return (i < 0 ? "-" : "") + (ret == "" ? "0" : ret);
         }
 
         public static string injectNewlines(string str, int length)
@@ -787,7 +787,7 @@ namespace Valtevel.Tools
 
         public static int ToNumber(string number)
         {
-            Regex regex = new Regex(@"[^(\+|\-|\d)]");
+            Regex regex = new Regex(@"[^\+\-\d]");
             number = regex.Replace(number, "");
             return int.Parse(number);
         }
@@ -798,8 +798,8 @@ namespace Valtevel.Tools
             if (!string.IsNullOrEmpty(str))
             {
                 int temp = 0;
-                int.TryParse(str, out temp);
-                ret = temp;
+                if (int.TryParse(str, out temp))
+                    ret = temp;
             }
             return ret;
         }
@@ -823,8 +823,8 @@ namespace Valtevel.Tools
             if (!string.IsNullOrEmpty(str))
             {
                 decimal temp = 0;
-                decimal.TryParse(str, out temp);
-                ret = temp;
+                if (decimal.TryParse(str, out temp))
+                    ret = temp;
             }
             return ret;
         }
@@ -1049,6 +1049,10 @@ namespace Valtevel.Tools
                 return true;
             }
             catch (FormatException)
+            {
+                return false;
+            }
+            catch (ArgumentException)
             {
                 return false;
             }
