@@ -54,7 +54,8 @@ namespace Valtevel.Tools.Net
 
 				if (response != null)
 				{
-					response.Position = 0;
+					if (response.CanSeek)
+						response.Position = 0;
 					using (var reader = new StreamReader(response, Encoding.UTF8))
 					{
 						string details = reader.ReadToEnd();
@@ -85,7 +86,8 @@ namespace Valtevel.Tools.Net
 
 				if (response != null)
 				{
-					response.Position = 0;
+					if (response.CanSeek)
+						response.Position = 0;
 					using (var reader = new StreamReader(response, Encoding.UTF8))
 					{
 						string details = reader.ReadToEnd();
