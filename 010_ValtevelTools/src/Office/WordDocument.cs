@@ -300,7 +300,7 @@ namespace Valtevel.Tools.Office
         /// <param name="autoClose">if true, Close()</param>
         public void SaveToFS(string filename, bool autoClose = false)
         {
-            filename = filename.Replace("-", "");
+            filename = Path.Combine(Path.GetDirectoryName(filename) ?? "", Path.GetFileName(filename).Replace("-", ""));
 
             if (AutoSubstituteVariables)
             {
@@ -829,11 +829,11 @@ namespace Valtevel.Tools.Office
                 // Matches ${key.path} or ${key.path[format]}. Group 1 is the path and group 2 is
                 // the optional format passed to ToString. The key goes in unescaped, so regex
                 // characters in it change the pattern. Matching times out after 10 seconds.
-                r = new Regex(@"\${(" + (PreprocessVarFunc?.Invoke(key) ?? key) + @"\.(?:\w*\d*\.*)*)(?:\[([^\}]*)\])?}", RegexOptions.IgnoreCase, new TimeSpan(0, 0, 10));
+                r = new Regex(@"\${(" + (PreprocessVarFunc?.Invoke(key) ?? key) + @"\.[\w.]*)(?:\[([^\}]*)\])?}", RegexOptions.IgnoreCase, new TimeSpan(0, 0, 10));
             }
             else
             {
-                r = new Regex(@"\${(" + (PreprocessVarFunc?.Invoke(key) ?? key) + @"\.(?:[a-zA-Z]*\.*)*)(?:\[([^\}]*)\])?}", RegexOptions.IgnoreCase, new TimeSpan(0, 0, 10));
+                r = new Regex(@"\${(" + (PreprocessVarFunc?.Invoke(key) ?? key) + @"\.[a-zA-Z.]*)(?:\[([^\}]*)\])?}", RegexOptions.IgnoreCase, new TimeSpan(0, 0, 10));
             }
             for (Match m = r.Match(txt); m.Success; m = m.NextMatch())
             {
@@ -884,11 +884,11 @@ namespace Valtevel.Tools.Office
                 Regex r;
                 if (!TestMode)
                 {
-                    r = new Regex(@"\${(" + (PreprocessVarFunc?.Invoke(key) ?? key) + @"\.(?:\w*\d*\.*)*)(?:\[([^\}]*)\])?}", RegexOptions.IgnoreCase, new TimeSpan(0, 0, 10));
+                    r = new Regex(@"\${(" + (PreprocessVarFunc?.Invoke(key) ?? key) + @"\.[\w.]*)(?:\[([^\}]*)\])?}", RegexOptions.IgnoreCase, new TimeSpan(0, 0, 10));
                 }
                 else
                 {
-                    r = new Regex(@"\${(" + (PreprocessVarFunc?.Invoke(key) ?? key) + @"\.(?:[a-z|A-Z|0-9]*\.*)*)(?:\[([^\}]*)\])?}", RegexOptions.IgnoreCase, new TimeSpan(0, 0, 10));
+                    r = new Regex(@"\${(" + (PreprocessVarFunc?.Invoke(key) ?? key) + @"\.[a-z|A-Z|0-9.]*)(?:\[([^\}]*)\])?}", RegexOptions.IgnoreCase, new TimeSpan(0, 0, 10));
                 }
 
                 Match m = r.Match(txt);
