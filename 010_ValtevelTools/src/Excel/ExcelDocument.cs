@@ -58,7 +58,7 @@ namespace Valtevel.Tools.Excel
                     // Matches placeholders such as ${order.Total[N2]}. Group 1 is the name plus an
                     // optional dotted property path. Group 2 is the bracketed text passed to
                     // ToString, here "N2".
-                    var patternRegex = @"\${(" + varName + @"(?:\w*\d*\.*)*)(?:\[(.*)\])?}";
+                    var patternRegex = @"\${(" + varName + @"[\w.]*)(?:\[([^\]]*)\])?}";
                     var regex = new Regex(patternRegex, RegexOptions.None);
 
                     for (Match mc = regex.Match(content); mc.Success; mc = mc.NextMatch())
@@ -85,9 +85,8 @@ namespace Valtevel.Tools.Excel
                             varValue = e.Message;
                         }
 
-                        // A null value casts to a null string, and string.Replace with null
-                        // removes the placeholder text.
-                        content = content.Replace(mc.Value, (string)varValue);
+                        // A null value is replaced by the defaultOnNull text stored at index 1.
+                        content = content.Replace(mc.Value, (string)(varValue ?? variable.Value[1]));
                         // The cell is rewritten after every match, so each replacement is stored
                         // as soon as it is made.
                         cell.Value2 = content;
@@ -105,7 +104,7 @@ namespace Valtevel.Tools.Excel
 
                 if (!string.IsNullOrEmpty(content))
                 {
-                    var patternRegex = @"\${(" + varName + @"(?:\w*\d*\.*)*)(?:\[(.*)\])?}";
+                    var patternRegex = @"\${(" + varName + @"[\w.]*)(?:\[([^\]]*)\])?}";
                     var regex = new Regex(patternRegex, RegexOptions.None);
 
                     for (Match mc = regex.Match(content); mc.Success; mc = mc.NextMatch())
@@ -125,7 +124,7 @@ namespace Valtevel.Tools.Excel
                             varValue = e.Message;
                         }
 
-                        content = content.Replace(mc.Value, (string)varValue);
+                        content = content.Replace(mc.Value, (string)(varValue ?? variable.Value[1]));
                     }
                 }
             }
@@ -192,7 +191,7 @@ namespace Valtevel.Tools.Excel
                     // The target is rebuilt from the saved row and column after the insertion,
                     // then sized to the data. A 3x4 array fills 3 rows and 4 columns starting at
                     // the marker.
-                    range = ((Range)ActiveSheet.Cells[row, column]).Resize[rows, columns];
+                    range = ((Range)range.Worksheet.Cells[row, column]).Resize[rows, columns];
 
                     if (setBorders)
                     {
