@@ -58,5 +58,31 @@ namespace Valtevel.Tests
             try { Helper("Start", dm, typeof(DataExchangeModule), check, new Type[0]); }
             catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
         }
+
+        [Fact]
+        public void DataExchangeScreen_RefreshPreviewShowsTheExchangesObjects()
+        {
+            var dm = (DataManager)Helper("Database", "", Here());
+            var exchange = dm.Create<DataExchange>();
+            exchange.Name = "Exchanges";
+            exchange.ObjectType = typeof(DataExchange).FullName;
+            exchange.Save();
+            var property = dm.Create<Valtevel.Core.Model.DataExchange.DataExchangeProperty>();
+            property.DataExchange = exchange;
+            property.Sort = 1;
+            property.PropertyKey = "Name";
+            property.ColumnName = "Name";
+            property.Save();
+            Action<MainForm, PanModule> check = (form, module) =>
+            {
+                form.ModuleTree.SelectedNode = module.ModuleNode;
+                Field<PanDataGridView>(module, "dataExchangesDataGridView").SelectObject(exchange);
+                Field<ButtonItem>(module, "refreshPreviewButtonItem").RaiseClick();
+                var preview = Field<PanDataGridView>(module, "previewDataGridView");
+                Assert.Equal("Exchanges", ((DataExchange)preview.DataRows.Single().PersistentObject).Name);
+            };
+            try { Helper("Start", dm, typeof(DataExchangeModule), check, new Type[0]); }
+            catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+        }
     }
 }

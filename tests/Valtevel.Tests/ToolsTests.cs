@@ -68,6 +68,29 @@ namespace Valtevel.Tests
         }
 
         [Fact]
+        public void Csv_DoublesQuotesInsideFields()
+        {
+            var csv = new CsvFile(';', '"');
+            csv.AddLine("say \"hi\";x");
+            Assert.Equal("\"say \"\"hi\"\"\";\"x\"\r\n", csv.CsvString);
+            // The clipboard export quotes with a space; the spaces inside a field stay single.
+            var clip = new CsvFile('\t', ' ');
+            clip.AddLine("a b\tc");
+            Assert.Equal(" a b \t c \r\n", clip.CsvString);
+        }
+
+        [Fact]
+        public void Retry_ReusedWrapperRetriesOnEveryCall()
+        {
+            int calls = 0;
+            Action flaky = () => { if (++calls % 3 != 0) throw new InvalidOperationException(); };
+            Action retried = Valtevel.Extensions.ExtendedAction.Retry(flaky, 2);
+            retried();
+            retried();
+            Assert.Equal(6, calls);
+        }
+
+        [Fact]
         public void Excel_ExportsObjectsAndReadsThemBack()
         {
             string file = Temp(".xls");
