@@ -4,6 +4,9 @@ using Telveren.TMS.Core.Batcom;
 using Telveren.TMS.Core.Devices;
 using Xunit;
 
+// Mono can crash when test classes load the device assemblies on several threads at once, so they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace TMS.Core.Tests
 {
     public class BatcomDeviceTests

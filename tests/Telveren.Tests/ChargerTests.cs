@@ -3,6 +3,9 @@ using System.Threading;
 using BelatronCharger;
 using Xunit;
 
+// Mono can crash when test classes load the device assemblies on several threads at once, so they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Telveren.Tests
 {
     /// <summary>The Belatron client against the charger stand-in, over a socat pty pair.</summary>
