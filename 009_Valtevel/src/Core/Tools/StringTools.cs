@@ -53,8 +53,8 @@ namespace Valtevel.Core.Tools
             }
             else if (o.GetType().IsEnum)
             {
-                // The unboxing cast works only for enums backed by int.
-                return ((int)o) + "";
+                // An enum is rendered as the number of its underlying type.
+                return Convert.ChangeType(o, Enum.GetUnderlyingType(o.GetType())) + "";
             }
             else if (o is DateTime)
             {
