@@ -156,8 +156,8 @@ namespace Telveren.TMS.Desktop
 
             foreach (Control item in SourcePanel.Controls)
             {
-                int x = item.Location.X + item.Width;
-                int y = item.Location.Y + item.Height;
+                int x = item.Location.X - focusPoint.X + item.Width;
+                int y = item.Location.Y - focusPoint.Y + item.Height;
 
                 maxX = Math.Max(x, maxX);
                 maxY = Math.Max(y, maxY);
@@ -185,6 +185,7 @@ namespace Telveren.TMS.Desktop
             foreach (PapyrusControl item in items)
             {
                 ScaledPanel.Controls.Add(item.Control);
+                item.Control.Location = new Point(item.Location.X - focusPoint.X, item.Location.Y - focusPoint.Y);
             }
 
             img = new Bitmap(ScaledPanel.Width, ScaledPanel.Height);
