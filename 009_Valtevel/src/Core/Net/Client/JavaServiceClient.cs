@@ -116,16 +116,12 @@ namespace Valtevel.Core.Net.Client
             // seen.
             while (!response.EndsWith("\0") || m_Client.GetStream().DataAvailable)
             {
-                int bufferSize = 1024;
-                byte[] buffer = new byte[bufferSize];
-                int read = m_Client.GetStream().Read(buffer, 0, bufferSize);
-                if (read == 0)
+                String chunk = ReadChunk(encoding, decoder);
+                if (chunk == null)
                 {
                     break;
                 }
-                char[] chars = new char[encoding.GetMaxCharCount(read)];
-                int charCount = decoder.GetChars(buffer, 0, read, chars, 0);
-                response = response + new String(chars, 0, charCount);
+                response = response + chunk;
             }
             response = response.Replace("\0", "");
             if (!m_IsKeepAlive)
@@ -133,6 +129,22 @@ namespace Valtevel.Core.Net.Client
                 m_Client.Close();
             }
             return response;
+        }
+
+        /// <summary>
+        /// Reads the next block of the reply. The decoder keeps a character whose bytes are split
+        /// between two blocks. Null at the end of the stream.
+        /// </summary>
+        private String ReadChunk(Encoding encoding, Decoder decoder)
+        {
+            byte[] buffer = new byte[1024];
+            int read = m_Client.GetStream().Read(buffer, 0, buffer.Length);
+            if (read == 0)
+            {
+                return null;
+            }
+            char[] chars = new char[encoding.GetMaxCharCount(read)];
+            return new String(chars, 0, decoder.GetChars(buffer, 0, read, chars, 0));
         }
 
         /// <summary>
@@ -163,16 +175,12 @@ namespace Valtevel.Core.Net.Client
             Decoder decoder = encoding.GetDecoder();
             while (!response.EndsWith(eos) || m_Client.GetStream().DataAvailable)
             {
-                int bufferSize = 1024;
-                byte[] buffer = new byte[bufferSize];
-                int read = m_Client.GetStream().Read(buffer, 0, bufferSize);
-                if (read == 0)
+                String chunk = ReadChunk(encoding, decoder);
+                if (chunk == null)
                 {
                     break;
                 }
-                char[] chars = new char[encoding.GetMaxCharCount(read)];
-                int charCount = decoder.GetChars(buffer, 0, read, chars, 0);
-                response = response + new String(chars, 0, charCount);
+                response = response + chunk;
                 // NULs are stripped on each pass so the eos check sees the end of the real text.
                 response = response.Replace("\0", "");
             }
