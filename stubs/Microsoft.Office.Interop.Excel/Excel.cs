@@ -600,20 +600,7 @@ namespace Microsoft.Office.Interop.Excel
 		/// <summary>
 		/// As Value2, but a formula cell gives its formula ("=...").
 		/// </summary>
-		public dynamic Formula
-		{
-			get
-			{
-				object[,] result = (object[,])Array.CreateInstance(typeof(object), new[] { LastRow - Row + 1, LastColumn - Column + 1 }, new[] { 1, 1 });
-				for (int r = Row; r <= LastRow; r++)
-					for (int c = Column; c <= LastColumn; c++)
-					{
-						ICell cell = GetCell(r, c, false);
-						result[r - Row + 1, c - Column + 1] = cell?.CellType == CellType.Formula ? "=" + cell.CellFormula : Read(cell);
-					}
-				return Row == LastRow && Column == LastColumn ? result[1, 1] : result;
-			}
-		}
+		public dynamic Formula => Collect(cell => cell?.CellType == CellType.Formula ? "=" + cell.CellFormula : Read(cell));
 
 		/// <summary>
 		/// The text of the first cell as it is shown.
@@ -633,16 +620,7 @@ namespace Microsoft.Office.Interop.Excel
 		/// </summary>
 		public dynamic Value2
 		{
-			get
-			{
-				if (Row == LastRow && Column == LastColumn)
-					return Read(GetCell(Row, Column, false));
-				object[,] result = (object[,])Array.CreateInstance(typeof(object), new[] { LastRow - Row + 1, LastColumn - Column + 1 }, new[] { 1, 1 });
-				for (int r = Row; r <= LastRow; r++)
-					for (int c = Column; c <= LastColumn; c++)
-						result[r - Row + 1, c - Column + 1] = Read(GetCell(r, c, false));
-				return result;
-			}
+			get => Collect(Read);
 			set
 			{
 				object newValue = value;
@@ -659,6 +637,17 @@ namespace Microsoft.Office.Interop.Excel
 				}
 				Worksheet.Parent.Saved = false;
 			}
+		}
+
+		private object Collect(Func<ICell, object> read)
+		{
+			if (Row == LastRow && Column == LastColumn)
+				return read(GetCell(Row, Column, false));
+			object[,] result = (object[,])Array.CreateInstance(typeof(object), new[] { LastRow - Row + 1, LastColumn - Column + 1 }, new[] { 1, 1 });
+			for (int r = Row; r <= LastRow; r++)
+				for (int c = Column; c <= LastColumn; c++)
+					result[r - Row + 1, c - Column + 1] = read(GetCell(r, c, false));
+			return result;
 		}
 
 		private static object Read(ICell cell)
