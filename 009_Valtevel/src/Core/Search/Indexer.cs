@@ -345,9 +345,7 @@ namespace Valtevel.Core.Search
                                         addedIdents.Add(filtered);
                                         if (keyUsed)
                                         {
-                                            SearchKey newKey = new SearchKey(filtered, key.Entry, key.PropertyName, 100, job.EquivalenceAlgorithm);
-                                            newKey.Id = (int)DataManager.GetInstance("PAN").Db.GetValueByQuery("SELECT MAX(id) FROM searchkeys", -1) + 1;
-                                            newKey.Save();
+                                            SaveKey(filtered, key.Entry, key.PropertyName, job);
                                             continue;
                                         }
                                         keyUsed = true;
@@ -391,12 +389,17 @@ namespace Valtevel.Core.Search
                 {
                     foreach (string ident in Filter(Convert.ToString(ClassTools.Resolve(obj, property.Name))))
                     {
-                        SearchKey key = new SearchKey(ident, entry, property.Name, 100, job.EquivalenceAlgorithm);
-                        key.Id = (int)DataManager.GetInstance("PAN").Db.GetValueByQuery("SELECT MAX(id) FROM searchkeys", -1) + 1;
-                        key.Save();
+                        SaveKey(ident, entry, property.Name, job);
                     }
                 }
             }
+        }
+
+        private static void SaveKey(string ident, SearchEntry entry, string propertyName, SearchJob job)
+        {
+            SearchKey key = new SearchKey(ident, entry, propertyName, 100, job.EquivalenceAlgorithm);
+            key.Id = (int)DataManager.GetInstance("PAN").Db.GetValueByQuery("SELECT MAX(id) FROM searchkeys", -1) + 1;
+            key.Save();
         }
 
         /// <summary>
@@ -430,9 +433,7 @@ namespace Valtevel.Core.Search
                             object value = ClassTools.Resolve(obj, property.Name);
                             foreach (string ident in Filter(Convert.ToString(value)))
                             {
-                                SearchKey key = new SearchKey(ident, entry, property.Name, 100, job.EquivalenceAlgorithm);
-                                key.Id = (int)DataManager.GetInstance("PAN").Db.GetValueByQuery("SELECT MAX(id) FROM searchkeys", -1) + 1;
-                                key.Save();
+                                SaveKey(ident, entry, property.Name, job);
                             }
                         }
 
