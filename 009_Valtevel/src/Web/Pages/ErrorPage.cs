@@ -24,11 +24,11 @@ namespace Valtevel.Web.Pages
             var ex = Exception as WebException;
             if (ex != null )
             {
-                html += "Error " + ex.StatusCode. ToString() + ": " + ex.Message + "<br />";
+                html += "Error " + ex.StatusCode. ToString() + ": " + System.Net.WebUtility.HtmlEncode(ex.Message) + "<br />";
             }
             else
             {
-                html += "Internal server error: " + Exception.Message + "<br />";
+                html += "Internal server error: " + System.Net.WebUtility.HtmlEncode(Exception.Message) + "<br />";
             }
             html += "<br />";
             html += "<a href=\"/\">Zur Startseite</a>";
