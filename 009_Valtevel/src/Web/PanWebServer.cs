@@ -438,7 +438,7 @@ namespace Valtevel.Web
         {
             string panId = request.Cookies["panId"]?.Value;
             if (panId == null)
-                panId = request?.RemoteEndPoint?.ToString() ?? request.RemoteEndPoint.Address.ToString();
+                panId = request.RemoteEndPoint.Address.ToString();
 
             var mutex = GetMutex(panId);
 
@@ -613,7 +613,7 @@ namespace Valtevel.Web
                         var range = request.Headers["Range"].ToString().Replace("bytes=", "");
                         var ranges = range.Split('-');
                         from = Int64.Parse(ranges[0]);
-                        if (ranges[1].Trim().Length > 0) Int64.TryParse(ranges[1], out to);
+                        if (ranges[1].Trim().Length > 0 && Int64.TryParse(ranges[1], out to)) to += 1;
 
                         response.StatusCode = 206;
                         to = (to == -1 ? from + chunk_size : to).Min(length);
@@ -801,9 +801,10 @@ namespace Valtevel.Web
                     {
                         // ignore
                     }
+                    return null;
                 }
 
-                return null;
+                return responseString;
             }
             else
             {
