@@ -85,6 +85,9 @@ namespace Valtevel.Web.Rest
                             BindingFlags.Instance 
                             | BindingFlags.Public
                             | BindingFlags.NonPublic)
+                            .Where(p => p.GetCustomAttribute<ApiReference>() != null
+                                || p.GetCustomAttribute<ApiProperty>() != null
+                                || p.GetCustomAttribute<ApiList>() != null)
                             .FirstOrDefault(p => ((p.GetCustomAttribute<ApiReference>()?.Name?.ToLower()
                             ?? p.Name.ToLower()) == part.ToLower()));
                             
@@ -134,7 +137,7 @@ namespace Valtevel.Web.Rest
                     Fill(persistentObject, new JsonObject(owner.RequestBody));
                     persistentObject.Save(0);
                     owner.Response.StatusCode = 200;
-                    json = "{ \"result\": " + this.CreateLocation(persistentObject) + "}";
+                    json = "{ \"result\": " + ToJsonValue(this.CreateLocation(persistentObject)) + "}";
                 }
                 catch (Exception e)
                 {
@@ -187,6 +190,15 @@ namespace Valtevel.Web.Rest
         public string ToLocation(object value)
         {
             return  value.ToString();
+        }
+
+        private static string ToJsonValue(string location)
+        {
+            if (Regex.IsMatch(location, @"^-?(0|[1-9][0-9]*)$"))
+            {
+                return location;
+            }
+            return "\"" + location.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
         }
 
         public string CreateLocation(PersistentObject obj)
@@ -271,6 +283,10 @@ namespace Valtevel.Web.Rest
                             {
                                 var dataManager = obj.DataManager;
                                 var otherType = ClassTools.GetTypeByName((string)json[kvp.Key]["class"]["name"]);
+                                if (otherType == null || !property.PropertyType.IsAssignableFrom(otherType))
+                                {
+                                    throw new Exception("Invalid class for " + kvp.Key);
+                                }
                                 string dmName = (string)json[kvp.Key]["class"]["datamanager"];
                                 if (dmName != null)
                                 {
