@@ -551,6 +551,11 @@ namespace Valtevel.Web
             buff.Append("var tags_" + id + " = [");
             foreach (object obj in options)
             {
+                // Null entries in the options are skipped, as in comboBox.
+                if (obj == null)
+                {
+                    continue;
+                }
                 // A separator is written before every entry except the first, so the array literal
                 // has no trailing comma.
                 buff.Append(first ? "" : ", ");
