@@ -63,7 +63,7 @@ public class WebModule
 
                 if (splits.Length > 0 && SubModules.ContainsKey(splits[0]))
                 {
-                    wp = SubModules[splits[0]].GetPage(module, page.Substring(splits[0].Length));
+                    wp = SubModules[splits[0]].GetPage(module, page.Substring(splits[0].Length).TrimStart('/'));
                 }
                 else
                 {
