@@ -140,7 +140,7 @@ namespace Valtevel.Tools
         public override int Read(char[] buffer, int index, int count)
         {
             // Asks for more input before the copy; the copy is still capped at what is available.
-            Ensure(count - index);
+            Ensure(count - 1);
             count = Math.Min(count, (int)AvailableSize);
             for (int i = 0; i < count; i++)
                 buffer[index + i] = Buffer[(int)CurrentPosition + i];
@@ -151,7 +151,7 @@ namespace Valtevel.Tools
 
         public override int ReadBlock(char[] buffer, int index, int count)
         {
-            Ensure(count - index);
+            Ensure(count - 1);
             count = Math.Min(count, (int)AvailableSize);
             for (int i = 0; i < count; i++)
                 buffer[index + i] = Buffer[(int)CurrentPosition + i];
@@ -221,6 +221,11 @@ namespace Valtevel.Tools
         public string ExpectReadUntil(char value)
         {
             long start = _Position;
+            if (TotalSize <= _Position && !FillBuffer(1000))
+            {
+                if (TotalSize <= _Position)
+                    throw new ParseException(this, "Unexpected end");
+            }
             while (Buffer[(int)CurrentPosition] != value)
             {
                 _Position++;
