@@ -78,11 +78,15 @@ namespace Valtevel.Tools
                     // invoke method
                     else if(prop.Contains('('))
                     {
-                        // The method is invoked on the root object, not on the value reached so
-                        // far, and info stays null, so the check below always throws after the
-                        // call.
+                        // The method is invoked on the value reached so far; its result becomes
+                        // the current value and the property lookup below is skipped.
                         if(prop.EndsWith("()"))
-                            o = InvokeMethod(obj, prop.Replace("()", ""));
+                        {
+                            o = InvokeMethod(o, prop.Replace("()", ""));
+                            if(o == null)
+                                break;
+                            continue;
+                        }
                         else throw new NotImplementedException();
                     }
                     else
@@ -136,7 +140,12 @@ namespace Valtevel.Tools
                 else if(prop.Contains('('))
                 {
                     if(prop.EndsWith("()"))
-                        o = InvokeMethod(obj, prop.Replace("()", ""));
+                    {
+                        o = InvokeMethod(o, prop.Replace("()", ""));
+                        if(o == null)
+                            break;
+                        continue;
+                    }
                     else throw new NotImplementedException();
                 }
                 else
@@ -180,17 +189,17 @@ namespace Valtevel.Tools
             {
                 if(t == typeof(decimal) || t == typeof(decimal?))
                 {
-                    // Both separators are mapped to the current culture's decimal separator, so
+                    // Both separators are mapped to the invariant decimal point that Parse expects, so
                     // "1.5" and "1,5" both become 1.5; thousands separators are not supported this
                     // way.
                     if(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator == ",")
-                        res = Parse<T>((obj as string).Replace(".", ","), default(T));
+                        res = Parse<T>((obj as string).Replace(",", "."), default(T));
                     else
                         res = Parse<T>((obj as string).Replace(",", "."), default(T));
                 }
                 else res = Parse<T>(obj as string, default(T));
             }
-            else
+            else if(obj != null)
                 res = (T)System.Convert.ChangeType(obj, t);
 
             return res;
@@ -285,7 +294,7 @@ namespace Valtevel.Tools
                     string[] indexparts = prop.Split('[');
                     string arrayprop = indexparts[0];
                     pi = t.GetProperty(arrayprop);
-                    t = GetGenericType(pi.PropertyType);
+                    t = pi.PropertyType.IsArray ? pi.PropertyType.GetElementType() : GetGenericType(pi.PropertyType);
                 }
                 else
                 {
@@ -324,6 +333,7 @@ namespace Valtevel.Tools
                 else
                     currentKey = key;
                 PropertyInfo pi = null;
+                string indexText = null;
 
                 // Pruefen ob Index-Property
                 if(currentKey.Contains('['))
@@ -331,6 +341,7 @@ namespace Valtevel.Tools
                     // Array or List
                     string[] indexparts = currentKey.Split('[');
                     string arrayprop = indexparts[0];
+                    indexText = indexparts[1].Replace("]", "").Trim();
                     pi = type.GetProperty(arrayprop);
                 }
                 else
@@ -343,7 +354,10 @@ namespace Valtevel.Tools
 
                 if(nextKey != null)
                 {
-                    res = ResolvePropertyAccess(pi.GetValue(obj), nextKey);
+                    object value = pi.GetValue(obj);
+                    if(indexText != null && value is IList)
+                        value = (value as IList)[int.Parse(indexText)];
+                    res = ResolvePropertyAccess(value, nextKey);
                     if(res != null)
                         res.Parent = new PropertyAccess { Obj = obj, PropertyInfo = pi };
                 }
@@ -467,7 +481,7 @@ namespace Valtevel.Tools
                         string arrayprop = indexparts[0];
                         arrayIndex = Int32.Parse(indexparts[1].Replace("]", "").Trim());
                         pi = type.GetProperty(arrayprop);
-                        type = GetGenericType(pi.PropertyType);
+                        type = pi.PropertyType.IsArray ? pi.PropertyType.GetElementType() : GetGenericType(pi.PropertyType);
                     }
                     else
                     {
@@ -500,9 +514,10 @@ namespace Valtevel.Tools
                         type = pi.PropertyType;
                     }
                     // junk counts 1-based steps, so the value is written only on the last path
-                    // segment and only if that property has any setter, private included;
+                    // segment: into the element for an indexed segment, else only if that
+                    // property has any setter, private included;
                     // otherwise nothing is written and no error is raised.
-                    if(junk == props.Length && pi.GetSetMethod(true) != null)
+                    if(arrayIndex == null && junk == props.Length && pi.GetSetMethod(true) != null)
                     {
                         if(value != null && pi.PropertyType != value.GetType())
                         {
@@ -568,7 +583,10 @@ namespace Valtevel.Tools
                             {
                                 // No bounds check here, unlike Resolve; an index past the end
                                 // throws and is wrapped below.
-                                obj = (obj as System.Collections.IList)[arrayIndex.Value];
+                                if(junk == props.Length)
+                                    (obj as System.Collections.IList)[arrayIndex.Value] = value;
+                                else
+                                    obj = (obj as System.Collections.IList)[arrayIndex.Value];
                             }
                             else
                                 throw new NotImplementedException("Unable to access instance of " + value.GetType() + " with []-Operator");
@@ -656,15 +674,14 @@ namespace Valtevel.Tools
                 if(i == t)
                     return true;
             }
-            // For a generic t only the definition check decides, so every open generic type
-            // definition passed as t returns true for any objType.
+            // For a generic t a base type matches when it equals t or, for an open generic
+            // definition t, when its own definition is t.
             while(objType != null)
             {
                 if(t.IsGenericType)
                 {
-                    // This compares t with its own definition, not objType's, so the result does
-                    // not depend on the object's type.
-                    if(t.GetGenericTypeDefinition() == t)
+                    // This compares objType and objType's definition with t.
+                    if(objType == t || (objType.IsGenericType && objType.GetGenericTypeDefinition() == t))
                         return true;
                 }
                 else
