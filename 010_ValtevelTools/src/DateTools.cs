@@ -67,9 +67,9 @@ namespace Valtevel.Tools
 
         public static DateTime FromUnixtimeMilis(long unixTimeStamp) => UnixEpoch.AddMilliseconds(unixTimeStamp);
 
-        public static long UnixTimestamp => (long)(DateTime.Now - UnixEpoch).TotalSeconds;
+        public static long UnixTimestamp => (long)(DateTime.UtcNow - UnixEpoch).TotalSeconds;
 
-        public static long UnixTimestampMillis => (long)(DateTime.Now - UnixEpoch).TotalMilliseconds;
+        public static long UnixTimestampMillis => (long)(DateTime.UtcNow - UnixEpoch).TotalMilliseconds;
 
         /// <summary>
         /// Hours are floored from TotalHours, so they run past 24: 1 day 2 h 5 min gives
