@@ -328,9 +328,8 @@ namespace Valtevel.Tools
         /// <returns></returns>
         public List<string> GetFileNames(string dirName = "")
         {
-            // Splits only on Environment.NewLine, and empty pieces (such as after a trailing line
-            // break) stay in the list. GetContent accepts all three line-break forms.
-            var content = ListDirectory(dirName).Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+            // Empty pieces (such as after a trailing line break) stay in the list.
+            var content = ListDirectory(dirName).Split(new[] { "\r\n", "\r", "\n" }, StringSplitOptions.None);
             return content.ToList();
         }
         /// <summary>
@@ -342,7 +341,7 @@ namespace Valtevel.Tools
         {
             FtpFileInfo parent = null;
             var ret = new List<FtpFileInfo>();
-            var content = ListDirectoryDetails(dirName).Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+            var content = ListDirectoryDetails(dirName).Split(new[] { "\r\n", "\r", "\n" }, StringSplitOptions.None);
             // The listed folder gets a parentless cache node named dirName, so its Ident equals
             // dirName and children get Idents like "pub/x".
             if (!FileCache.ContainsKey(dirName))
@@ -358,31 +357,37 @@ namespace Valtevel.Tools
             {
                 if (!String.IsNullOrEmpty(entry))
                 {
-                    string[] entrys = entry.Split(' ');
+                    string[] entrys = entry.Split(new[] { ' ' }, 9, StringSplitOptions.RemoveEmptyEntries);
+                    if (entrys.Length < 9)
+                        continue;
 
-                    string unknown      = entry.Substring(0, 4);
-                    string unknown2     = entry.Substring(4, 3);
-                    string directory    = entry.Substring(7, 3);
-                    string unknown3     = entry.Substring(12, 22);
+                    string unknown      = entrys[0];
+                    string unknown2     = entrys[1];
+                    string directory    = entrys[2];
+                    string unknown3     = entrys[3];
                     long filesize;
                     // A size column that does not parse leaves filesize at 0.
-                    long.TryParse(entry.Substring(29, 12), out filesize);                      
-                    string month        = entry.Substring(42, 3);
-                    string day          = entry.Substring(46, 2);
-                    string hour         = entry.Substring(49, 5);
-                    // Everything from column 55 on is the name, so names containing spaces stay
+                    long.TryParse(entrys[4], out filesize);
+                    string month        = entrys[5];
+                    string day          = entrys[6];
+                    string hour         = entrys[7];
+                    // Everything after the eighth field is the name, so names containing spaces stay
                     // whole.
-                    string name         = entry.Substring(55);
+                    string name         = entrys[8];
                     // The self and parent entries are skipped.
                     if (name != "." && name != "..")
                     {
                         DateTime date;
                         try
                         {
-                            // The listing has no year in this layout, so the current year is
-                            // assumed, e.g. "07.Mar.<this year> 14:05". Parsing uses the current
-                            // culture; failure gives DateTime.MinValue.
-                            date = Convert.ToDateTime(day + "." + month + "." + DateTime.Now.Year + " " + hour);
+                            // When the listing shows a time instead of a year, the current year is
+                            // assumed, e.g. "07.Mar.<this year> 14:05", or the previous year for a
+                            // later month. Parsing uses the current culture; failure gives
+                            // DateTime.MinValue.
+                            bool hasYear = !hour.Contains(":");
+                            date = Convert.ToDateTime(day + "." + month + "." + (hasYear ? hour : DateTime.Now.Year + " " + hour));
+                            if (!hasYear && date.Month > DateTime.Now.Month)
+                                date = date.AddYears(-1);
                         }
                         catch
                         {
