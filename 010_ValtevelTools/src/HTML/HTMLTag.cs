@@ -344,17 +344,18 @@ namespace Valtevel.Tools.HTML
                 {
                     long pos = sr.Position;
                     bool end = false;
+                    string text = "";
                     do
                     {
+                        // Raw text: everything up to the closing name is kept as one text
+                        // node, with no markup parsing inside.
+                        string code = text + sr.ExpectReadUntil("</" + Name);
+                        // Rewinds over the matched closing prefix so HTMLEndTag.Parse reads
+                        // the whole end tag.
+                        sr.Position -= ("</" + Name).Length;
+                        pos = sr.Position;
                         try
                         {
-                            // Raw text: everything up to the closing name is kept as one text
-                            // node, with no markup parsing inside.
-                            string code = sr.ExpectReadUntil("</" + Name);
-                            // Rewinds over the matched closing prefix so HTMLEndTag.Parse reads
-                            // the whole end tag.
-                            sr.Position -= ("</" + Name).Length;
-                            pos = sr.Position;
                             var endTag = new HTMLEndTag();
                             endTag.Parse(sr);
                             End = endTag;
@@ -368,6 +369,7 @@ namespace Valtevel.Tools.HTML
                             // is left, ExpectReadUntil throws outside this handler and the tag
                             // parse fails.
                             sr.Position = pos + 1;
+                            text = code + HTMLBase.TagStartChar;
                         }
                     } while (!end);
                 }
@@ -441,7 +443,7 @@ namespace Valtevel.Tools.HTML
             List<TextRange> result = new List<TextRange>();
             result.AddRange(base.CreateTextRanges(ref pos));
             // A non-single tag that never got an end tag is underlined.
-            if (End == null && !IsSingle)
+            if (End == null && !IsSingle && !VoidElements.Contains(Name))
             {
                 foreach(TextRange tr in result)
                 {
