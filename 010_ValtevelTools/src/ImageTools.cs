@@ -388,7 +388,7 @@ namespace Valtevel.Tools
                         // The reference value is twice the average count per column. Example: a
                         // 100x100 image with width 100 gives 200, so a column holding 50 pixels at
                         // height 100 ends at y = 75.
-                        maxDelta = (orgImage.Width * orgImage.Height * 2) / width;
+                        maxDelta = Math.Max(1, (orgImage.Width * orgImage.Height * 2) / width);
 
                         for (int i = 0; i < width; i++) // генерация гистограммы
                         {
@@ -833,7 +833,7 @@ namespace Valtevel.Tools
         public static System.Drawing.Image ClipToCircle(System.Drawing.Image src, bool disposeSrc = false)
         {
             int diameter = Math.Min(src.Width, src.Height);
-            System.Drawing.Bitmap b = new System.Drawing.Bitmap(diameter, diameter, src.PixelFormat);
+            System.Drawing.Bitmap b = new System.Drawing.Bitmap(diameter, diameter, System.Drawing.Image.IsAlphaPixelFormat(src.PixelFormat) ? src.PixelFormat : System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 
             using (System.Drawing.Image square = ImageTools.GetSubImage(src, (src.Width - diameter) / 2, (src.Height - diameter) / 2, diameter, diameter))
             {
