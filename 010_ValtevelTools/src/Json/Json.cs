@@ -192,9 +192,9 @@ namespace Valtevel.Tools.Json
 				if (e != null)
 				{
 					int i = 0;
-					foreach (JsonBase p in Parts.OfType<JsonBase>())
+					foreach (Syntax.ISymbol p in Parts)
 					{
-						if (p == e)
+						if (ReferenceEquals(p, e))
 							break;
 						i++;
 					}
@@ -720,9 +720,8 @@ namespace Valtevel.Tools.Json
 
 		public override Syntax.PhpSerializeBase CreatePhpSerializeObject()
 		{
-			// Whole numbers become integers. Ones outside the int range throw on the cast, for
-			// example 3000000000.
-			return (this.Number % decimal.One == decimal.Zero ?
+			// Whole numbers within the int range become integers. Others are kept as decimals.
+			return (this.Number % decimal.One == decimal.Zero && this.Number >= int.MinValue && this.Number <= int.MaxValue ?
 				(Syntax.PhpSerializeBase)new Syntax.PhpSerializeInt((int)this.Number) :
 				(Syntax.PhpSerializeBase)new Syntax.PhpSerializeDecimal(this.Number));
 		}
@@ -834,10 +833,9 @@ namespace Valtevel.Tools.Json
 		public override bool Equals(object obj)
 		{
 			var a = obj as JsonNode;
-			// Values are compared with == on JsonBase, which compares references unless an
-			// operator is defined. Two separately parsed nodes with equal contents may therefore
-			// not be equal.
-			return a != null && this.Key == a.Key && this.JsonValue == a.JsonValue;
+			// Values are compared by content with Equals, so two separately parsed nodes with
+			// equal contents are equal.
+			return a != null && this.Key == a.Key && object.Equals(this.JsonValue, a.JsonValue);
 		}
 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
