@@ -127,13 +127,14 @@ namespace Valtevel.Tools.Json
 					ob = targetType != null && typeof(System.IConvertible).IsAssignableFrom(targetType) ? Convert.ChangeType(jsonBool.Value, targetType) : jsonBool.Value;
 					break;
 				case JsonNumber jsonNumber:
-					if (typeof(Enum).IsAssignableFrom(targetType))
+					Type numType = targetType != null ? (Nullable.GetUnderlyingType(targetType) ?? targetType) : null;
+					if (numType != null && typeof(Enum).IsAssignableFrom(numType))
 					{
-						ob = Enum.ToObject(targetType, (long)jsonNumber.Number);
+						ob = Enum.ToObject(numType, (long)jsonNumber.Number);
 					}
 					else
 					{
-						ob = targetType != null && typeof(IConvertible).IsAssignableFrom(targetType) ? Convert.ChangeType(jsonNumber.Number, targetType) : jsonNumber.Number;
+						ob = numType != null && typeof(IConvertible).IsAssignableFrom(numType) ? Convert.ChangeType(jsonNumber.Number, numType) : jsonNumber.Number;
 					}
 					break;
 				case JsonString jsonString:
