@@ -301,6 +301,11 @@ namespace Valtevel.Tools.Office
 
 			var sourceKey = vars + Environment.NewLine;
 			sourceKey += "#conditions: " + Environment.NewLine + string.Join(Environment.NewLine, conditions.Select(kvp => kvp.Key).OrderBy(s => s)) + Environment.NewLine + "#scripts: " + Environment.NewLine + string.Join(Environment.NewLine, scripts.Select(kvp => kvp.Key).OrderBy(s => s)) + Environment.NewLine + "#classVars: " + Environment.NewLine + string.Join(Environment.NewLine, variables.Select(kvp => kvp.Key).OrderBy(s => s)) + Environment.NewLine;
+			var methodId = 0;
+			foreach(var condition in conditions.OrderBy(kvp => kvp.Key))
+				condition.Value.MethodId = methodId++;
+			foreach(var script in scripts.OrderBy(kvp => kvp.Key))
+				script.Value.MethodId = methodId++;
 			var wordCodeScript = WordCodeScriptCache.GetOrAdd(new Tuple<string, string>(vars, sourceKey), tuple =>
 			{
 				Type p = null;
@@ -322,13 +327,13 @@ namespace Valtevel.Tools.Office
 				sb.AppendLine();
 				sb.AppendLine(string.Join(Environment.NewLine, variables.Select(kvp => kvp.Value.ClearedExpression)));
 				sb.AppendLine();
-				foreach(var condition in conditions)
+				foreach(var condition in conditions.OrderBy(kvp => kvp.Key))
 				{
 					condition.Value.MethodId = count++;
 					sb.AppendLine(condition.Value.ConditionString);
 					sb.AppendLine();
 				}
-				foreach(var condition in scripts)
+				foreach(var condition in scripts.OrderBy(kvp => kvp.Key))
 				{
 					condition.Value.MethodId = count++;
 					sb.AppendLine(condition.Value.ScriptString);
@@ -353,6 +358,9 @@ namespace Valtevel.Tools.Office
 			});
 			result = (WordCodeScript)Activator.CreateInstance(wordCodeScript);
 			result.SetDoc(doc);
+			result.Conditions = conditions;
+			result.Scripts = scripts;
+			result.Variables = variables;
 			return result;
 		}
 
