@@ -38,16 +38,16 @@ namespace Valtevel.Tools.Office
             return point / PointsPerCentimeter;
         }
 
-        public static decimal PicePoints = 6;
+        public static decimal PicePoints = 12;
 
         public static decimal PointToPica(decimal point)
         {
-            return point * PicePoints;
+            return point / PicePoints;
         }
 
         public static decimal PicaToPoint(decimal pica)
         {
-            return pica / PicePoints;
+            return pica * PicePoints;
         }
 
         /// <summary>
