@@ -38,10 +38,16 @@ namespace Valtevel.Tools.Office
         /// </summary>
         public XmlDoc Xml { get; set; }
 
+        /// <summary>
+        /// Unveränderte XML Darstellung der Vorlage
+        /// </summary>
+        private readonly string _templateXml;
+
         public WordXmlDocument(WordDocument document)
         {
             this.Document = document;
-            this.Xml = new XmlDoc(document.Document.WordOpenXML);
+            _templateXml = document.Document.WordOpenXML;
+            this.Xml = new XmlDoc(_templateXml);
         }
 
         public WordXmlDocument(string filename, Word.Application app = null)
@@ -99,6 +105,8 @@ namespace Valtevel.Tools.Office
                     (Variables.Count != Document._LastVariables.Count ||
                      Variables.Any(kvp => !Document._LastVariables.ContainsKey(kvp.Key) || Document._LastVariables[kvp.Key] != kvp.Value)))
                 {
+                    if (Document._LastVariables != null)
+                        Xml = new XmlDoc(_templateXml);
                     SubstituteAllVariables();
                     // The substituted flat XML is written to a temp file and reopened. The
                     // document is then saved back under its original name in the default format,
@@ -720,7 +728,8 @@ namespace Valtevel.Tools.Office
 		</a:graphic>
 	</wp:inline>
 </w:drawing>".Trim()));
-                        image.Dispose();
+                        if (!ReferenceEquals(image, value[0]))
+                            image.Dispose();
                         var substitute = index.SplitAndMerge(matches);
                         substitute.Content = new List<XmlBase> { replaceTag };
 
