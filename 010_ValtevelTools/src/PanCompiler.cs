@@ -254,7 +254,7 @@ namespace " + @namespace + @" {
 
             var compilerOptions = new CompilerParameters();
             compilerOptions.ReferencedAssemblies.Add("mscorlib.dll");
-            compilerOptions.ReferencedAssemblies.Add(Path.GetFileName(Assembly.GetExecutingAssembly().Location));
+            compilerOptions.ReferencedAssemblies.Add(Assembly.GetExecutingAssembly().Location);
             compilerOptions.GenerateInMemory = true;
 
             var codeProvider = new CSharpCodeProvider();
