@@ -113,7 +113,8 @@ namespace Valtevel.Tools
                         // Highlights from the error column to the next whitespace.
                         if (isErrorLine && Error.Column != 0)
                         {
-                            string leftPart = codeLine.Substring(0, Error.Column - 1);
+                            int start = Math.Min(Error.Column - 1, codeLine.Length);
+                            string leftPart = codeLine.Substring(0, start);
 
                             var p = Error.Column;
 
@@ -126,8 +127,8 @@ namespace Valtevel.Tools
                             }
 
                             // p starts at Column, one past the error character, so the highlight
-                            // always includes at least that one character.
-                            string middlePart = codeLine.Substring(Error.Column - 1, p - (Error.Column - 1));
+                            // includes that one character whenever it exists on the line.
+                            string middlePart = codeLine.Substring(start, Math.Min(p, codeLine.Length) - start);
 
                             string rightPart = p < codeLine.Length ? codeLine.Substring(p) : "";
 
