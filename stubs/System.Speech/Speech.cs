@@ -87,6 +87,7 @@ namespace System.Speech.Recognition
         /// <summary>Nothing is heard without an audio device: null, as when nothing is recognized in time.</summary>
         public RecognitionResult Recognize() => null;
         public void RecognizeAsync(RecognizeMode mode) { }
+        public void RecognizeAsyncCancel() { }
         public void Dispose() { }
     }
 

@@ -31,6 +31,7 @@ namespace Valtevel.Tools.Speech
             IsRunning = true;
         }
         public void Stop() {
+            Engine.RecognizeAsyncCancel();
             IsRunning = false;
         }
         private void HandleCommand(object o, SpeechRecognizedEventArgs e) {
