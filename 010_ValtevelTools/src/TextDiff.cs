@@ -653,8 +653,8 @@ namespace Valtevel.Tools
                 else
                 {
                     // Is New Or Deleted Block
-                    origNumber = !(IsUnchanged || IsDeleted) ? this.LineNumberOriginalFormatted : new string('+', this.LineNumberPatchFormatted.Length);
-                    patchNumber = !(IsUnchanged || IsNew) ? this.LineNumberPatchFormatted : new string('-', this.LineNumberOriginalFormatted.Length);
+                    origNumber = (IsUnchanged || IsDeleted) ? this.LineNumberOriginalFormatted : new string('+', this.LineNumberPatchFormatted.Length);
+                    patchNumber = (IsUnchanged || IsNew) ? this.LineNumberPatchFormatted : new string('-', this.LineNumberOriginalFormatted.Length);
                     status = IsUnchanged ? "unmodified" : IsOriginal ? "deleted" : "added";
                     tooltip = IsNew ? "Hinzugefügt" : IsDeleted ? "Gelöscht" : "Unverändert";
                     text = WebUtility.HtmlEncode(this.Raw);
