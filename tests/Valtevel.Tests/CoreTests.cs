@@ -171,6 +171,52 @@ namespace Valtevel.Tests
         }
 
         [Fact]
+        public void WebServerWithGZipAnswersClientWithoutGZip()
+        {
+            var dm = SqliteManager("gzipjob");
+            var item = Add(dm, "gamma", 4);
+            var server = StartServer(dm, out string url);
+            server.GZipEnabled = true;
+            try
+            {
+                Assert.Contains("\"Name\": \"gamma\"", Call(url + item.Id, "GET"));
+            }
+            finally { server.Stop(); }
+        }
+
+        [Fact]
+        public void WebServerSendsRequestedByteRange()
+        {
+            var server = StartServer(SqliteManager("rangejob"), out string url);
+            string dir = Path.Combine(Path.GetTempPath(), "www");
+            Directory.CreateDirectory(dir);
+            string file = Path.Combine(dir, Guid.NewGuid().ToString("N") + ".bin");
+            File.WriteAllBytes(file, new byte[] { 10, 11, 12, 13, 14, 15, 16, 17 });
+            try
+            {
+                Call(url + "0", "GET"); // waits until the server listens
+                var request = (HttpWebRequest)WebRequest.Create(url.Replace("api/items/", Path.GetFileName(file)));
+                request.AddRange(2, 5);
+                using (var response = (HttpWebResponse)request.GetResponse())
+                using (var body = new MemoryStream())
+                {
+                    response.GetResponseStream().CopyTo(body);
+                    Assert.Equal(new byte[] { 12, 13, 14, 15 }, body.ToArray());
+                    Assert.Equal("bytes 2-5/8", response.Headers["Content-Range"]);
+                }
+            }
+            finally { server.Stop(); File.Delete(file); }
+        }
+
+        [Fact]
+        public void WebModuleFindsPageOfSubModule()
+        {
+            var module = new WebModule("main", "Valtevel", "Valtevel.Web");
+            module.RegisterSubModule("sub", new WebModule("sub", "Valtevel", "Valtevel.Web.Pages"));
+            Assert.IsType<Valtevel.Web.Pages.ErrorPage>(module.GetPage("main", "sub/ErrorPage"));
+        }
+
+        [Fact]
         public void RestPutUpdatesAndDeleteRemoves()
         {
             var dm = SqliteManager("restwrite");
