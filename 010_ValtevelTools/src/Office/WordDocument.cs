@@ -300,8 +300,6 @@ namespace Valtevel.Tools.Office
         /// <param name="autoClose">if true, Close()</param>
         public void SaveToFS(string filename, bool autoClose = false)
         {
-            filename = Path.Combine(Path.GetDirectoryName(filename) ?? "", Path.GetFileName(filename).Replace("-", ""));
-
             if (AutoSubstituteVariables)
             {
                 SubstituteAllVariables(false);
@@ -361,8 +359,9 @@ namespace Valtevel.Tools.Office
         public void RemoveBlankPages()
         {
             var paragraphs = Document.Paragraphs;
-            foreach (Paragraph p in paragraphs)
+            for (int i = paragraphs.Count; i >= 1; i--)
             {
+                Paragraph p = paragraphs[i];
                 if (p.Range.Text.Trim() == string.Empty)
                 {
                     p.Range.Select();
@@ -734,7 +733,7 @@ namespace Valtevel.Tools.Office
                             int lastIndex = 1, diff = 0;
                             if (parts.Length == 1)
                             {
-                                collection = (System.Collections.IEnumerable)Variables[parts[0]];
+                                collection = (System.Collections.IEnumerable)Tables[parts[0]];
                             }
                             else if (parts.Length == 2)
                             {
