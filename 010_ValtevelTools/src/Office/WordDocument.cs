@@ -640,6 +640,8 @@ namespace Valtevel.Tools.Office
 
         public Dictionary<string, List<Object>> _LastVariables { get; set; }
 
+        private string _TemplateXml;
+
         /// <summary>
         /// XML-File simulation to give fields substitution abilities to Word
         /// </summary>
@@ -652,7 +654,9 @@ namespace Valtevel.Tools.Office
                 // detected.
                 if (_LastVariables == null || ((Variables.Count > 0) && ((Variables.Count != _LastVariables.Count) || Variables.Any(kvp => !_LastVariables.ContainsKey(kvp.Key) || _LastVariables[kvp.Key] != kvp.Value))))
                 {
+                    _TemplateXml = _TemplateXml ?? Document.WordOpenXML;
                     var wxDoc = new WordXmlDocument(this);
+                    wxDoc.Xml = new Xml.XmlDoc(_TemplateXml);
                     wxDoc.SubstituteAllVariables();
                     string tmp = wxDoc.SaveToTemp();
 
