@@ -116,6 +116,29 @@ namespace Valtevel.Tests
         }
 
         [Fact]
+        public void PanCompiler_ToFuncCompilesOutsideTheProgramFolder()
+        {
+            string dir = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.GetTempPath();
+            try
+            {
+                Assert.Equal(3, PanCompiler.ToFunc<string, int>("s => s.Length")("abc"));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = dir;
+            }
+        }
+
+        [Fact]
+        public void PanCompilerException_ShowsErrorLineWhenColumnIsJustPastItsEnd()
+        {
+            var error = new System.CodeDom.Compiler.CompilerError("f.cs", 2, 10, "CS1002", "; expected");
+            var ex = new PanCompilerException("f.cs", "int a = 1;\nint b = 2", error);
+            Assert.Contains("int b = 2", ex.HTMLDebugInfo);
+        }
+
+        [Fact]
         public void IniFile_WritesAndReads()
         {
             string file = Temp(".ini");
