@@ -22,6 +22,12 @@ namespace Valtevel.Tests
             public decimal Value { get; set; }
         }
 
+        public class Marked
+        {
+            [JsonProperty] public int? Count { get; set; }
+            [JsonProperty] public DayOfWeek? Day { get; set; }
+        }
+
         static string Temp(string ext) => Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ext);
 
         [Fact]
@@ -38,6 +44,22 @@ namespace Valtevel.Tests
         }
 
         [Fact]
+        public void Json_SetsArrayElementInPlace()
+        {
+            JsonBase json = JsonBase.ParseFromString("[1, 2, 3]");
+            json[1] = new JsonNumber(5);
+            Assert.Equal("[1, 5, 3]", json.Build());
+        }
+
+        [Fact]
+        public void JsonObject_RoundTripsNullableNumbers()
+        {
+            var back = (Marked)JsonObject.Deserialize(JsonObject.Serialize(new Marked { Count = 3, Day = DayOfWeek.Friday }));
+            Assert.Equal(3, back.Count);
+            Assert.Equal(DayOfWeek.Friday, back.Day);
+        }
+
+        [Fact]
         public void Html_ReadsAndWritesBack()
         {
             string text = "<!DOCTYPE html><html><body class=\"x y\" id=main><p>Hi <b>there</b><br/>&amp;</p><!-- c --><div data-x='1'>a</div></body></html>";
@@ -46,6 +68,14 @@ namespace Valtevel.Tests
             Assert.Equal("there", doc.Query("body p b").Single().ContentText);
             Assert.Equal("main", doc.Query(".y").Single().Id);
             Assert.Throws<ParseException>(() => new HTMLTag().Parse(BufferedReader.Create("<a href=\"x>")));
+        }
+
+        [Fact]
+        public void Html_KeepsScriptTextBeforeFalseEndTag()
+        {
+            string text = "<script>a = '</script' + b;</script>";
+            HTMLDoc doc = new HTMLDoc(text);
+            Assert.Equal(text, doc.ToString());
         }
 
         [Fact]
@@ -65,6 +95,14 @@ namespace Valtevel.Tests
             var csv = new CsvFile(';', '"');
             csv.SetData(new[] { new Row { Name = "A", Value = 1.5m } }, new List<XlsColumnInfo> { new XlsColumnInfo("Name", "N", true), new XlsColumnInfo("Value", "V", "0.00") }, true);
             Assert.Equal("\"N\";\"V\"\r\n=\"A\";\"" + 1.5m.ToString("0.00") + "\"\r\n", csv.CsvString);
+        }
+
+        [Fact]
+        public void Csv_ExportsMethodCallColumn()
+        {
+            var csv = new CsvFile(';', '"');
+            csv.SetData(new[] { new Row { Name = "a" } }, new List<XlsColumnInfo> { new XlsColumnInfo("Name.ToUpper()", "N") }, false);
+            Assert.Equal("\"A\"\r\n", csv.CsvString);
         }
 
         [Fact]
