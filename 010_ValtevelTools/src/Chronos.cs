@@ -310,7 +310,7 @@ namespace Valtevel.Tools
         {
             public WeakReference WeakReference { get; set; }
             public Action Task => (Action)WeakReference?.Target;
-            public override string TypeFormatted => "Weak - " + (WeakReference.Target != null ? "Alive" : "Dead");
+            public override string TypeFormatted => "Weak - " + (WeakReference?.Target != null ? "Alive" : "Dead");
 
 
             public WeakJob(Action task, long offset, long due, string name) : base(offset, due, name)
