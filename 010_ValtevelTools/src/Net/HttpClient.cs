@@ -18,7 +18,8 @@ namespace Valtevel.Tools.Net
 		public HttpClient()
 		{
 			Cookies = new CookieContainer();
-			System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls12;
+			if (System.Net.ServicePointManager.SecurityProtocol != SecurityProtocolType.SystemDefault)
+				System.Net.ServicePointManager.SecurityProtocol |= SecurityProtocolType.Tls12;
 			if (UseCustomCertificateValidation)
 			{
 				System.Net.ServicePointManager.ServerCertificateValidationCallback += new RemoteCertificateValidationCallback(ValidateRemoteCertificate);
