@@ -567,7 +567,7 @@ namespace Valtevel.Tools
                 //Separator detection
                 bool isSeparator = false;
 
-                if (!isOpen && c == separator[0] && pos < str.Length - separator.Length)
+                if (!isOpen && c == separator[0] && pos <= str.Length - separator.Length)
                 {
                     isSeparator = true;
                     //check if whole separator match
@@ -659,6 +659,10 @@ namespace Valtevel.Tools
             {
                 list.Add(str.Substring(0, length));
                 str = str.Substring(length);
+            }
+            if (str.Length > 0)
+            {
+                list.Add(str);
             }
             return list.ToArray();
         }
@@ -1208,7 +1212,11 @@ namespace Valtevel.Tools
 
         public static string MD5(string str)
         {
-            byte[] res = MD5Builder.ComputeHash(Encoding.UTF8.GetBytes(str));
+            byte[] res;
+            lock (MD5Builder)
+            {
+                res = MD5Builder.ComputeHash(Encoding.UTF8.GetBytes(str));
+            }
             StringBuilder builder = new StringBuilder();
             for (int i = 0; i < res.Length; i++)
             {
@@ -1432,7 +1440,7 @@ namespace Valtevel.Tools
             }
             if (ret == -1 && a.Length != b.Length)
             {
-                ret = Math.Min(a.Length, b.Length) + 1;
+                ret = Math.Min(a.Length, b.Length);
             }
             return ret;
         }
