@@ -811,7 +811,11 @@ namespace Valtevel.Tools
 
         public static string MD5(string str)
         {
-            byte[] result = MD5Builder.ComputeHash(System.Text.Encoding.UTF8.GetBytes(str));
+            byte[] result;
+            lock (MD5Builder)
+            {
+                result = MD5Builder.ComputeHash(System.Text.Encoding.UTF8.GetBytes(str));
+            }
             StringBuilder s = new StringBuilder();
             for (int i = 0; i < result.Length; i++)
             {
