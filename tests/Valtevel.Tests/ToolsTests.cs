@@ -79,6 +79,15 @@ namespace Valtevel.Tests
         }
 
         [Fact]
+        public void TextDiff_UnchangedLineShowsBothNumbers()
+        {
+            var lines = TextDiff.GetDiff(new[] { "a", "b" }, new[] { "a", "c" });
+            string html = lines.Single(l => l.Raw == "a").GenerateHTML(1);
+            Assert.Contains("original'><input type='text' style='width: 8px;' value='1'", html);
+            Assert.Contains("patch'><input type='text' style='width: 8px;' value='1'", html);
+        }
+
+        [Fact]
         public void Xml_ReadsAndWritesBack()
         {
             string text = "<?xml version=\"1.0\"?>\n<pkg:package><w:p a=\"1 &amp; 2\"><w:t>Hello</w:t><w:t xml:space='preserve'> W</w:t></w:p><w:br/></pkg:package>";
@@ -115,6 +124,17 @@ namespace Valtevel.Tests
             var clip = new CsvFile('\t', ' ');
             clip.AddLine("a b\tc");
             Assert.Equal(" a b \t c \r\n", clip.CsvString);
+        }
+
+        [Fact]
+        public void Csv_LoadsFileEndingInNewline()
+        {
+            string file = Temp(".csv");
+            File.WriteAllText(file, "a;b\r\nc;d\r\n");
+            var csv = new CsvFile(';', '"');
+            csv.Load(file, Encoding.UTF8, Encoding.UTF8, "\r\n");
+            File.Delete(file);
+            Assert.Equal(new[] { "c", "d" }, csv.Content.Last());
         }
 
         [Fact]
@@ -244,6 +264,14 @@ namespace Valtevel.Tests
             Assert.True(fired.Wait(5000));
             Thread.Sleep(300);
             Assert.False(removedRan);
+        }
+
+        [Fact]
+        public void Chronos_RemovedWeakJobShowsItsType()
+        {
+            var job = Chronos.Instance.Add(() => { }, 60000, "ToolsTests.typeAfterRemove");
+            Assert.Equal(1, Chronos.RemoveJob("ToolsTests.typeAfterRemove"));
+            Assert.Equal("Weak - Dead", job.TypeFormatted);
         }
 
         [Fact]
