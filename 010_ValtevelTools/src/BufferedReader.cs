@@ -221,11 +221,8 @@ namespace Valtevel.Tools
         public string ExpectReadUntil(char value)
         {
             long start = _Position;
-            if (TotalSize <= _Position && !FillBuffer(1000))
-            {
-                if (TotalSize <= _Position)
-                    throw new ParseException(this, "Unexpected end");
-            }
+            if (!Ensure(0))
+                throw new ParseException(this, "Unexpected end");
             while (Buffer[(int)CurrentPosition] != value)
             {
                 _Position++;
