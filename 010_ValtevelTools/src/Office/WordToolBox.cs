@@ -311,7 +311,6 @@ namespace Valtevel.Tools.Office
 				Type p = null;
 				var className = string.Format("WordCodeScript_{0}", Counter++);
 				var sb = new StringBuilder();
-				var count = 0;
 				sb.AppendLine("using System;");
 				sb.AppendLine("using System.Collections.Generic;");
 				sb.AppendLine("using System.Linq;");
@@ -329,13 +328,11 @@ namespace Valtevel.Tools.Office
 				sb.AppendLine();
 				foreach(var condition in conditions.OrderBy(kvp => kvp.Key))
 				{
-					condition.Value.MethodId = count++;
 					sb.AppendLine(condition.Value.ConditionString);
 					sb.AppendLine();
 				}
 				foreach(var condition in scripts.OrderBy(kvp => kvp.Key))
 				{
-					condition.Value.MethodId = count++;
 					sb.AppendLine(condition.Value.ScriptString);
 					sb.AppendLine();
 				}
