@@ -198,7 +198,7 @@ namespace Valtevel.Web.Rest
             {
                 return location;
             }
-            return "\"" + location.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
+            return Core.Tools.StringTools.ToJsonValue(location);
         }
 
         public string CreateLocation(PersistentObject obj)
