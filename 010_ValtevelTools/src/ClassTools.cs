@@ -192,10 +192,7 @@ namespace Valtevel.Tools
                     // Both separators are mapped to the invariant decimal point that Parse expects, so
                     // "1.5" and "1,5" both become 1.5; thousands separators are not supported this
                     // way.
-                    if(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator == ",")
-                        res = Parse<T>((obj as string).Replace(",", "."), default(T));
-                    else
-                        res = Parse<T>((obj as string).Replace(",", "."), default(T));
+                    res = Parse<T>((obj as string).Replace(",", "."), default(T));
                 }
                 else res = Parse<T>(obj as string, default(T));
             }
