@@ -640,7 +640,7 @@ namespace Valtevel.Tools.Office
 
         public Dictionary<string, List<Object>> _LastVariables { get; set; }
 
-        private string _TemplateXml;
+        internal string _TemplateXml;
 
         /// <summary>
         /// XML-File simulation to give fields substitution abilities to Word
@@ -656,7 +656,6 @@ namespace Valtevel.Tools.Office
                 {
                     _TemplateXml = _TemplateXml ?? Document.WordOpenXML;
                     var wxDoc = new WordXmlDocument(this);
-                    wxDoc.Xml = new Xml.XmlDoc(_TemplateXml);
                     wxDoc.SubstituteAllVariables();
                     string tmp = wxDoc.SaveToTemp();
 

@@ -46,7 +46,7 @@ namespace Valtevel.Tools.Office
         public WordXmlDocument(WordDocument document)
         {
             this.Document = document;
-            _templateXml = document.Document.WordOpenXML;
+            _templateXml = document._TemplateXml ?? document.Document.WordOpenXML;
             this.Xml = new XmlDoc(_templateXml);
         }
 
