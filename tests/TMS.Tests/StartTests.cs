@@ -151,7 +151,7 @@ namespace TMS.Tests
             var shared = TmsProgram.Db;
             var file = Path.GetTempFileName();
             db.SetValue(null, new SQLiteDb(file));
-            TmsProgram.Db.ExecuteStatement(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../005_TelverenTMSDesktop/data/tms.sql")));
+            TmsProgram.Db.ExecuteStatement(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../Telveren.TMS.Desktop/data/tms.sql")));
             TmsProgram.Db.ExecuteStatement("INSERT INTO BatcomBatteries (Identifier) VALUES ('00-0B-57-00-00-10')");
             try
             {

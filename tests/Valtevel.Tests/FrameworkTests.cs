@@ -29,9 +29,9 @@ namespace Valtevel.Tests
 
     public class FrameworkTests
     {
-        /// <summary>A SQLite database made from the schema that ships with 009, plus the given rows.</summary>
+        /// <summary>A SQLite database made from the schema that ships with Valtevel, plus the given rows.</summary>
         private static DataManager Database(string rows, [CallerFilePath] string here = null) {
-            var schema = Path.Combine(Path.GetDirectoryName(here), "..", "..", "009_Valtevel", "schema", "valtevel.sqlite.sql");
+            var schema = Path.Combine(Path.GetDirectoryName(here), "..", "..", "Valtevel", "schema", "valtevel.sqlite.sql");
             var db = new SQLiteDb(Path.GetTempFileName());
             foreach (var sql in (File.ReadAllText(schema) + rows).Split(';').Where(s => s.Trim().Length > 0))
                 db.ExecuteStatement(sql);

@@ -46,9 +46,9 @@ namespace Valtevel.Tests
         private static DataManager Database()
         {
             var dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "009_Valtevel", "schema", "valtevel.sqlite.sql"))) dir = Path.GetDirectoryName(dir);
+            while (!File.Exists(Path.Combine(dir, "Valtevel", "schema", "valtevel.sqlite.sql"))) dir = Path.GetDirectoryName(dir);
             var db = new SQLiteDb(Path.GetTempFileName());
-            var sql = File.ReadAllText(Path.Combine(dir, "009_Valtevel", "schema", "valtevel.sqlite.sql"))
+            var sql = File.ReadAllText(Path.Combine(dir, "Valtevel", "schema", "valtevel.sqlite.sql"))
                 + ";CREATE TABLE GuiItems (id INTEGER PRIMARY KEY AUTOINCREMENT, name VARCHAR(50), amount INT)";
             foreach (var statement in sql.Split(';').Where(s => s.Trim().Length > 0))
                 db.ExecuteStatement(statement);
