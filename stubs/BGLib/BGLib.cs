@@ -1,5 +1,5 @@
 // Stand-in for the outside library BGLib (Bluegiga's BLED112 dongle library), with only the members the
-// program (005 Hardware/Bluetooth/BlueGigaAdapter.cs, Hardware/BLED112TioDev.cs) calls. It speaks the
+// program (Telveren.TMS.Desktop Hardware/Bluetooth/BlueGigaAdapter.cs, Hardware/BLED112TioDev.cs) calls. It speaks the
 // dongle's BGAPI packets: a 4-byte header (byte 0: message type in bit 7 - 0 command/response, 1 event -,
 // technology in bits 6-3 - 0 Bluetooth Smart -, payload length bits 10-8 in bits 2-0; byte 1: length bits
 // 7-0; byte 2: class; byte 3: command or event id), then the payload, little-endian, byte arrays with a

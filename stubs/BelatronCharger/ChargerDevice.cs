@@ -1,5 +1,5 @@
 // Stand-in for a device: a Belatron charger on the far end of a serial line. It runs the project's own
-// BelatronCom in server mode and answers each request of Telveren's client (002 Belatron and its state
+// BelatronCom in server mode and answers each request of Telveren's client (Belatron and its state
 // machine) from the values, entries and memory it holds, computed from the request:
 // - status and network-module status (a plain charger answers the latter with global error 3, "unknown
 //   command"; with NetworkModule set it answers as a network module);
@@ -23,7 +23,7 @@ namespace BelatronCharger
 {
     public class ChargerDevice : IDisposable
     {
-        // commands and ids as the client sends them (002 Belatron.cs)
+        // commands and ids as the client sends them (Belatron.cs)
         const ushort CMD_DELETE_RANGE = 1, CMD_WRITE_RANGE = 2, CMD_READ_RANGE = 3, CMD_STATUS = 4, CMD_CRC = 5, CMD_JUMP_TO = 6,
             CMD_INT = 7, CMD_FLOAT = 8, CMD_QUERY_INT = 10, CMD_EVENTLOG_CAPACITY = 13, CMD_EVENTLOG_ENTRY = 14, CMD_DELETE_EVENTLOG = 15,
             CMD_EOC_CAPACITY = 16, CMD_EOC_ENTRY = 17, CMD_DELETE_EOC = 18, CMD_CHARCHAR_STATE = 19, CMD_CHARCHAR_ENTRY = 20,
@@ -47,7 +47,7 @@ namespace BelatronCharger
         volatile bool _stopping;
         long _rtcOffset;
 
-        /// <summary>Value blocks by id: [version u16][word count u16][4 bytes][values at the offsets 002's tables give].</summary>
+        /// <summary>Value blocks by id: [version u16][word count u16][4 bytes][values at the offsets Belatron's tables give].</summary>
         public Dictionary<ushort, byte[]> Blocks { get; } = new Dictionary<ushort, byte[]>
         {
             [StaticValues] = NewBlock(0x0001, 96),
@@ -410,7 +410,7 @@ namespace BelatronCharger
             return b;
         }
 
-        /// <summary>A fresh charger's personality: every index 002's Personality table names, in its size.</summary>
+        /// <summary>A fresh charger's personality: every index the client's Personality table names, in its size.</summary>
         static Dictionary<int, byte[]> DefaultPersonality()
         {
             var values = new Dictionary<int, byte[]>();

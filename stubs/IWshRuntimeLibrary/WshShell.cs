@@ -1,5 +1,5 @@
 // Stand-in for the outside interop library IWshRuntimeLibrary (Windows Script Host), with only the members
-// the installer (006 src/InstallForm.cs CreateLink) calls. A shortcut is saved as a small text file at its
+// the installer (Installer.Forms src/InstallForm.cs CreateLink) calls. A shortcut is saved as a small text file at its
 // link path in the freedesktop .desktop form (Name, Comment, Exec, Path, Icon), which a test can read
 // back. Backslashes in the paths the installer builds become the platform's directory separator.
 using System;
