@@ -1,24 +1,28 @@
-using System;
 using System.Collections.Generic;
 
 namespace Telveren.TMS.Core
 {
     /// <summary>
-    /// Supplies devices for Config.SearchDevices. DeviceMap is the notifying map described below.
+    /// Interface for adapter
     /// </summary>
     public interface IAdapter
     {
         /// <summary>
-        /// stores devices connected to Adapter (per RspAdv)
-        /// key = adress plus elapsed time - value = device
+        /// Gets the devices.
         /// </summary>
-        NotifyDictionary<String, IDevice> DeviceMap { get; set; }
+        /// <value>The devices.</value>
+        List<IDevice> Devices { get; }
 
         /// <summary>
-        /// Search devices connected to this adapter
+        /// Searches the devices.
         /// </summary>
-        /// <returns></returns>
+        /// <returns>List&lt;IDevice&gt;.</returns>
         List<IDevice> SearchDevices();
 
+        /// <summary>
+        /// Keyed by string, alongside the Devices list; nothing in the contract says the two must
+        /// hold the same devices.
+        /// </summary>
+        NotifyDictionary<string, IDevice> DeviceMap { get; set; }
     }
 }
