@@ -1,7 +1,7 @@
 namespace Telveren.TMS.Desktop.Properties {
     
-    // The head of the resource class whose image properties stand in Resources.Designer.cs and .2 to .7:
-    // the resource manager over Properties/Resources.resx, and the images the code uses that no slice holds.
+    // The head of the resource class whose other image properties stand in Resources.Designer.cs (bullet_add to computer_link)
+    // and Resources.<first>-<last>.Designer.cs: the resource manager over Properties/Resources.resx, and the images the code uses that no slice holds.
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
