@@ -2,7 +2,7 @@ using DevComponents.DotNetBar;
 using ICSharpCode.SharpZipLib.Zip;
 using Telveren.TMS.Core.Belatron;
 using Telveren.TMS.Desktop.Forms.Belatron;
-using Telveren.TMS.Desktop.Hardware.FDTI;
+using Telveren.TMS.Desktop.Hardware.FTDI;
 using Telveren.TMS.Desktop.Model.Batcom.JSON;
 using Telveren.TMS.Desktop.Model.Belatron;
 using Telveren.TMS.Desktop.Model.Belatron.JSON;

@@ -3,7 +3,7 @@ using System.Linq;
 using Telveren.TMS.Core;
 using Telveren.TMS.Core.Belatron;
 using Telveren.TMS.Core.Devices;
-using Telveren.TMS.Desktop.Hardware.FDTI;
+using Telveren.TMS.Desktop.Hardware.FTDI;
 
 namespace Telveren.TMS.Desktop.Model.Belatron
 {

@@ -10,7 +10,7 @@ using System.Management;
 using System.Threading;
 using System.Threading.Tasks;
 
-namespace Telveren.TMS.Desktop.Hardware.FDTI
+namespace Telveren.TMS.Desktop.Hardware.FTDI
 {
     /// <summary>
     /// Finds USB chargers by polling WMI every 5 seconds and wraps each COM port it finds as a
