@@ -125,13 +125,13 @@ namespace Telveren.TMS.Desktop.Handler.Batcom
 		{
 			var countValues = new double[5];
 			TimeSpan? duration = null;
-			foreach (var restart in Logs)
+			foreach (var log in Logs)
 			{
 				// An event with no end time is measured up to the current time, so results change
 				// between calls.
-				duration = restart.EndTime == null
-					? DateTime.Now - restart.StartTime
-					: restart.EndTime - restart.StartTime;
+				duration = log.EndTime == null
+					? DateTime.Now - log.StartTime
+					: log.EndTime - log.StartTime;
 
 				// Checks run from the highest threshold down and are strict, so a duration equal
 				// to a threshold counts in the lower "<=" bucket. The buckets match their labels
@@ -177,11 +177,11 @@ namespace Telveren.TMS.Desktop.Handler.Batcom
 		{
 			var valuesDurations = new double[5];
 			TimeSpan? duration = TimeSpan.Zero;
-			foreach (var restart in Logs)
+			foreach (var log in Logs)
 			{
-				duration = restart.EndTime == null
-					? DateTime.Now - restart.StartTime
-					: restart.EndTime - restart.StartTime;
+				duration = log.EndTime == null
+					? DateTime.Now - log.StartTime
+					: log.EndTime - log.StartTime;
 
 				if (duration.Value.TotalHours > Constants.ThresholdDischargeLevel4.IntValue)
 				{
