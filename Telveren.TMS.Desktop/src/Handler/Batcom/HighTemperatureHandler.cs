@@ -100,7 +100,7 @@ namespace Telveren.TMS.Desktop.Handler.Batcom
 
         public DataTable GetDtTemperature2()
         {
-            int[] temp = new int[5];
+            int[] countValues = new int[5];
             BatEvents =
             Battery.BatcomDevice.KnownEventLogs.Where(e => e.IsHighTemperature)
                 .Select(eventLog =>
@@ -110,36 +110,36 @@ namespace Telveren.TMS.Desktop.Handler.Batcom
                     return evt;
                 }).ToList();
 
-            TimeSpan? temper = TimeSpan.Zero;
+            TimeSpan? duration = TimeSpan.Zero;
 
             foreach (ChargingLog log in Logs)
             {
                 // An episode with no end yet is measured up to now, so the result changes from
                 // call to call.
-                temper = log.EndTime == null ? DateTime.Now - log.StartTime : log.EndTime - log.StartTime;
+                duration = log.EndTime == null ? DateTime.Now - log.StartTime : log.EndTime - log.StartTime;
 
                 // The comparison is strict, so an episode exactly at a threshold falls into that
                 // threshold's "<=" bracket. Example with levels 1, 2, 4, 8: 2.0 h goes to index 1
                 // and 2.5 h goes to index 2.
-                if (temper.Value.TotalHours > Constants.ThresholdHighTemperatureLevel4.IntValue)
+                if (duration.Value.TotalHours > Constants.ThresholdHighTemperatureLevel4.IntValue)
                 {
-                    temp[4]++;
+                    countValues[4]++;
                 }
-                else if (temper.Value.TotalHours > Constants.ThresholdHighTemperatureLevel3.IntValue)
+                else if (duration.Value.TotalHours > Constants.ThresholdHighTemperatureLevel3.IntValue)
                 {
-                    temp[3]++;
+                    countValues[3]++;
                 }
-                else if (temper.Value.TotalHours > Constants.ThresholdHighTemperatureLevel2.IntValue)
+                else if (duration.Value.TotalHours > Constants.ThresholdHighTemperatureLevel2.IntValue)
                 {
-                    temp[2]++;
+                    countValues[2]++;
                 }
-                else if (temper.Value.TotalHours > Constants.ThresholdHighTemperatureLevel1.IntValue)
+                else if (duration.Value.TotalHours > Constants.ThresholdHighTemperatureLevel1.IntValue)
                 {
-                    temp[1]++;
+                    countValues[1]++;
                 }
                 else
                 {
-                    temp[0]++;
+                    countValues[0]++;
                 }
             }
             DataTable dtTemp = new DataTable();
@@ -150,20 +150,20 @@ namespace Telveren.TMS.Desktop.Handler.Batcom
             dtTemp.Columns.Add(Translator.Translate("<=$1h", Constants.ThresholdHighTemperatureLevel4.IntValue));
             dtTemp.Columns.Add(Translator.Translate(">$1h", Constants.ThresholdHighTemperatureLevel4.IntValue));
 
-            double rows = (temp[0] + temp[1] + temp[2] + temp[3] + temp[4]);
+            double totalCount = (countValues[0] + countValues[1] + countValues[2] + countValues[3] + countValues[4]);
             // When there are no episodes, this keeps the division valid and all percentages come
             // out 0.
-            rows = Math.Max(rows, 1);
+            totalCount = Math.Max(totalCount, 1);
             // Row 0 holds counts per bracket and row 1 holds each bracket's share in percent.
-            dtTemp.Rows.Add(temp[0], temp[1], temp[2], temp[3], temp[4]);
-            dtTemp.Rows.Add(temp[0] / rows * 100, temp[1] / rows * 100, temp[2] / rows * 100, temp[3] / rows * 100, temp[4] / rows * 100);
+            dtTemp.Rows.Add(countValues[0], countValues[1], countValues[2], countValues[3], countValues[4]);
+            dtTemp.Rows.Add(countValues[0] / totalCount * 100, countValues[1] / totalCount * 100, countValues[2] / totalCount * 100, countValues[3] / totalCount * 100, countValues[4] / totalCount * 100);
 
             return dtTemp;
         }
 
         public DataTable GetDtTemperature3()
         {
-            double[] temp = new double[5];
+            double[] valuesDurations = new double[5];
             BatEvents =
             Battery.BatcomDevice.KnownEventLogs.Where(e => e.IsHighTemperature)
                 .Select(eventLog =>
@@ -173,34 +173,34 @@ namespace Telveren.TMS.Desktop.Handler.Batcom
                     return evt;
                 }).ToList();
 
-            TimeSpan? temper = TimeSpan.Zero;
+            TimeSpan? duration = TimeSpan.Zero;
 
             foreach (ChargingLog log in Logs)
             {
-                temper = log.EndTime == null ? DateTime.Now - log.StartTime : log.EndTime - log.StartTime;
+                duration = log.EndTime == null ? DateTime.Now - log.StartTime : log.EndTime - log.StartTime;
 
                 // The brackets are the same as in GetDtTemperature2, but this sums hours instead
                 // of counting episodes.
-                if (temper.Value.TotalHours > Constants.ThresholdHighTemperatureLevel4.IntValue)
+                if (duration.Value.TotalHours > Constants.ThresholdHighTemperatureLevel4.IntValue)
                 {
-                    temp[4] += temper.Value.TotalHours;
+                    valuesDurations[4] += duration.Value.TotalHours;
                 }
-                else if (temper.Value.TotalHours > Constants.ThresholdHighTemperatureLevel3.IntValue)
+                else if (duration.Value.TotalHours > Constants.ThresholdHighTemperatureLevel3.IntValue)
                 {
-                    temp[3] += temper.Value.TotalHours;
+                    valuesDurations[3] += duration.Value.TotalHours;
                 }
-                else if (temper.Value.TotalHours > Constants.ThresholdHighTemperatureLevel2.IntValue)
+                else if (duration.Value.TotalHours > Constants.ThresholdHighTemperatureLevel2.IntValue)
                 {
-                    temp[2] += temper.Value.TotalHours;
+                    valuesDurations[2] += duration.Value.TotalHours;
                 }
-                else if (temper.Value.TotalHours > Constants.ThresholdHighTemperatureLevel1.IntValue)
+                else if (duration.Value.TotalHours > Constants.ThresholdHighTemperatureLevel1.IntValue)
                 {
-                    temp[1] += temper.Value.TotalHours;
+                    valuesDurations[1] += duration.Value.TotalHours;
                 }
 
                 else
                 {
-                    temp[0] += temper.Value.TotalHours;
+                    valuesDurations[0] += duration.Value.TotalHours;
                 }
             }
 
@@ -212,11 +212,11 @@ namespace Telveren.TMS.Desktop.Handler.Batcom
             dtTempe.Columns.Add(Translator.Translate("<=$1", Constants.ThresholdHighTemperatureLevel4.IntValue));
             dtTempe.Columns.Add(Translator.Translate(">$1", Constants.ThresholdHighTemperatureLevel4.IntValue));
 
-            double rows = (temp[0] + temp[1] + temp[2] + temp[3] + temp[4]);
+            double totalDuration = (valuesDurations[0] + valuesDurations[1] + valuesDurations[2] + valuesDurations[3] + valuesDurations[4]);
             // A total below one hour is divided as one hour. An empty set yields zero percentages.
-            rows = Math.Max(rows, 1);
-            dtTempe.Rows.Add(temp[0], temp[1], temp[2], temp[3], temp[4]);
-            dtTempe.Rows.Add(temp[0] / rows * 100, temp[1] / rows * 100, temp[2] / rows * 100, temp[3] / rows * 100, temp[4] / rows * 100);
+            totalDuration = Math.Max(totalDuration, 1);
+            dtTempe.Rows.Add(valuesDurations[0], valuesDurations[1], valuesDurations[2], valuesDurations[3], valuesDurations[4]);
+            dtTempe.Rows.Add(valuesDurations[0] / totalDuration * 100, valuesDurations[1] / totalDuration * 100, valuesDurations[2] / totalDuration * 100, valuesDurations[3] / totalDuration * 100, valuesDurations[4] / totalDuration * 100);
 
             return dtTempe;
         }
