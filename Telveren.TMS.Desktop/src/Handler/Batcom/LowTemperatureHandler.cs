@@ -121,15 +121,15 @@ namespace Telveren.TMS.Desktop.Handler.Batcom
             dt.Columns.Add(Translator.Translate("<=$1h", Constants.ThresholdLowTemperatureLevel4.IntValue));
             dt.Columns.Add(Translator.Translate(">$1h", Constants.ThresholdLowTemperatureLevel4.IntValue));
 
-            double maxDoubleValue = subIndexArray[0] + subIndexArray[1] + subIndexArray[2] + subIndexArray[3] + subIndexArray[4];
+            double totalDuration = subIndexArray[0] + subIndexArray[1] + subIndexArray[2] + subIndexArray[3] + subIndexArray[4];
             // When there are no logs the total is 0, and this floor makes every percentage 0
             // instead of NaN.
-            maxDoubleValue = Math.Max(maxDoubleValue, 1);
+            totalDuration = Math.Max(totalDuration, 1);
 
             dt.Rows.Add(subIndexArray[0], subIndexArray[1], subIndexArray[2], subIndexArray[3], subIndexArray[4]);
             // The second row gives each band's share of all cold hours. For example, bands of 2,
             // 6, 0, 0 and 2 h total 10 h and give 20, 60, 0, 0 and 20 %.
-            dt.Rows.Add(subIndexArray[0] / maxDoubleValue * 100, subIndexArray[1] / maxDoubleValue * 100, subIndexArray[2] / maxDoubleValue * 100, subIndexArray[3] / maxDoubleValue * 100, subIndexArray[4] / maxDoubleValue * 100);
+            dt.Rows.Add(subIndexArray[0] / totalDuration * 100, subIndexArray[1] / totalDuration * 100, subIndexArray[2] / totalDuration * 100, subIndexArray[3] / totalDuration * 100, subIndexArray[4] / totalDuration * 100);
             return dt;
         }
 
@@ -176,11 +176,11 @@ namespace Telveren.TMS.Desktop.Handler.Batcom
 
             // The int counts are summed into a double so the percentage division below is not
             // integer division, which would make every share 0.
-            double maxDoubleValue = subIndexArray[0] + subIndexArray[1] + subIndexArray[2] + subIndexArray[3] + subIndexArray[4];
-            maxDoubleValue = Math.Max(maxDoubleValue, 1);
+            double totalCount = subIndexArray[0] + subIndexArray[1] + subIndexArray[2] + subIndexArray[3] + subIndexArray[4];
+            totalCount = Math.Max(totalCount, 1);
 
             dt.Rows.Add(subIndexArray[0], subIndexArray[1], subIndexArray[2], subIndexArray[3], subIndexArray[4]);
-            dt.Rows.Add(subIndexArray[0] / maxDoubleValue * 100, subIndexArray[1] / maxDoubleValue * 100, subIndexArray[2] / maxDoubleValue * 100, subIndexArray[3] / maxDoubleValue * 100, subIndexArray[4] / maxDoubleValue * 100);
+            dt.Rows.Add(subIndexArray[0] / totalCount * 100, subIndexArray[1] / totalCount * 100, subIndexArray[2] / totalCount * 100, subIndexArray[3] / totalCount * 100, subIndexArray[4] / totalCount * 100);
             return dt;
         }
     }
