@@ -213,7 +213,7 @@ namespace Telveren.TMS.Desktop.Handler.Batcom
     {
       DataTable dt = new DataTable();
 
-      double lastOperationHours = 0;
+      double totalHours = 0;
       dt.Columns.Add(Translator.Translate("$1 I-Nenn", "<25 %"));
       dt.Columns.Add(Translator.Translate("$1 I-Nenn", "25-49%"));
       dt.Columns.Add(Translator.Translate("$1 I-Nenn", "50-74%"));
@@ -229,19 +229,19 @@ namespace Telveren.TMS.Desktop.Handler.Batcom
       double betweenThirdQuartarFourthQuartarTime = Battery.BatcomDevice.FourthQuarterLoadingTime / 60d / 60d;
       double overFourthQuartarTime = Battery.BatcomDevice.OverFourthQuarterLoadingTime / 60d / 60d;
 
-      lastOperationHours = lessThanSecondQuartarTime + betweenFirstQuartarSecondQuartarTime + betweenSecondQuartarThirdQuartarTime
+      totalHours = lessThanSecondQuartarTime + betweenFirstQuartarSecondQuartarTime + betweenSecondQuartarThirdQuartarTime
          + betweenThirdQuartarFourthQuartarTime + overFourthQuartarTime;
       // This keeps the divisor at 1 or more, so an empty counter set gives zero shares instead of
       // NaN. Under one hour in total, the shares sum to less than 100.
-      double customDev = Math.Max(lastOperationHours, 1);
+      double divisor = Math.Max(totalHours, 1);
       dt.Rows.Add(lessThanSecondQuartarTime, betweenFirstQuartarSecondQuartarTime, betweenSecondQuartarThirdQuartarTime, betweenThirdQuartarFourthQuartarTime, overFourthQuartarTime);
       // Row 1 holds each band's share. For example, bands of 2, 6, 0, 0 and 2 h total 10 h and
       // give 20, 60, 0, 0 and 20 %.
-      dt.Rows.Add(lessThanSecondQuartarTime / customDev * 100,
-                  betweenFirstQuartarSecondQuartarTime / customDev * 100,
-                  betweenSecondQuartarThirdQuartarTime / customDev * 100,
-                  betweenThirdQuartarFourthQuartarTime / customDev * 100,
-                  overFourthQuartarTime / customDev * 100);
+      dt.Rows.Add(lessThanSecondQuartarTime / divisor * 100,
+                  betweenFirstQuartarSecondQuartarTime / divisor * 100,
+                  betweenSecondQuartarThirdQuartarTime / divisor * 100,
+                  betweenThirdQuartarFourthQuartarTime / divisor * 100,
+                  overFourthQuartarTime / divisor * 100);
       return dt;
     }
   }
