@@ -229,19 +229,19 @@ namespace Telveren.TMS.Desktop
                 Language l = null;
                 try
                 {
-                    var lg = Configurator.Instance["languageKey"];
+                    var languageKey = Configurator.Instance["languageKey"];
                     // A missing key or the SystemLanguage id (-1) means the language follows the
                     // OS culture's two-letter ISO code.
-                    if (lg == null || lg == SystemLanguage.Id.ToString())
+                    if (languageKey == null || languageKey == SystemLanguage.Id.ToString())
                     {
-                        var pp = CultureInfo.CurrentCulture;
-                        l = AdminDataManager.GetWhere<Language>("iso2 = '" + pp.TwoLetterISOLanguageName + "'").FirstOrDefault();
+                        var culture = CultureInfo.CurrentCulture;
+                        l = AdminDataManager.GetWhere<Language>("iso2 = '" + culture.TwoLetterISOLanguageName + "'").FirstOrDefault();
                     }
                     else
                     {
                         // A non-numeric stored key makes int.Parse throw. The catch then warns and
                         // the finally falls back to the default language.
-                        l = AdminDataManager.GetWhere<Language>("Id = " + int.Parse(lg, CultureInfo.InvariantCulture)).FirstOrDefault();
+                        l = AdminDataManager.GetWhere<Language>("Id = " + int.Parse(languageKey, CultureInfo.InvariantCulture)).FirstOrDefault();
                     }
 
                     if (l != default(Language))
