@@ -324,7 +324,7 @@ namespace Telveren.TMS.Desktop
                 Globals.AfterInit += Init;
                 Globals.DataManager = DataManager;
 
-                if (!IsRunnig())
+                if (!IsRunning())
                 {
                     Valtevel.Program.StartupFormType = typeof(TMSStartupForm);
                     Valtevel.Program.StartSingleApplication(License.ApplicationName, Version, DataManager, Modules);
@@ -534,11 +534,11 @@ namespace Telveren.TMS.Desktop
         /// <summary>
         /// Gibt zurück ob das Programm schon geöffnet ist
         /// </summary>
-        static bool IsRunnig()
+        static bool IsRunning()
         {
             // True when another process with the same name exists and the module path matches the
             // executing assembly path with '/' turned into '\'.
-            bool isrun = false;
+            bool isRunning = false;
             Process proc = Process.GetCurrentProcess();
             Process[] processes = Process.GetProcessesByName(proc.ProcessName);
             foreach (Process p in processes)
@@ -547,11 +547,11 @@ namespace Telveren.TMS.Desktop
                 {
                     if (System.Reflection.Assembly.GetExecutingAssembly().Location.Replace("/", "\\") == proc.MainModule.FileName)
                     {
-                        isrun = true;
+                        isRunning = true;
                     }
                 }
             }
-            return isrun;
+            return isRunning;
         }
 
         /// <summary>
