@@ -461,7 +461,7 @@ namespace Telveren.TMS.Desktop
             {
                 // The version string loses its dots before parsing, so "10.0.17134" becomes
                 // 10017134. This value only feeds the comparison in the auto-configuration below.
-                var f = long.Parse(Config.OsVersion.Replace(".", ""));
+                var osVersionNumber = long.Parse(Config.OsVersion.Replace(".", ""));
                 foreach (var adapter in BluetoothAdapter.All)
                 {
                     // Every detected adapter is registered with Adapter before any is chosen.
@@ -473,7 +473,7 @@ namespace Telveren.TMS.Desktop
                     // Auto-configuration uses Adapter.SelectedAdapter only on Windows 10 at or
                     // above this parsed threshold. Otherwise it takes the first BlueGigaAdapter,
                     // and warns if there is none.
-                    if (f >= 10017134 && Environment.OSVersion.Version.Major == 10)
+                    if (osVersionNumber >= 10017134 && Environment.OSVersion.Version.Major == 10)
                     {
                         Config.BluetoothAdapter = Adapter.SelectedAdapter;
                     }
