@@ -567,12 +567,12 @@ namespace Telveren.TMS.Desktop
             // key.
             foreach (string sub in products.GetSubKeyNames())
             {
-                var tochekin = products.OpenSubKey(sub);
-                foreach (string value in tochekin.GetValueNames())
+                var productKey = products.OpenSubKey(sub);
+                foreach (string value in productKey.GetValueNames())
                 {
                     if (value == "ProductName")
                     {
-                        var t = tochekin.GetValue("ProductName").ToString();
+                        var t = productKey.GetValue("ProductName").ToString();
                         if (t != null)
                         {
                             installedProducts.Add(t);
