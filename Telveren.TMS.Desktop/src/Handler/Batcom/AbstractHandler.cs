@@ -234,7 +234,7 @@ namespace Telveren.TMS.Desktop.Handler.Batcom
 
             // This is the label height, and the chart control is made 50 pixels shorter than
             // requested; for example, 285 gives 235.
-            int percentHeight = 30;             //height of the Title
+            int titleHeight = 30;             //height of the Title
 
             height = height - 50;               //50 = offset
 
@@ -339,7 +339,7 @@ namespace Telveren.TMS.Desktop.Handler.Batcom
             {
                 Text = titel,
                 Font = new Font("Microsoft Sans Serif", 10F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0))),
-                Size = new Size(200, percentHeight),
+                Size = new Size(200, titleHeight),
                 TextAlignment = StringAlignment.Center,
                 TextLineAlignment = StringAlignment.Center
             };
