@@ -44,10 +44,10 @@ namespace Telveren.TMS.Desktop.Model.Batcom
             // Battery and ignores the device passed in.
             if (!smCache.ContainsKey(device.Identifier))
             {
-                var um = Program.DataManager.Create<Battery>(true);
-                um.BatcomDevice = device;
-                um.Identifier = device.Identifier;
-                smCache[device.Identifier] = um;
+                var battery = Program.DataManager.Create<Battery>(true);
+                battery.BatcomDevice = device;
+                battery.Identifier = device.Identifier;
+                smCache[device.Identifier] = battery;
             }
 
             return smCache[device.Identifier];
@@ -58,10 +58,10 @@ namespace Telveren.TMS.Desktop.Model.Batcom
         /// </summary>
         public static Battery Create(BatcomJDevice device)
         {
-            var um = Program.DataManager.Create<Battery>(true);
-            um.BatcomDevice = device;
-            um.Identifier = device.Identifier;
-            return um;
+            var battery = Program.DataManager.Create<Battery>(true);
+            battery.BatcomDevice = device;
+            battery.Identifier = device.Identifier;
+            return battery;
         }
 
         [DbColumn(IsPrimaryKey = true, IsGeneratedKey = true, ReadOnly = false)]

@@ -48,10 +48,10 @@ namespace Telveren.TMS.Desktop.Model.Belatron
         {
             if (!smCache.ContainsKey(belatronDevice.Identifier))
             {
-                var iCharger = Program.DataManager.Create<Charger>(true);
-                iCharger.BelatronDevice = belatronDevice;
-                iCharger.Identifier = belatronDevice.Identifier;
-                smCache[belatronDevice.Identifier] = iCharger;
+                var charger = Program.DataManager.Create<Charger>(true);
+                charger.BelatronDevice = belatronDevice;
+                charger.Identifier = belatronDevice.Identifier;
+                smCache[belatronDevice.Identifier] = charger;
             }
             return smCache[belatronDevice.Identifier];
         }
@@ -62,10 +62,10 @@ namespace Telveren.TMS.Desktop.Model.Belatron
         /// </summary>
         public static Charger Create(BelatronJDevice device)
         {
-            var iCharger = Program.DataManager.Create<Charger>(true);
-            iCharger.BelatronDevice = (BelatronDevice) device;
-            iCharger.Identifier = device.Identifier;
-            return iCharger;
+            var charger = Program.DataManager.Create<Charger>(true);
+            charger.BelatronDevice = (BelatronDevice) device;
+            charger.Identifier = device.Identifier;
+            return charger;
         }
 
         #region Primary
