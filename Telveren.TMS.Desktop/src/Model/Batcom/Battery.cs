@@ -237,23 +237,23 @@ namespace Telveren.TMS.Desktop.Model.Batcom
         {
             if (IsConnected)
             {
-                var temp = new BatteryDataLog();
-                temp.Timestamp = DateTime.Now;
-                temp.Voltage = BatcomDevice.Voltage;
-                temp.ElectricCurrent = BatcomDevice.ElectricCurrent;
-                temp.Temperature = BatcomDevice.Temperature;
-                temp.IsElectrolyteLevelGood = BatcomDevice.IsElectrolyteLevelGoodLiveView;
-                temp.SOC = BatcomDevice.SOC;
-                temp.MiddleVoltage = BatcomDevice.MiddleVoltage;
+                var dataLog = new BatteryDataLog();
+                dataLog.Timestamp = DateTime.Now;
+                dataLog.Voltage = BatcomDevice.Voltage;
+                dataLog.ElectricCurrent = BatcomDevice.ElectricCurrent;
+                dataLog.Temperature = BatcomDevice.Temperature;
+                dataLog.IsElectrolyteLevelGood = BatcomDevice.IsElectrolyteLevelGoodLiveView;
+                dataLog.SOC = BatcomDevice.SOC;
+                dataLog.MiddleVoltage = BatcomDevice.MiddleVoltage;
                 // Positions are 1-based and follow the order in which the samples were added.
-                temp.Position = Datalogs.Count + 1;
-                temp.IsCurrentSensorAvailable = BatcomDevice.IsCurrentSensorAvailable;
-                temp.IsCurrentSensorEnabled = BatcomDevice.IsCurrentSensorEnabled;
-                temp.IsTemperatureSensorEnabled = BatcomDevice.IsTemperatureSensorEnabled;
-                temp.IsElectrolyteSensorEnabled = BatcomDevice.IsElectrolyteSensorEnabled;
-                temp.IsMiddleVoltageEnabled = BatcomDevice.IsMiddleVoltageEnabled;
+                dataLog.Position = Datalogs.Count + 1;
+                dataLog.IsCurrentSensorAvailable = BatcomDevice.IsCurrentSensorAvailable;
+                dataLog.IsCurrentSensorEnabled = BatcomDevice.IsCurrentSensorEnabled;
+                dataLog.IsTemperatureSensorEnabled = BatcomDevice.IsTemperatureSensorEnabled;
+                dataLog.IsElectrolyteSensorEnabled = BatcomDevice.IsElectrolyteSensorEnabled;
+                dataLog.IsMiddleVoltageEnabled = BatcomDevice.IsMiddleVoltageEnabled;
 
-                Datalogs.Add(temp);
+                Datalogs.Add(dataLog);
                 // Exceptions from subscribers are swallowed, so the sample stays stored and
                 // CollectMeasurement does not treat it as a failed reading.
                 try
