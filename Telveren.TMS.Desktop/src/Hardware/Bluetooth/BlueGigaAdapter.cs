@@ -69,7 +69,7 @@ namespace Telveren.TMS.Desktop.Hardware.Bluetooth
                 connectionRecv.Set();
             };
 
-            ManualResetEvent connectioInfoRecv = new ManualResetEvent(false);
+            ManualResetEvent disconnectRecv = new ManualResetEvent(false);
             // Each connection status event is answered with a disconnect for that connection. Once
             // as many events as slots have arrived, the wait is released; with 3 slots, the third
             // event releases it.
@@ -78,7 +78,7 @@ namespace Telveren.TMS.Desktop.Hardware.Bluetooth
                 bglib.SendCommand(this.BluetoothPort.Port, bglib.BLECommandConnectionDisconnect(e.connection));
                 connectionCounter++;
                 if (connectionCounter >= connections)
-                    connectioInfoRecv.Set();
+                    disconnectRecv.Set();
             };
 
             // Runs once for each advertisement or scan response received during discovery.
@@ -153,7 +153,7 @@ namespace Telveren.TMS.Desktop.Hardware.Bluetooth
             // the scan goes ahead either way.
             bglib.SendCommand(BluetoothPort.Port, bglib.BLECommandSystemGetConnections());
             bool connectionResult = connectionRecv.WaitOne(1000);
-            bool disconnectResult = connectioInfoRecv.WaitOne(1000);
+            bool disconnectResult = disconnectRecv.WaitOne(1000);
 
 
             bglib.BLEResponseSystemGetConnections -= connectionHandler;
