@@ -94,13 +94,13 @@ namespace Telveren.TMS.Desktop.Hardware.FTDI
                     BelatronDevice device = null;
                     foreach (ManagementObject queryObj in mgmtObjs)
                     {
-                        var rk1 = Registry.LocalMachine;
+                        var localMachine = Registry.LocalMachine;
                         var rkDevice = $@"{@"SYSTEM\CurrentControlSet\Enum"}\{queryObj["DeviceID"].ToString()}\Device Parameters";
-                        var rk2 = rk1.OpenSubKey(rkDevice);
+                        var deviceParameters = localMachine.OpenSubKey(rkDevice);
                         // Devices without this registry key are skipped.
-                        if (rk2 != null)
+                        if (deviceParameters != null)
                         {
-                            var portName = (String)rk2.GetValue("PortName");
+                            var portName = (String)deviceParameters.GetValue("PortName");
                             // Entries without a PortName only supply the caption and manufacturer
                             // used to name port entries enumerated after them, so the order WMI
                             // returns entries matters.
