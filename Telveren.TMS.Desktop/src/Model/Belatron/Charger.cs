@@ -376,18 +376,18 @@ namespace Telveren.TMS.Desktop.Model.Belatron
         /// </summary>
         public void CollectMeasurement(TaskJob job)
         {
-            var iHasException = false;
+            var hasException = false;
             try
             {
                 LogData();
             }
             catch (Exception e)
             {
-                iHasException = true;
+                hasException = true;
                 Debug.WriteLine(e);
             }
 
-            if (iHasException || !_ShouldCollectingMeasurement)
+            if (hasException || !_ShouldCollectingMeasurement)
             {
                 _IsCollectingMeasurement = false;
                 _StateChanged?.Invoke(this, EventArgs.Empty);
