@@ -233,8 +233,8 @@ namespace Telveren.TMS.Core.Message
                 // changes a part's length does not resize it.
                 var result = new byte[this.Size];
 
-                var l = 0;
-                var currentObj = 0;
+                var offset = 0;
+                var currentSize = 0;
 
                 foreach (var m in MessageObject.Types[this.GetType()].MsgParts)
                 {
@@ -243,7 +243,7 @@ namespace Telveren.TMS.Core.Message
 
 
                     
-                    currentObj = this.GetObjectSize(part);
+                    currentSize = this.GetObjectSize(part);
 
                     if (part.BeforeSerialzeFunc != null)
                     {
@@ -260,9 +260,9 @@ namespace Telveren.TMS.Core.Message
 
                         // Copies exactly the precomputed size, so produced bytes beyond it are
                         // dropped.
-                        Buffer.BlockCopy(bytes, 0, result, l, currentObj);
+                        Buffer.BlockCopy(bytes, 0, result, offset, currentSize);
 
-                        l += currentObj;
+                        offset += currentSize;
 
                     }
                 }
@@ -279,7 +279,7 @@ namespace Telveren.TMS.Core.Message
 
                 try
                 {
-                    var loopCounter = 0;
+                    var offset = 0;
 
                     foreach (var m in MessageObject.Types[this.GetType()].MsgParts)
                     {
@@ -294,15 +294,15 @@ namespace Telveren.TMS.Core.Message
                         {
                             // Each part gets the whole remaining tail; its size after consumption
                             // advances the offset, e.g. a 3-byte array at offset 1 moves it to 4.
-                            var subArraySize = value.Length - loopCounter;
+                            var subArraySize = value.Length - offset;
 
                             var subArray = new byte[subArraySize];
 
-                            Buffer.BlockCopy(value, loopCounter, subArray, 0, subArray.Length);
+                            Buffer.BlockCopy(value, offset, subArray, 0, subArray.Length);
 
                             currentProp.SetValue(this, MsgPart.SupportedTypes[baseType].Consume(this, subArray, part));
 
-                            loopCounter = loopCounter + MsgPart.SupportedTypes[baseType].GetSize(currentProp.GetValue(this, null));
+                            offset = offset + MsgPart.SupportedTypes[baseType].GetSize(currentProp.GetValue(this, null));
 
 
                         }
