@@ -111,7 +111,7 @@ namespace Telveren.TMS.Core.Message
         public object Consume(MessageObject msgObj,byte[] array, MsgPart part)
         {
             // Example: bytes 0x12 0x34 give 0x1234 big-endian and 0x3412 little-endian.
-            return (UInt16)((part.IsLittleEndian) ? ((Byte)array[1] << 8 | (Byte)array[0]) : ((Byte)array[0] << 8 | (Byte)array[1]));
+            return (UInt16)((part.IsLittleEndian) ? (array[1] << 8 | array[0]) : (array[0] << 8 | array[1]));
         }
 
     }
@@ -139,7 +139,7 @@ namespace Telveren.TMS.Core.Message
         public object Consume(MessageObject msgObj, byte[] array, MsgPart part)
         {
             // The int result is narrowed to Int16, so 0xFF 0xFE read big-endian gives -2.
-            return ((Int16)((part.IsLittleEndian ) ? ((Byte)array[1] << 8 | (Byte)array[0]) : ((Byte)array[0] << 8 | (Byte)array[1])));
+            return ((Int16)((part.IsLittleEndian ) ? (array[1] << 8 | array[0]) : (array[0] << 8 | array[1])));
         }
 
     }
@@ -171,7 +171,7 @@ namespace Telveren.TMS.Core.Message
         public object Consume(MessageObject msgObj,byte[] array, MsgPart part)
         {
             // Example: 01 02 03 04 big-endian gives 0x01020304.
-            return ((UInt32)((part.IsLittleEndian) ? ((Byte)array[3] << 24 | (Byte)array[2] << 16 | (Byte)array[1] << 8 | (Byte)array[0]) : ((Byte)array[0] << 24 | (Byte)array[1] << 16 | (Byte)array[2] << 8 | (Byte)array[3])));
+            return ((UInt32)((part.IsLittleEndian) ? (array[3] << 24 | array[2] << 16 | array[1] << 8 | array[0]) : (array[0] << 24 | array[1] << 16 | array[2] << 8 | array[3])));
         }
 
     }
@@ -202,7 +202,7 @@ namespace Telveren.TMS.Core.Message
 
         public object Consume(MessageObject msgObj,byte[] array, MsgPart part)
         {
-            return (part.IsLittleEndian) ? (Int32)((Byte)array[3] << 24 | (Byte)array[2] << 16 | (Byte)array[1] << 8 | (Byte)array[0]) : (Int32)((Byte)array[0] << 24 | (Byte)array[1] << 16 | (Byte)array[2] << 8 | (Byte)array[3]);
+            return (part.IsLittleEndian) ? (array[3] << 24 | array[2] << 16 | array[1] << 8 | array[0]) : (array[0] << 24 | array[1] << 16 | array[2] << 8 | array[3]);
         }
 
     }
@@ -243,7 +243,7 @@ namespace Telveren.TMS.Core.Message
         {
             // Each byte is widened to UInt64 before shifting; an int shift by 32 or more would
             // wrap around.
-            return ((UInt64)((part.IsLittleEndian) ? ((UInt64)array[7] << 56 | (UInt64)array[6] << 48 | (UInt64)array[5] << 40 | (UInt64)array[4] << 32 | (UInt64)array[3] << 24 | (UInt64)array[2] << 16 | (UInt64)array[1] << 8 | (UInt64)array[0]) : ((UInt64)array[0] << 56 | (UInt64)array[1] << 48 | (UInt64)array[2] << 40 | (UInt64)array[3] << 32 | (UInt64)array[4] << 24 | (UInt64)array[5] << 16 | (UInt64)array[6] << 8 | (UInt64)array[7])));
+            return ((part.IsLittleEndian) ? ((UInt64)array[7] << 56 | (UInt64)array[6] << 48 | (UInt64)array[5] << 40 | (UInt64)array[4] << 32 | (UInt64)array[3] << 24 | (UInt64)array[2] << 16 | (UInt64)array[1] << 8 | (UInt64)array[0]) : ((UInt64)array[0] << 56 | (UInt64)array[1] << 48 | (UInt64)array[2] << 40 | (UInt64)array[3] << 32 | (UInt64)array[4] << 24 | (UInt64)array[5] << 16 | (UInt64)array[6] << 8 | (UInt64)array[7]));
         }
 
     }
