@@ -421,10 +421,10 @@ namespace Telveren.TMS.Core.Message
                 MessageObject item = (MessageObject)MessageObject.GetMethod(msgObj, part.PrepareNextListItemMeth, new List<Type>() { typeof(byte[]) }, typeof(MessageObject) ).Invoke(msgObj, new object[] { array });
                 // Each item receives all bytes after the previous items and takes its size from
                 // what it parses.
-                var xarray = new byte[array.Length - length];
-                Buffer.BlockCopy(array, length, xarray, 0, xarray.Length);
+                var remainingBytes = new byte[array.Length - length];
+                Buffer.BlockCopy(array, length, remainingBytes, 0, remainingBytes.Length);
                 item.StackLevel = (msgObj.StackLevel + 1);
-                item.ByteStream = xarray;
+                item.ByteStream = remainingBytes;
                 length += item.Size;
                 list.Add(item);
             }
