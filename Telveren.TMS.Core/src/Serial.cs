@@ -49,7 +49,7 @@ namespace Telveren.TMS.Core
             byte[] result = new byte[uuid.Length];
             for (int i = 0; i < uuid.Length; i++)
             {
-                result[i] = (byte)uuid[uuid.Length - 1 - i];
+                result[i] = uuid[uuid.Length - 1 - i];
             }
             return result;
         }
@@ -63,7 +63,7 @@ namespace Telveren.TMS.Core
             for (int i = index + 3; i >= index; i--)
             {
                 lResult <<= 8;
-                lResult += (UInt32)baData[i];
+                lResult += baData[i];
             }
             return lResult;
         }
