@@ -64,7 +64,7 @@ namespace Telveren.TMS.Core
             if (MessageObject.SearchBytes(array, Flags) == 0)
             {
                 // Bytes 5 and 6 hold the company id low byte first, so 1D 04 reads as 0x041D.
-                ushort compId = (ushort)((ushort)(array[6] << 8) + (ushort)array[5]);
+                ushort compId = (ushort)((array[6] << 8) + array[5]);
                 if (compId == this.CompanyId)
                 {
                     result = base.Parse(array);
