@@ -141,9 +141,9 @@ namespace Telveren.TMS.Core.Belatron
                     // The query must come before GetOffsetValue, which reads the answer for the
                     // current Channel.
                     this.Belatron.QueryOffsetValue(Channel);
-                    short gov;
-                    this.Belatron.GetOffsetValue(out gov);
-                    ret = System.Convert.ToInt16(gov);
+                    short offset;
+                    this.Belatron.GetOffsetValue(out offset);
+                    ret = System.Convert.ToInt16(offset);
                     break;
                 case "SetOffsetValue":
                     this.Belatron.SetOffsetValue(Channel, (short)parameters[0]);
@@ -153,9 +153,9 @@ namespace Telveren.TMS.Core.Belatron
                     break;
                 case "GetGainValue":
                     this.Belatron.QueryGainValue(Channel);
-                    short gv;
-                    this.Belatron.GetGainValue(out gv);
-                    ret = System.Convert.ToInt16(gv);
+                    short gain;
+                    this.Belatron.GetGainValue(out gain);
+                    ret = System.Convert.ToInt16(gain);
                     break;
                 case "SetGainValue":
                     this.Belatron.SetGainValue(Channel, (short)parameters[0]);
