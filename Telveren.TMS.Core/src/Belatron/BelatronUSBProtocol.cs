@@ -143,7 +143,7 @@ namespace Telveren.TMS.Core.Belatron
                     this.Belatron.QueryOffsetValue(Channel);
                     short offset;
                     this.Belatron.GetOffsetValue(out offset);
-                    ret = System.Convert.ToInt16(offset);
+                    ret = offset;
                     break;
                 case "SetOffsetValue":
                     this.Belatron.SetOffsetValue(Channel, (short)parameters[0]);
@@ -155,7 +155,7 @@ namespace Telveren.TMS.Core.Belatron
                     this.Belatron.QueryGainValue(Channel);
                     short gain;
                     this.Belatron.GetGainValue(out gain);
-                    ret = System.Convert.ToInt16(gain);
+                    ret = gain;
                     break;
                 case "SetGainValue":
                     this.Belatron.SetGainValue(Channel, (short)parameters[0]);
