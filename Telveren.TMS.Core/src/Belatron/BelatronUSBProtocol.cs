@@ -149,7 +149,7 @@ namespace Telveren.TMS.Core.Belatron
                     this.Belatron.SetOffsetValue(Channel, (short)parameters[0]);
                     // Reads the command result only to take the answer off the device; the value
                     // is not used.
-                    var tmtmOffset = Belatron.GetCommandResult();
+                    Belatron.GetCommandResult();
                     break;
                 case "GetGainValue":
                     this.Belatron.QueryGainValue(Channel);
@@ -159,7 +159,7 @@ namespace Telveren.TMS.Core.Belatron
                     break;
                 case "SetGainValue":
                     this.Belatron.SetGainValue(Channel, (short)parameters[0]);
-                    var tmtmGain = Belatron.GetCommandResult();
+                    Belatron.GetCommandResult();
                     break;
                 case "GetDeviceTime":
                     ret = DeviceTime;
