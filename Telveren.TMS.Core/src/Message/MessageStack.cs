@@ -93,11 +93,11 @@ namespace Telveren.TMS.Core.Message
             if (this.MaximumAgeMilliseconds.HasValue) {
                 if (this.Watch.ElapsedMilliseconds > this.MaximumAgeMilliseconds.Value) {
                     if (this.InBuffer.Length > 0) {
-                        MessageLog media = new MessageLog(this.InBuffer);
-                        media.Name = "Discarded buffer after not receiving further data(" + this.MaximumAgeMilliseconds + " ms)";
-                        media.Source = sender;
-                        media.Target = this;
-                        media.Log();
+                        MessageLog log = new MessageLog(this.InBuffer);
+                        log.Name = "Discarded buffer after not receiving further data(" + this.MaximumAgeMilliseconds + " ms)";
+                        log.Source = sender;
+                        log.Target = this;
+                        log.Log();
                         this.InBuffer = new byte[0];
                     }
                 }
