@@ -93,10 +93,10 @@ namespace Telveren.TMS.Core.Batcom
 			_ChargerIdentifier = new byte[0];
 		}
 
-		public EventLog(int chargerRecognitionLength)
+		public EventLog(int chargerIdentifierLength)
 			: this()
 		{
-			_ChargerIdentifier = new byte[chargerRecognitionLength];
+			_ChargerIdentifier = new byte[chargerIdentifierLength];
 		}
 
 		public string BatteryName { get; set; }
