@@ -2511,7 +2511,7 @@ namespace Telveren.TMS.Core.Batcom
             // Chunk size in bytes. Each Data frame carries at most this many payload bytes, and
             // the last chunk may be shorter. Example: 1000 bytes go out as 58 full chunks plus one
             // chunk of 14.
-            var l = 17;
+            var chunkSize = 17;
 
             var sw = new Stopwatch();
             sw.Start();
@@ -2540,7 +2540,7 @@ namespace Telveren.TMS.Core.Batcom
                     {
                         // Skip/Take past the end yields a short or empty payload, so the last
                         // chunk needs no special size handling.
-                        BootloaderData.GetData<Bootloader.Data>().Payload = data.Skip(i).Take(l).ToArray();
+                        BootloaderData.GetData<Bootloader.Data>().Payload = data.Skip(i).Take(chunkSize).ToArray();
 
                         // Data frames get 10 s, twice the default, to allow for the device writing
                         // flash.
@@ -2574,9 +2574,9 @@ namespace Telveren.TMS.Core.Batcom
                             {
                                 socket.Connect();
 
-                                // The step back by l cancels the i += l below, so the failed chunk
-                                // is sent again rather than skipped.
-                                i -= l;
+                                // The step back by chunkSize cancels the i += chunkSize below, so the failed
+                                // chunk is sent again rather than skipped.
+                                i -= chunkSize;
                             }
                             catch (Exception se)
                             {
@@ -2589,7 +2589,7 @@ namespace Telveren.TMS.Core.Batcom
                         }
                     }
 
-                    i += l;
+                    i += chunkSize;
                 }
 
                 _BootloaderUpdateProgressChanged?.Invoke(this, new BootloaderUpdateProgressEventArgs(Config.Translator.Translate("Warte auf Reboot...")));
