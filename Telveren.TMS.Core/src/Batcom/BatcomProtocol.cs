@@ -2516,10 +2516,10 @@ namespace Telveren.TMS.Core.Batcom
             var sw = new Stopwatch();
             sw.Start();
 
-            var sw1 = new Stopwatch();
-            sw1.Start();
+            var progressStopwatch = new Stopwatch();
+            progressStopwatch.Start();
 
-            long t = 0;
+            long lastProgressTime = 0;
 
             try
             {
@@ -2546,9 +2546,9 @@ namespace Telveren.TMS.Core.Batcom
                         // flash.
                         TalkToBootloader(socket, BootloaderData, timeout:10000);
 
-                        if (t < sw1.ElapsedMilliseconds + 100)
+                        if (lastProgressTime < progressStopwatch.ElapsedMilliseconds + 100)
                         {
-                            t = sw1.ElapsedMilliseconds;
+                            lastProgressTime = progressStopwatch.ElapsedMilliseconds;
                             // The remaining time is estimated from the average rate so far:
                             // unsent/sent × elapsed. Example: 600 of 1000 bytes sent after 30 s
                             // gives 400/600 × 30 ≈ 20 s. Sent counts the block just acknowledged.
