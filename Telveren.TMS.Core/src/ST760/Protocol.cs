@@ -223,13 +223,13 @@ namespace Telveren.TMS.Core.ST760
             get
             {
                 string str = "";
-                foreach (string kvp in List)
+                foreach (string item in List)
                 {
                     if (str.Length != 0)
                     {
                         str += ";";
                     }
-                    str += kvp;
+                    str += item;
                 }
                 return RemoteBase.ToBytes(str);
             }
