@@ -81,7 +81,7 @@ namespace Valtevel.Gui.Controls
             {
                 // True whenever the box differs from the state loaded in Init, so toggling twice
                 // makes it clean again.
-                return (bool)(m_InitialChecked != this.Checked);
+                return m_InitialChecked != this.Checked;
             }
         }
 
