@@ -74,7 +74,7 @@ namespace Valtevel.Gui.Controls
             get
             {
                 // Text comparison: a value that formats to the same text counts as unchanged.
-                return (bool)(this.Text != m_InitialText);
+                return this.Text != m_InitialText;
             }
         }
 
