@@ -56,8 +56,8 @@ namespace Valtevel.Gui.Forms.Input
                 // becomes bitmap x 0.
                 if (fom.ColorPick)
                 {
-                    var x = (int)Cursor.Position.X + Math.Abs(minx);
-                    var y = (int)Cursor.Position.Y + Math.Abs(miny);
+                    var x = Cursor.Position.X + Math.Abs(minx);
+                    var y = Cursor.Position.Y + Math.Abs(miny);
                     Rstcolor = bitmap.GetPixel(x, y);
                     Console.WriteLine(bitmap.GetPixel(x, y).GetHue());
                 }
