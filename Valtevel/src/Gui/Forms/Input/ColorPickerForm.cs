@@ -17,7 +17,7 @@ namespace Valtevel.Gui.Forms.Input
         /// </summary>
         public static Color? Pick()
         {
-            Color? Rstcolor = null;
+            Color? pickedColor = null;
             using (var fom = new ColorPickerForm())
             {
                 int minx = int.MaxValue;
@@ -58,11 +58,11 @@ namespace Valtevel.Gui.Forms.Input
                 {
                     var x = Cursor.Position.X + Math.Abs(minx);
                     var y = Cursor.Position.Y + Math.Abs(miny);
-                    Rstcolor = bitmap.GetPixel(x, y);
+                    pickedColor = bitmap.GetPixel(x, y);
                     Console.WriteLine(bitmap.GetPixel(x, y).GetHue());
                 }
             }
-            return Rstcolor;
+            return pickedColor;
         }
 
         /// <summary>
