@@ -18,7 +18,7 @@ namespace Valtevel.Gui.Forms.Input
         public static Color? Pick()
         {
             Color? pickedColor = null;
-            using (var fom = new ColorPickerForm())
+            using (var form = new ColorPickerForm())
             {
                 int minx = int.MaxValue;
                 int miny = int.MaxValue;
@@ -44,17 +44,17 @@ namespace Valtevel.Gui.Forms.Input
                 }
 
 
-                fom.Size = new Size(rect.Width, rect.Height);
-                fom.pictureBox.Image = bitmap;
-                fom.Cursor = Cursors.Cross;
-                fom.WindowState = FormWindowState.Normal;
-                fom.Screens = rect;
-                fom.FormBorderStyle = FormBorderStyle.None;
-                fom.ShowDialogDpiAwarePerMonitor();
+                form.Size = new Size(rect.Width, rect.Height);
+                form.pictureBox.Image = bitmap;
+                form.Cursor = Cursors.Cross;
+                form.WindowState = FormWindowState.Normal;
+                form.Screens = rect;
+                form.FormBorderStyle = FormBorderStyle.None;
+                form.ShowDialogDpiAwarePerMonitor();
                 // The cursor is read after the dialog has closed. Adding Math.Abs(minx) and
                 // Math.Abs(miny) moves it into bitmap space: with minx = -1920, screen x -1920
                 // becomes bitmap x 0.
-                if (fom.ColorPick)
+                if (form.ColorPick)
                 {
                     var x = Cursor.Position.X + Math.Abs(minx);
                     var y = Cursor.Position.Y + Math.Abs(miny);
