@@ -243,7 +243,7 @@ namespace Valtevel.Gui.Forms.Input
                 e.Graphics.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.Default;
                 e.Graphics.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.HighQuality;
 
-                var Acolor = Color.White;
+                var avgColor = Color.White;
                 using (var press = new Bitmap(25, 25))
                 {
                     using (Graphics g = Graphics.FromImage(press))
@@ -255,10 +255,10 @@ namespace Valtevel.Gui.Forms.Input
                     e.Graphics.DrawImage(press, new Rectangle(endX + 5 + decalx, endY + 5 + decaly + tsize.Height, imgS.Width, imgS.Height), new Rectangle(0, 0, 25, 25), GraphicsUnit.Pixel);
                     // The average colour of the magnified area sets the colour of the frame and
                     // crosshairs, so they contrast with what lies beneath them.
-                    Acolor = press.GetAvgColor();
+                    avgColor = press.GetAvgColor();
                 }
-                brightness = (float)(ExtendedNumbers.Min(ExtendedNumbers.Max((((int)((Acolor.GetBrightness().Min(0.8f) - 0.2) * 100) + 30) % 60 + 20) / 100f, 0f), 1f));
-                var colorRvs = Acolor.GetHue() + 210f;
+                brightness = (float)(ExtendedNumbers.Min(ExtendedNumbers.Max((((int)((avgColor.GetBrightness().Min(0.8f) - 0.2) * 100) + 30) % 60 + 20) / 100f, 0f), 1f));
+                var colorRvs = avgColor.GetHue() + 210f;
                 var Ncolor2 = ExtendedColor.HsbToRgb(colorRvs, 0.8f, brightness);
 
                 if (RgbC != null)
