@@ -259,7 +259,7 @@ namespace Valtevel.Gui.Forms.Input
                 }
                 brightness = (float)(ExtendedNumbers.Min(ExtendedNumbers.Max((((int)((avgColor.GetBrightness().Min(0.8f) - 0.2) * 100) + 30) % 60 + 20) / 100f, 0f), 1f));
                 var colorRvs = avgColor.GetHue() + 210f;
-                var Ncolor2 = ExtendedColor.HsbToRgb(colorRvs, 0.8f, brightness);
+                var mainColor = ExtendedColor.HsbToRgb(colorRvs, 0.8f, brightness);
 
                 if (RgbC != null)
                 {
@@ -276,12 +276,12 @@ namespace Valtevel.Gui.Forms.Input
                     }
 
                 }
-                using (var pen = new Pen(Ncolor2, 2.0f))
+                using (var pen = new Pen(mainColor, 2.0f))
                 {
                     e.Graphics.DrawRectangle(pen, endX + 4 + decalx, endY + 4 + decaly + tsize.Height, imgS.Width + 2, imgS.Height + 2);
 
                 }
-                using (var ob = new SolidBrush(Ncolor2.ChangeA(192)))
+                using (var ob = new SolidBrush(mainColor.ChangeA(192)))
                 {
                     // The four bars stop at 88 and restart at 112, which leaves the centre cell
                     // (96–104) uncovered so the picked pixel stays visible.
