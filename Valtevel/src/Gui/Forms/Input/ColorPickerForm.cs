@@ -204,7 +204,7 @@ namespace Valtevel.Gui.Forms.Input
                 {
                     hue = pixelColor.GetHue() + 180;
                 }
-                var Ncolor = ExtendedColor.HsbToRgb(hue, 0.7f, brightness);
+                var textColor = ExtendedColor.HsbToRgb(hue, 0.7f, brightness);
                 RgbC = pixelColor.R + ", " + pixelColor.G + ", " + pixelColor.B;
                 var tsize = Size.Empty;
                 var imgS = new Size(200, 200);
@@ -267,7 +267,7 @@ namespace Valtevel.Gui.Forms.Input
                     {
                         e.Graphics.FillRectangle(ob, endX + decalx + 5, endY + decaly + 2, imgS.Width, tsize.Height);
                     }
-                    using (var v = new SolidBrush(Ncolor))
+                    using (var v = new SolidBrush(textColor))
                     {
                         using (Font f = new Font("Arial", 12.0f, FontStyle.Regular))
                         {
