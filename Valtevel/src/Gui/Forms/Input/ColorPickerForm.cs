@@ -213,30 +213,30 @@ namespace Valtevel.Gui.Forms.Input
                     var size = e.Graphics.MeasureString(RgbC, f);
                     tsize = new Size((int)Math.Ceiling(size.Width), (int)Math.Ceiling(size.Height) + 2);
                 }
-                int decalx = 0;
-                int decaly = 0;
+                int offsetX = 0;
+                int offsetY = 0;
                 // Tries to place the label and magnifier below-right, then above-right, then
                 // below-left, then above-left of the cursor, using the first that fits on the
                 // current screen. If none fits, both offsets stay 0.
                 if (CurrentScreen.Contains(new Point(endX + this.Screens.Left + (10 + tsize.Width + imgS.Width), endY + this.Screens.Top + (10 + tsize.Height + imgS.Height + tsize.Height))))
                 {
-                    decalx = 0;
-                    decaly = 0;
+                    offsetX = 0;
+                    offsetY = 0;
                 }
                 else if (CurrentScreen.Contains(new Point(endX + this.Screens.Left + (10 + tsize.Width + imgS.Width), endY + this.Screens.Top - (10 + tsize.Height + imgS.Height + tsize.Height))))
                 {
-                    decalx = 0;
-                    decaly = -(10 + tsize.Height + imgS.Height);
+                    offsetX = 0;
+                    offsetY = -(10 + tsize.Height + imgS.Height);
                 }
                 else if (CurrentScreen.Contains(new Point(endX + this.Screens.Left - (10 + tsize.Width + imgS.Width), endY + this.Screens.Top + (10 + tsize.Height + imgS.Height + tsize.Height))))
                 {
-                    decalx = -(10 + imgS.Width);
-                    decaly = 0;
+                    offsetX = -(10 + imgS.Width);
+                    offsetY = 0;
                 }
                 else if (CurrentScreen.Contains(new Point(endX + this.Screens.Left - (10 + tsize.Width + imgS.Width), endY + this.Screens.Top - (10 + tsize.Height + imgS.Height + tsize.Height))))
                 {
-                    decalx = -(10 + imgS.Width);
-                    decaly = -(10 + tsize.Height + imgS.Height);
+                    offsetX = -(10 + imgS.Width);
+                    offsetY = -(10 + tsize.Height + imgS.Height);
                 }
                 // Nearest-neighbour scaling keeps each magnified pixel a sharp 8×8 block.
                 e.Graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
@@ -252,7 +252,7 @@ namespace Valtevel.Gui.Forms.Input
                         // drawn at 200×200, an 8× zoom.
                         g.DrawImage(this.pictureBox.Image, new Rectangle(0, 0, 25, 25), new Rectangle(endX - 12, endY - 12, 25, 25), GraphicsUnit.Pixel);
                     }
-                    e.Graphics.DrawImage(press, new Rectangle(endX + 5 + decalx, endY + 5 + decaly + tsize.Height, imgS.Width, imgS.Height), new Rectangle(0, 0, 25, 25), GraphicsUnit.Pixel);
+                    e.Graphics.DrawImage(press, new Rectangle(endX + 5 + offsetX, endY + 5 + offsetY + tsize.Height, imgS.Width, imgS.Height), new Rectangle(0, 0, 25, 25), GraphicsUnit.Pixel);
                     // The average colour of the magnified area sets the colour of the frame and
                     // crosshairs, so they contrast with what lies beneath them.
                     avgColor = press.GetAvgColor();
@@ -265,30 +265,30 @@ namespace Valtevel.Gui.Forms.Input
                 {
                     using (SolidBrush ob = new SolidBrush(pixelColor))
                     {
-                        e.Graphics.FillRectangle(ob, endX + decalx + 5, endY + decaly + 2, imgS.Width, tsize.Height);
+                        e.Graphics.FillRectangle(ob, endX + offsetX + 5, endY + offsetY + 2, imgS.Width, tsize.Height);
                     }
                     using (var v = new SolidBrush(textColor))
                     {
                         using (Font f = new Font("Arial", 12.0f, FontStyle.Regular))
                         {
-                            e.Graphics.DrawString(RgbC, f, v, endX + decalx + ((imgS.Width + 10) / 2 - tsize.Width / 2), endY + 3 + decaly);
+                            e.Graphics.DrawString(RgbC, f, v, endX + offsetX + ((imgS.Width + 10) / 2 - tsize.Width / 2), endY + 3 + offsetY);
                         }
                     }
 
                 }
                 using (var pen = new Pen(mainColor, 2.0f))
                 {
-                    e.Graphics.DrawRectangle(pen, endX + 4 + decalx, endY + 4 + decaly + tsize.Height, imgS.Width + 2, imgS.Height + 2);
+                    e.Graphics.DrawRectangle(pen, endX + 4 + offsetX, endY + 4 + offsetY + tsize.Height, imgS.Width + 2, imgS.Height + 2);
 
                 }
                 using (var ob = new SolidBrush(mainColor.ChangeA(192)))
                 {
                     // The four bars stop at 88 and restart at 112, which leaves the centre cell
                     // (96–104) uncovered so the picked pixel stays visible.
-                    e.Graphics.FillRectangle(ob, new Rectangle(endX + 5 + decalx + 98, endY + 5 + decaly + tsize.Height, 4, 88));
-                    e.Graphics.FillRectangle(ob, new Rectangle(endX + 5 + decalx, endY + 5 + decaly + 98 + tsize.Height, 88, 4));
-                    e.Graphics.FillRectangle(ob, new Rectangle(endX + 5 + decalx + 98, endY + 5 + decaly + 112 + tsize.Height, 4, 88));
-                    e.Graphics.FillRectangle(ob, new Rectangle(endX + 5 + decalx + 112, endY + 5 + decaly + 98 + tsize.Height, 88, 4));
+                    e.Graphics.FillRectangle(ob, new Rectangle(endX + 5 + offsetX + 98, endY + 5 + offsetY + tsize.Height, 4, 88));
+                    e.Graphics.FillRectangle(ob, new Rectangle(endX + 5 + offsetX, endY + 5 + offsetY + 98 + tsize.Height, 88, 4));
+                    e.Graphics.FillRectangle(ob, new Rectangle(endX + 5 + offsetX + 98, endY + 5 + offsetY + 112 + tsize.Height, 4, 88));
+                    e.Graphics.FillRectangle(ob, new Rectangle(endX + 5 + offsetX + 112, endY + 5 + offsetY + 98 + tsize.Height, 88, 4));
                 }
             }
         }
