@@ -154,14 +154,14 @@ namespace Valtevel.Gui.Forms.Input
                 // Screen bounds are scaled by effective DPI / 96. For example, width 1920 at 144
                 // DPI gives 2880. If no scaled screen contains the cursor, only the selection
                 // marks are drawn.
-                var fenestre = new Rectangle(screen.Bounds.X, screen.Bounds.Y,
+                var scaledBounds = new Rectangle(screen.Bounds.X, screen.Bounds.Y,
                     (int)Math.Ceiling(screen.Bounds.Width * (float)DPI.Width / 96.0f),
                     (int)Math.Ceiling(screen.Bounds.Height * (float)DPI.Height / 96.0f)
                 );
 
-                if (fenestre.Contains(MousePosition))
+                if (scaledBounds.Contains(MousePosition))
                 {
-                    CurrentScreen = fenestre;
+                    CurrentScreen = scaledBounds;
                     screenFound = true;
                     break;
                 }
