@@ -610,7 +610,7 @@ namespace Valtevel.Gui.Controls
                         }
                         else
                         {
-                            var funi = false;
+                            var found = false;
 
                             string sValue;
 
@@ -624,19 +624,19 @@ namespace Valtevel.Gui.Controls
                                     if (FilterMode == FilterItemsMode.Contains && sValue.Contains(lower))
                                     {
                                         list.Add(value);
-                                        funi = true;
+                                        found = true;
                                         break;
                                     }
                                     else if (FilterMode == FilterItemsMode.StartsWith && sValue.StartsWith(lower))
                                     {
                                         list.Add(value);
-                                        funi = true;
+                                        found = true;
                                         break;
                                     }
                                 }
                             }
                             
-                            if (!funi)
+                            if (!found)
                             {
                                 if (!string.IsNullOrEmpty(DisplayMember))
                                 {
