@@ -143,7 +143,7 @@ namespace Valtevel.Gui.Controls
         [System.ComponentModel.Browsable(false)]
         public bool SuppressInit { get; set; } = false;
 
-        private bool m_Initialazing = false;
+        private bool m_Initializing = false;
 
         public object SelectedObject { get { return SelectedItem; } set { DataSource = Values; SelectedItem = value; } }
 
@@ -222,7 +222,7 @@ namespace Valtevel.Gui.Controls
                 {
                     IsInitialized = false;
                     Sorted = false;
-                    m_Initialazing = true;
+                    m_Initializing = true;
                     ActiveObj = obj;
                     if (!_BackColor.HasValue)
                     {
@@ -382,7 +382,7 @@ namespace Valtevel.Gui.Controls
                         }
                     }
 
-                    m_Initialazing = false;
+                    m_Initializing = false;
                     IsInitialized = true;
                 }
                 catch (Exception ex)
@@ -583,7 +583,7 @@ namespace Valtevel.Gui.Controls
 
             
             
-            if (!_textChanging && !m_Initialazing && !_IgnoreChanges)
+            if (!_textChanging && !m_Initializing && !_IgnoreChanges)
             {
                 _textChanging = true;
                 try
@@ -913,7 +913,7 @@ namespace Valtevel.Gui.Controls
 
         public void PerformAffection(PanComboBox box)
         {
-            if (box != null && !m_Initialazing)
+            if (box != null && !m_Initializing)
             {
                 Apply(PersistentObj);
                 box.Init(this.Owner, PersistentObj, false);
@@ -970,7 +970,7 @@ namespace Valtevel.Gui.Controls
             if (!_IgnoreChanges)
             {
                 base.OnSelectedValueChanged(e);
-                if (Affects != null && !m_Initialazing)
+                if (Affects != null && !m_Initializing)
                 {
                     PerformAffection();
                 }
