@@ -49,10 +49,10 @@ namespace Valtevel.Gui.Controls
 
             set
             {
-                bool chnaged = _ActiveIndex!=value;
+                bool changed = _ActiveIndex!=value;
                 _ActiveIndex = value;
 
-                if (ItemChanged != null && chnaged)
+                if (ItemChanged != null && changed)
                 {
                     ItemChanged(this, new EventArgs());
                     Refresh();
