@@ -226,12 +226,12 @@ namespace Valtevel.Gui.Forms.Input
         {
             if (!_IgnoreChange)
             {
-                List<object> nof = new List<object>();
+                List<object> filteredItems = new List<object>();
                 string orig = TextBox.Text;
                 string lower = orig.ToLower();
                 if (string.IsNullOrEmpty(orig))
                 {
-                    nof.AddRange(Items);
+                    filteredItems.AddRange(Items);
                 }
                 else
                 {
@@ -261,10 +261,10 @@ namespace Valtevel.Gui.Forms.Input
                             }
                         }
                     }
-                    nof.AddRange(tempItems.OrderBy(m => m.Item1).Select(m => m.Item2));
+                    filteredItems.AddRange(tempItems.OrderBy(m => m.Item1).Select(m => m.Item2));
                 }
 
-                Area.Items = nof;
+                Area.Items = filteredItems;
                 if (string.IsNullOrEmpty(orig))
                 {
                     SelectedItem = null;
@@ -272,12 +272,12 @@ namespace Valtevel.Gui.Forms.Input
                 else
                 {
                     ///Check if value should be autoselected, and delete working element
-                    if (AutoSelectItem && nof.Count == 1 && lower.StartsWith(LastTest?.ToLower() ?? ""))
+                    if (AutoSelectItem && filteredItems.Count == 1 && lower.StartsWith(LastTest?.ToLower() ?? ""))
                     {
                         if (string.IsNullOrEmpty(PreAutoSelectText))
                         {
                             PreAutoSelectText = orig;
-                            SelectedItem = nof[0];
+                            SelectedItem = filteredItems[0];
                         }
                         else
                         {
