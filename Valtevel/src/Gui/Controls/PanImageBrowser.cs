@@ -198,13 +198,13 @@ namespace Valtevel.Gui.Controls
 		{
             // Empty entries count here too, as they do when the boxes are built, so these counts
             // stay equal.
-            int phs = string.IsNullOrEmpty(Placeholder) ? 0 : Placeholder.Split(',').Length;
+            int placeholderCount = string.IsNullOrEmpty(Placeholder) ? 0 : Placeholder.Split(',').Length;
 
 			explorerButtonItem.Enabled = SelectedImageControl != null && !string.IsNullOrEmpty(SelectedImageControl?.File?.StorePath);
 			// Images bound to a placeholder (non-empty Ident) can never be moved. A loose image
 			// cannot move into the placeholder range. When nothing is selected, the lifted
 			// comparison is false, so the button is disabled.
-			prevButtonItem.Enabled = Image?.Pos > (1 + phs) && string.IsNullOrEmpty(Image?.Ident);
+			prevButtonItem.Enabled = Image?.Pos > (1 + placeholderCount) && string.IsNullOrEmpty(Image?.Ident);
 			nextButtonItem.Enabled = Image?.Pos < ImageControls.Count() && string.IsNullOrEmpty(Image?.Ident);
 			setDefaultButtonItem.Enabled = Image?.IsDefault == false;
 			deleteImageButtonItem.Enabled = Image?.MayDelete ?? false;
