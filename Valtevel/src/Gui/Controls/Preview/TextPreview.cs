@@ -28,10 +28,10 @@ namespace Valtevel.Gui.Controls.Preview
             return res;
         }
 
-        public Control GeneratePreview(string text)
+        public Control GeneratePreview(string fileName)
         {
             var res = new TextBoxX();
-            res.Text = System.IO.File.ReadAllText(text);
+            res.Text = System.IO.File.ReadAllText(fileName);
             return res;
         }
 
