@@ -998,7 +998,7 @@ namespace Valtevel.Gui.Controls
             base.OnDropDown(e);
             try
             {
-                SendMessage((IntPtr)base.Handle, WM_SETCURSOR, IntPtr.Zero, IntPtr.Zero);
+                SendMessage(base.Handle, WM_SETCURSOR, IntPtr.Zero, IntPtr.Zero);
             }
             catch { }
         }
