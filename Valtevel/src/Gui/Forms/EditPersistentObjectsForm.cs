@@ -70,10 +70,10 @@ namespace Valtevel.Gui.Forms {
                 // Both selections are read once before any removal, so each loop works from the
                 // confirmed selection.
                 var myObjects = SelectedObjects;
-                var mysRows = panDataGridView.SelectedCellRows;
+                var myRows = panDataGridView.SelectedCellRows;
                 foreach(var obj in myObjects)
                     panDataGridView.RemoveObject(obj, true);
-                foreach(var row in mysRows)
+                foreach(var row in myRows)
                 {
                     if(!row.IsNewRow && row.Index > 0)
                         panDataGridView.Rows.Remove(row);
