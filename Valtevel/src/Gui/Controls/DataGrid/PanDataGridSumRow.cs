@@ -37,7 +37,7 @@ namespace Valtevel.Gui.Controls.DataGrid {
 			foreach (DataGridViewColumn column in DataGrid.Columns) {
 				DataGridViewCell cell = this.Cells[column.Index];
 				if (sumColumnsArray.Contains(column.HeaderText)) {
-					decimal num = 0;
+					decimal sum = 0;
 					cell.Style.Font = new Font(DataGrid.Font, FontStyle.Bold);
 					foreach (DataGridViewRow dataGridRow in DataGrid.Rows) {
 						// Only visible PanDataGridViewRow rows count, so filtered-out rows and
@@ -46,12 +46,12 @@ namespace Valtevel.Gui.Controls.DataGrid {
 							try {
 								// Cells that do not parse as decimal are skipped; "1.5" and "2"
 								// give 3.5 under a culture using '.' as separator.
-								num += decimal.Parse(row.Cells[column.Index].Value.ToString());
+								sum += decimal.Parse(row.Cells[column.Index].Value.ToString());
 							} catch {
 							}
 						}
 					}
-					cell.Value = num;
+					cell.Value = sum;
 				} else {
 					cell.Value = "";
 				}
