@@ -372,9 +372,9 @@ namespace Valtevel.Gui.Forms.Input
             public bool Scroll { get; set; } = true;
             public static int ItemHeight = 15;
 
-            public DropDownArea(FastSelectForm ddv)
+            public DropDownArea(FastSelectForm fastSelectForm)
             {
-                FastSelectForm = ddv;
+                FastSelectForm = fastSelectForm;
                 BackColor = Color.White;
                 DoubleBuffered = true;
                 ResizeRedraw = true;
