@@ -258,8 +258,8 @@ namespace Valtevel.Gui.Forms.Input
                     avgColor = press.GetAvgColor();
                 }
                 brightness = (float)(ExtendedNumbers.Min(ExtendedNumbers.Max((((int)((avgColor.GetBrightness().Min(0.8f) - 0.2) * 100) + 30) % 60 + 20) / 100f, 0f), 1f));
-                var colorRvs = avgColor.GetHue() + 210f;
-                var mainColor = ExtendedColor.HsbToRgb(colorRvs, 0.8f, brightness);
+                var mainHue = avgColor.GetHue() + 210f;
+                var mainColor = ExtendedColor.HsbToRgb(mainHue, 0.8f, brightness);
 
                 if (RgbC != null)
                 {
