@@ -37,8 +37,9 @@ INSERT INTO `Languages` VALUES (1, 'en', 'English', 1, 'MM/dd/yyyy', 'MM/dd/yyyy
 INSERT INTO `Languages` VALUES (2, 'de', 'Deutsch', 1, 'dd.MM.yyyy', 'dd.MM.yyyy HH:mm', 1);
 
 -- State lights: the rules (RuleSet) compare a Property's value with MaxValue and give a ColorWarnLevelLookup,
--- grouped by RuleSetGroup. The code reads groups and properties by position (Batcom ReportForm.2/.5), so the ids
--- below are fixed: properties 1..11, groups 1..7, warn levels 1 green, 2 yellow, 3 red.
+-- grouped by RuleSetGroup. The code reads groups and properties by position (Batcom ReportForm.Charges.cs and
+-- ReportForm.StateLights-Excel.cs), so the ids below are fixed: properties 1..11, groups 1..7, warn levels 1 green,
+-- 2 yellow, 3 red.
 CREATE TABLE `ColorWarnLevelLookup` (`id` INTEGER PRIMARY KEY AUTOINCREMENT, `ColorWarnLevel` TEXT NOT NULL, `RGBColor` TEXT NOT NULL);
 INSERT INTO `ColorWarnLevelLookup` VALUES (1, 'grün', '0,255,0'), (2, 'gelb', '255,255,0'), (3, 'rot', '255,0,0');
 
