@@ -32,7 +32,7 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
 			SaveUserProperties();
 		}
 
-		private BatteryEvent gd(EventLog eventLog)
+		private BatteryEvent CreateBatteryEvent(EventLog eventLog)
 			{
 				BatteryEvent e = Battery.DataManager.Create<BatteryEvent>(true);
 				e.EventLog = eventLog;
