@@ -26,8 +26,6 @@ namespace Telveren.TMS.Desktop.Forms.Belatron
 {
     public partial class ReportForm : PanForm
     {
-        // SetChargesErrorBarChart of this version is ReportForm.cs's (one bar per known error id).
-
         #region methods
         /// <summary>
         /// Builds a series with one point, named after its title and hidden from the legend. The

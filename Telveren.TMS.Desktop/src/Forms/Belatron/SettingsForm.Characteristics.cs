@@ -13,7 +13,6 @@ namespace Telveren.TMS.Desktop.Forms.Belatron
 {
     public partial class SettingsForm : PanForm
     {
-        // The session properties of this version are SettingsForm.cs's (read from the charger once).
         /// <summary>
         /// A characteristic counts as a session's choice when its Index equals that session's
         /// ChargingCharacteristicId. Object identity plays no part.
