@@ -56,7 +56,7 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
                     // The first event has no predecessor, so it adds no duration. Each later event
                     // is credited with the gap since the previous event of either kind, in list
                     // order.
-                    if ((PersistentObject)lastBatEvent != null)
+                    if (lastBatEvent != null)
                         totalLoadingTime += batEvent.EventLog.Date - lastBatEvent.EventLog.Date;
                     totalLoadingIdleTime += batEvent.EventLog.IdleTime;
                 }
@@ -66,7 +66,7 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
                         unloadings++;
                     lastWasLoading = false;
                     dischargedAh += Math.Abs(batEvent.EventLog.AmpereHours);
-                    if ((PersistentObject)lastBatEvent != null)
+                    if (lastBatEvent != null)
                         totalUnLoadingTime += batEvent.EventLog.Date - lastBatEvent.EventLog.Date;
                     totalUnLoadingIdleTime += batEvent.EventLog.IdleTime;
                 }
