@@ -261,13 +261,13 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
         {
             Rectangle rect = e.MarginBounds;
 
-            if ((double)img.Width / (double)img.Height > (double)rect.Width / (double)rect.Height)
+            if ((double)img.Width / img.Height > (double)rect.Width / rect.Height)
             {
-                rect.Height = (int)((double)img.Height / (double)img.Width * (double)rect.Width);
+                rect.Height = (int)((double)img.Height / img.Width * rect.Width);
             }
             else
             {
-                rect.Width = (int)((double)img.Width / (double)img.Height * (double)rect.Height);
+                rect.Width = (int)((double)img.Width / img.Height * rect.Height);
             }
             e.Graphics.DrawImage(img, rect);
         }
