@@ -428,8 +428,8 @@ namespace Telveren.TMS.Desktop.Forms.Belatron
                     {
                         Charger.BelatronDevice.LadestartTiefentladungSchwellwert = 1600;
                     }
-                    Charger.BelatronDevice.Relais1Mode = (ushort)((BelatronSettings.Relais1Mode)RelaisModes1ComboBox.SelectedItem).Value;
-                    Charger.BelatronDevice.Relais2Mode = (ushort)((BelatronSettings.Relais2Mode)RelaisModes2ComboBox.SelectedItem).Value;
+                    Charger.BelatronDevice.Relais1Mode = ((BelatronSettings.Relais1Mode)RelaisModes1ComboBox.SelectedItem).Value;
+                    Charger.BelatronDevice.Relais2Mode = ((BelatronSettings.Relais2Mode)RelaisModes2ComboBox.SelectedItem).Value;
                     Charger.BelatronDevice.Relais1Delay = (ushort)relais1DelayUpDown.Value;
                     Charger.BelatronDevice.Relais2Delay = (ushort)relais2DelayUpDown.Value;
 
