@@ -198,12 +198,12 @@ namespace Telveren.TMS.Desktop.Forms.Belatron
 
 		public decimal NominalCurrent
 		{
-			get { return (decimal)Charger.BelatronDevice.NominalCurrent; }
+			get { return Charger.BelatronDevice.NominalCurrent; }
 		}
 
 		public decimal NominalVoltage
 		{
-			get { return (decimal)Charger.BelatronDevice.NominalVoltage; }
+			get { return Charger.BelatronDevice.NominalVoltage; }
 		}
 
 		/// <summary>
