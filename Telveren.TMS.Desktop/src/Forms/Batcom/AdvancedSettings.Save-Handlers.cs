@@ -304,9 +304,8 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
         {
             get
             {
-                bool c = ValidatingTextbox.CheckIfIsDirty(this);
                 return
-                    c |
+                    ValidatingTextbox.CheckIfIsDirty(this) |
                     EventStorageSize.Value != ratioSlider.Value |
                     StartDate != recordDateTextBox.Text |
                     StartTime != recordTimeTextBox.Text |
