@@ -74,13 +74,12 @@ namespace Telveren.TMS.Desktop.Forms.Batcom {
         }
 
         public System.Linq.Expressions.Expression<Func<Telveren.TMS.Desktop.Model.RuleSet, Dictionary<object, PanColumnInfo>>> getRuleSetListMappingExpression() {
-            System.Linq.Expressions.Expression<Func<Telveren.TMS.Desktop.Model.RuleSet, Dictionary<object, PanColumnInfo>>> expr = ((l) => new Dictionary<object, PanColumnInfo>() {
+            return ((l) => new Dictionary<object, PanColumnInfo>() {
                             { l.Property.GermanName, new PanTranslationColumnInfo("Eigenschaft", false) },
                             { l.MaxValue, new PanDoubleColumnInfo("Maximaler Wert", true) },
                             { l.Property.Unit, new PanTextBoxColumnInfo("Einheit", false) },
                             { l.ColorWarnLevel.ColorWarnLevel, new PanTextBoxColumnInfo("Warnlevel", false) }
                             });
-            return expr;
         }
 
         private void refreshDataGridButton_Click(object sender, EventArgs e) {

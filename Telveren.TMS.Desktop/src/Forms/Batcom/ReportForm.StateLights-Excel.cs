@@ -253,7 +253,7 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
         }
         public Expression<Func<RuleSet, Dictionary<object, PanColumnInfo>>> getRuleSetListMappingExpression()
         {
-            Expression<Func<RuleSet, Dictionary<object, PanColumnInfo>>> mapping = l =>
+            return l =>
                 new Dictionary<object, PanColumnInfo>
                 {
                     { l.Property.GermanName, new PanTranslationColumnInfo("Eigenschaft", false) },
@@ -261,7 +261,6 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
                     { l.Property.Unit, new PanTextBoxColumnInfo("Einheit", false) },
                     { l.ColorWarnLevel.ColorWarnLevel, new PanTextBoxColumnInfo("Warnlevel", false) }
                 };
-            return mapping;
         }
 
         private void editStateLights_Click(object sender, EventArgs e)

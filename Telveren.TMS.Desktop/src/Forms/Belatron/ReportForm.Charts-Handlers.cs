@@ -342,14 +342,13 @@ namespace Telveren.TMS.Desktop.Forms.Belatron
         {
             // Each entry pairs a RuleSet member with the column that shows it. The expression is
             // handed to the grid rather than run here.
-            Expression<Func<RuleSet, Dictionary<object, PanColumnInfo>>> ex = l => new Dictionary<object, PanColumnInfo>
+            return l => new Dictionary<object, PanColumnInfo>
             {
                 { l.Property.GermanName, new PanTranslationColumnInfo("Eigenschaft", false) },
                 { l.MaxValue, new PanDoubleColumnInfo("Maximaler Wert", true) },
                 { l.Property.Unit, new PanTextBoxColumnInfo("Einheit", false) },
                 { l.ColorWarnLevel.ColorWarnLevel, new PanTextBoxColumnInfo("Warnlevel", false) }
             };
-            return ex;
         }
 
         public void RefreshStateLight()
