@@ -297,8 +297,8 @@ namespace Telveren.TMS.Desktop.Forms.Belatron
                 // The cycle start is the earliest log's UTCTime. A log 90 minutes old gives 1.50
                 // hours. Abs keeps the reading non-negative, and a null conversion shows 0.
                 var start = Charger.Datalogs.Min(l => l.UTCTime);
-                var timeSinceCycleBegin = DateTools.FromUnixtime(start);
-                var hourSinceCycleBegin = timeSinceCycleBegin != null ? Math.Round(Math.Abs( (DateTime.Now - (DateTime)timeSinceCycleBegin).TotalHours ), 2) : 0;
+                var cycleBegin = DateTools.FromUnixtime(start);
+                var hourSinceCycleBegin = cycleBegin != null ? Math.Round(Math.Abs( (DateTime.Now - (DateTime)cycleBegin).TotalHours ), 2) : 0;
                 (cycleGaugeControl.GaugeItems[0] as NumericIndicator).MaxValue = hourSinceCycleBegin;
                 (cycleGaugeControl.GaugeItems[0] as NumericIndicator).Value = hourSinceCycleBegin;
             }
