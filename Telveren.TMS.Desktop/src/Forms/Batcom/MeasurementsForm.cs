@@ -312,13 +312,13 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
                 // The difference computed below is the upper cells' share of the total voltage
                 // minus the measured middle voltage. Example: 48 V, 24 cells, 12 upper cells gives
                 // an expected 24 V; with 23.7 V measured, the difference is 0.3 V.
-                var CenterVoltage = log.Voltage;
+                var voltage = log.Voltage;
 
                 // difference between the expected voltage of the upper cells and the measured middle voltage
                 middleVoltageDif = log.Voltage / CellCount * UpperCellCount - log.MiddleVoltage;
 
                 // set the formatstring of voltage based on the value of the measured value
-                (voltageGaugeControl.GaugeItems[0] as NumericIndicator).FormatString = CenterVoltage > 99.9 ? "0.0" : "0.00";
+                (voltageGaugeControl.GaugeItems[0] as NumericIndicator).FormatString = voltage > 99.9 ? "0.0" : "0.00";
 
                 temperaturePanLabel.Text = Battery.BatcomDevice.LCDTemperatureModeFormatted;
 
@@ -356,7 +356,7 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
                 currentGaugeControl.CircularScales[0].Pointers[0].Value = log.ElectricCurrent;
 
                 // tension gauge
-                voltageGaugeControl.CircularScales[0].Pointers[0].Value = CenterVoltage;
+                voltageGaugeControl.CircularScales[0].Pointers[0].Value = voltage;
 
                 // middle voltage gauge
                 middleVoltageGaugeControl.CircularScales[0].Pointers[0].Value = middleVoltageDif;
@@ -371,7 +371,7 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
                 (currentGaugeControl.GaugeItems[0] as NumericIndicator).Value = log.ElectricCurrent;
 
                 // tension gauge numeric indicator
-                (voltageGaugeControl.GaugeItems[0] as NumericIndicator).Value = CenterVoltage;
+                (voltageGaugeControl.GaugeItems[0] as NumericIndicator).Value = voltage;
 
                 // middle voltage gauge numeric indicator
                 (middleVoltageGaugeControl.GaugeItems[0] as NumericIndicator).Value = middleVoltageDif;
