@@ -24,7 +24,7 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
         private void countEventLabel_Click(object sender, EventArgs e)
         {
             var f = new EventTableForm(countEventLabel.Text);
-            var v = f.Data;
+            var grid = f.Data;
             var dm = Battery.DataManager;
             // Each row wraps one event log in a BatteryEvent made by the battery's data manager,
             // and every column below reads through ev.EventLog.
@@ -37,7 +37,7 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
             // ToList runs the lazy Select once, so each event log is wrapped in exactly one
             // BatteryEvent; enumerating list again would create new objects. If no event logs are
             // known, the table opens empty.
-            v.SetData(dm, list.ToList(), ev => new Dictionary<object, PanColumnInfo>
+            grid.SetData(dm, list.ToList(), ev => new Dictionary<object, PanColumnInfo>
             {
                 {ev.EventLog.Position, new PanTextBoxColumnInfo("Nummer")},
                 {ev.EventLog.CategoryName, new PanTextBoxColumnInfo("Kategorie")},
