@@ -2570,7 +2570,7 @@ namespace Telveren
                 {
                     // A well-formed reply with an end address other than 1 gives an empty buffer.
                     // The typed getters then return their sentinel values.
-                    if (0x00000001 == _msg.EndAddress) // ok?
+                    if (CMD_RESULT_OK == _msg.EndAddress) // ok?
                     {
                         value = _msg.Payload;
                     }
@@ -2882,7 +2882,7 @@ namespace Telveren
             Message answer = getOutOfBandMsg();
             if (null != answer)
             {
-                ret = (1 == answer.EndAddress);
+                ret = (CMD_RESULT_OK == answer.EndAddress);
                 // The 81-byte layout is: state (2), address, subnet, gateway, DNS (4 each, from
                 // offset 2), then the hostname at 18 with up to 63 bytes.
                 if (ret && (81 <= answer.Payload.Length))
@@ -2963,7 +2963,7 @@ namespace Telveren
             Message answer = getOutOfBandMsg();
             if (null != answer)
             {
-                ret = (1 == answer.EndAddress);
+                ret = (CMD_RESULT_OK == answer.EndAddress);
                 if (ret && (4 <= answer.Payload.Length))
                 {
                     byte[] payload = answer.Payload;
@@ -3004,7 +3004,7 @@ namespace Telveren
             Message answer = getOutOfBandMsg();
             if (null != answer)
             {
-                ret = (1 == answer.EndAddress);
+                ret = (CMD_RESULT_OK == answer.EndAddress);
                 if (ret && (2 <= answer.Payload.Length))
                 {
                     status = answer.Payload[0];
@@ -3071,7 +3071,7 @@ namespace Telveren
 
             if (null != answer)
             {
-                ret = (1 == answer.EndAddress);
+                ret = (CMD_RESULT_OK == answer.EndAddress);
                 // Without the marker, the result still reports command success, but the flag stays
                 // false.
                 if (ret && (4 <= answer.Payload.Length)
@@ -3100,7 +3100,7 @@ namespace Telveren
             Message answer = getOutOfBandMsg();
             if (null != answer)
             {
-                ret = (1 == answer.EndAddress);
+                ret = (CMD_RESULT_OK == answer.EndAddress);
                 if (ret && (4 <= answer.Payload.Length))
                 {
                     byte[] payload = answer.Payload;
@@ -3125,7 +3125,7 @@ namespace Telveren
         
             Message answer = getOutOfBandMsg();
 
-            bool ret = (null != answer) && (1 == answer.EndAddress);
+            bool ret = (null != answer) && (CMD_RESULT_OK == answer.EndAddress);
             if (ret && (4 <= answer.Payload.Length))
             {
                 byte[] payload = answer.Payload;
@@ -3308,7 +3308,7 @@ namespace Telveren
 
             if (null != msg)
             {
-                ret = (1 == msg.EndAddress);
+                ret = (CMD_RESULT_OK == msg.EndAddress);
                 if (ret)
                 {
                     byte[] temp = msg.Payload;
@@ -3444,7 +3444,7 @@ namespace Telveren
 
             if (null != msg)
             {
-                ret = (1 == msg.EndAddress);
+                ret = (CMD_RESULT_OK == msg.EndAddress);
                 if (ret)
                 {
                     byte[] temp = msg.Payload;
@@ -3485,7 +3485,7 @@ namespace Telveren
 
             if (null != msg)
             {
-                ret = (1 == msg.EndAddress);
+                ret = (CMD_RESULT_OK == msg.EndAddress);
                 if (ret)
                 {
                     byte[] temp = msg.Payload;
