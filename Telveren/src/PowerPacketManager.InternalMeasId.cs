@@ -9,7 +9,7 @@ namespace Telveren
    /// </summary>
    internal class InternalMeasuredValues : MeasuredValues
    {
-      internal InternalMeasuredValues() : base(6) { }
+      internal InternalMeasuredValues() : base(Belatron.ID_INTERNAL_MEASUREMENTS) { }
 
       private static readonly MeasuredValueParameter[] _internalMeasuredValues0x0001 = {
          new MeasuredValueParameter("Check 12V", "V", 8, ValueType.FLOAT),

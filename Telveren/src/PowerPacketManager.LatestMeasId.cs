@@ -11,7 +11,7 @@ namespace Telveren
    /// </summary>
    internal class LatestMeasuredValues : MeasuredValues
    {
-      internal LatestMeasuredValues() : base(4) { }
+      internal LatestMeasuredValues() : base(Belatron.ID_MEASURED_VALUES) { }
 
       /// <summary>
       /// Offsets start at 8 and most entries are 4 bytes wide. The one UINT16 entry at 84 is

@@ -28,7 +28,7 @@ namespace Telveren
             new HardwareConfiguration( 23, "10222094", 48, 30 )
          };
 
-        internal StaticValues() : base( 7 ) { }
+        internal StaticValues() : base( Belatron.ID_STATIC_VALUES ) { }
 
         /// <summary>
         /// Public method to get the pre-evaluated hardware configuration

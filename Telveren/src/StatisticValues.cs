@@ -13,7 +13,7 @@ namespace Telveren
         /// <summary>
         /// The id 11 is fixed for this set and exposed through Id.
         /// </summary>
-        public StatisticValues() : base( 11 ) { }
+        public StatisticValues() : base( Belatron.ID_STATISTICS_MEASUREMENT ) { }
 
         /// <summary>
         /// Overwrite pure-virtual getter method for StatisticValues
