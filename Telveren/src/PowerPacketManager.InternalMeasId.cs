@@ -75,7 +75,7 @@ namespace Telveren
          }
          else
          {
-            Belatron.EmitDebugMessage(3, string.Format("InternalMeasuredValues: parameter for version {0} not available", Version));
+            Belatron.EmitDebugMessage(Belatron.DBG_WARN, string.Format("InternalMeasuredValues: parameter for version {0} not available", Version));
          }
          return result;
       }

@@ -182,7 +182,7 @@ namespace Telveren
          }
          else
          {
-            Belatron.EmitDebugMessage(3, string.Format("LatestMeasuredValues: parameter for version {0} not available", Version));
+            Belatron.EmitDebugMessage(Belatron.DBG_WARN, string.Format("LatestMeasuredValues: parameter for version {0} not available", Version));
          }
          return result;
       }

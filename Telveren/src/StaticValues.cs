@@ -86,7 +86,7 @@ namespace Telveren
             }
             else
             {
-                Belatron.EmitDebugMessage(3, string.Format("StaticValues: parameter for version {0} not available", Version));
+                Belatron.EmitDebugMessage(Belatron.DBG_WARN, string.Format("StaticValues: parameter for version {0} not available", Version));
             }
 
             return ret;

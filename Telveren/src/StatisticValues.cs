@@ -32,7 +32,7 @@ namespace Telveren
             }
             else
             {
-                Belatron.EmitDebugMessage(3, string.Format("StatisticValues: parameter for version {0} not available", Version));
+                Belatron.EmitDebugMessage(Belatron.DBG_WARN, string.Format("StatisticValues: parameter for version {0} not available", Version));
             }
 
             return ret;
