@@ -116,8 +116,7 @@ namespace Telveren
         /// <returns></returns>
         public bool isUpToDate()
         {
-            bool result = true;
-            return result;
+            return true;
         }
         /// <summary>
         /// Read a parameter from the measured values
@@ -136,22 +135,22 @@ namespace Telveren
                 switch( parameter.Type )
                 {
                     case ValueType.FLOAT:
-                        result = (float)BufferUtilities.BufferToFloat(ref _dataStream, (int)parameter.Address );
+                        result = BufferUtilities.BufferToFloat(ref _dataStream, (int)parameter.Address );
                         break;
                     case ValueType.INT16:
-                        result = (short)BufferUtilities.BufferToInt16(ref _dataStream, (int)parameter.Address );
+                        result = BufferUtilities.BufferToInt16(ref _dataStream, (int)parameter.Address );
                         break;
                     case ValueType.INT32:
-                        result = (int)BufferUtilities.BufferToInt32(ref _dataStream, (int)parameter.Address );
+                        result = BufferUtilities.BufferToInt32(ref _dataStream, (int)parameter.Address );
                         break;
                     case ValueType.UINT16:
-                        result = (ushort)BufferUtilities.BufferToUInt16(ref _dataStream, (int)parameter.Address );
+                        result = BufferUtilities.BufferToUInt16(ref _dataStream, (int)parameter.Address );
                         break;
                     case ValueType.UINT16A:
                         result = BufferUtilities.BufferToUInt16A( ref _dataStream, (int)parameter.Address );
                         break;
                     case ValueType.UINT32:
-                        result = (uint)BufferUtilities.BufferToUInt32(ref _dataStream, (int)parameter.Address );
+                        result = BufferUtilities.BufferToUInt32(ref _dataStream, (int)parameter.Address );
                         break;
                     case ValueType.VERSION:
                         result = new VersionInfo( ref _dataStream, (int)parameter.Address );
