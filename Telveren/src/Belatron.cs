@@ -470,7 +470,7 @@ namespace Telveren
 
                 // A file id of 0 means the type has no mapping in getFileId, and it is rejected
                 // the same way as content that fails validation.
-                if ((ushort)0 != fileId && checkFileContent(fileId, fileContent))
+                if (0 != fileId && checkFileContent(fileId, fileContent))
                     ret = createFileUploadTask(fileId, fileContent, forceUpgrade);
                 else
                     throw new InvalidOperationException("invalid/unsupported file type chosen");
@@ -577,7 +577,7 @@ namespace Telveren
 
         private ushort getFileId(FileType type)
         {
-            ushort fileId = (ushort)0;
+            ushort fileId = 0;
 
             switch (type)
             {
@@ -1852,9 +1852,7 @@ namespace Telveren
 
         private Message getReadDataMessage(MeasuredValues structure)
         {
-            Message msg = getDataMessage(CMD_READ_RANGE, structure);
-
-            return msg;
+            return getDataMessage(CMD_READ_RANGE, structure);
         }
 
         /************************************************************
@@ -2151,9 +2149,8 @@ namespace Telveren
 
         public bool GetChargerCharacteristics(out ushort nomVoltage, out ushort nomCurrent)
         {
-            ushort tmp;
-            bool ret = GetChargerCharacteristics(out nomVoltage, out nomCurrent, out tmp);
-            return ret;
+            ushort sysCurrent;
+            return GetChargerCharacteristics(out nomVoltage, out nomCurrent, out sysCurrent);
         }
         
         public bool GetChargerCharacteristics(out ushort nomVoltage, out ushort nomCurrent,
@@ -2595,10 +2592,10 @@ namespace Telveren
 
             // The bytes 00 00 55 AA are the validity code the device expects before it stores the
             // data. The same code is used for calibration save, reset and factory settings.
-            buffer[0] = (byte)0x00; // @0x00000000 copy range valid code to first 4 bytes of buffer
-            buffer[1] = (byte)0x00;
-            buffer[2] = (byte)0x55;
-            buffer[3] = (byte)0xAA;
+            buffer[0] = 0x00; // @0x00000000 copy range valid code to first 4 bytes of buffer
+            buffer[1] = 0x00;
+            buffer[2] = 0x55;
+            buffer[3] = 0xAA;
 
             sendMessage(CMD_SAVE_PERSONALITY, ID_PERSONALITY, 0, 0, buffer);
         }
@@ -3415,10 +3412,10 @@ namespace Telveren
         {
             byte[] buffer = new byte[4];
 
-            buffer[0] = (byte)0x00; // @0x00000000 copy range valid code to first 4 bytes of buffer
-            buffer[1] = (byte)0x00;
-            buffer[2] = (byte)0x55;
-            buffer[3] = (byte)0xAA;
+            buffer[0] = 0x00; // @0x00000000 copy range valid code to first 4 bytes of buffer
+            buffer[1] = 0x00;
+            buffer[2] = 0x55;
+            buffer[3] = 0xAA;
 
             sendCmdSetInt(CAL_SAVE, buffer);
         }
@@ -3605,10 +3602,10 @@ namespace Telveren
         public void ForceHardwareReset()
         {
             byte[] data = new byte[4];
-            data[0] = (byte)0x00; // @0x00000000 copy range valid code to first 4 bytes of buffer
-            data[1] = (byte)0x00;
-            data[2] = (byte)0x55;
-            data[3] = (byte)0xAA;
+            data[0] = 0x00; // @0x00000000 copy range valid code to first 4 bytes of buffer
+            data[1] = 0x00;
+            data[2] = 0x55;
+            data[3] = 0xAA;
             sendCmdSetInt(CAL_FORCE_RESET, data);
         }
 
@@ -3616,10 +3613,10 @@ namespace Telveren
         public void ForceFactorySettings()
         {
             byte[] data = new byte[4];
-            data[0] = (byte)0x00; // @0x00000000 copy range valid code to first 4 bytes of buffer
-            data[1] = (byte)0x00;
-            data[2] = (byte)0x55;
-            data[3] = (byte)0xAA;
+            data[0] = 0x00; // @0x00000000 copy range valid code to first 4 bytes of buffer
+            data[1] = 0x00;
+            data[2] = 0x55;
+            data[3] = 0xAA;
             sendCmdSetInt(CAL_FORCE_FACTORY_SETTINGS, data);
         }
 
