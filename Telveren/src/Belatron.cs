@@ -2907,13 +2907,13 @@ namespace Telveren
             BufferUtilities.UInt32ToBuffer(ref data, 6, configuration.IPv4Subnet);
             BufferUtilities.UInt32ToBuffer(ref data, 10, configuration.IPv4Gateway);
             BufferUtilities.UInt32ToBuffer(ref data, 14, configuration.DNSServer);
-            GetHostnameAsString(ref data, 18, configuration.Hostname);
+            WriteHostname(ref data, 18, configuration.Hostname);
 
             // timeout for networking action ...
             sendOutOfBand(Message.GetMessage(CMD_BELAKOM_IP_CONFIGURATION, ID_BELAKOM_OPT_SET, 0, 0, data), 10000);
         }
 
-        private void GetHostnameAsString(ref byte[] msg, int v, string hostname)
+        private void WriteHostname(ref byte[] buffer, int index, string hostname)
         {
             byte[] b_hostname = Encoding.ASCII.GetBytes(hostname);
             int len = b_hostname.Length;
@@ -2923,23 +2923,23 @@ namespace Telveren
             if (63 < len) // leave space for termination
                 len = 63;
 
-            Array.Copy(b_hostname, 0, msg, v, len);
+            Array.Copy(b_hostname, 0, buffer, index, len);
         }
 
-        private string GetHostnameAsString(ref byte[] _temp, int v)
+        private string GetHostnameAsString(ref byte[] buffer, int index)
         {
-            int len = StrLength(_temp, v, 63);
+            int len = StrLength(buffer, index, 63);
 
-            return Encoding.ASCII.GetString(_temp, v, len);
+            return Encoding.ASCII.GetString(buffer, index, len);
         }
 
-        private int StrLength(byte[] _temp, int v1, int v2)
+        private int StrLength(byte[] buffer, int index, int maxLength)
         {
             int length = 0;
             // Counts up to the first zero byte or the end of the buffer.
-            while ((v1 + length) < _temp.Length)
+            while ((index + length) < buffer.Length)
             {
-                if (0 == _temp[v1 + length])
+                if (0 == buffer[index + length])
                     break;
 
                 ++length;
