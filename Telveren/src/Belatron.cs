@@ -1571,7 +1571,7 @@ namespace Telveren
                         if (false == SendFileChunk())
                         {
                             QueryCrc32();
-                            CalculateLocaleCrc32();
+                            CalculateLocalCrc32();
 
                             // change state to verify
                             setDeviceState(DeviceStates.VERIFY);
@@ -1719,7 +1719,7 @@ namespace Telveren
             return ret;
         }
 
-        private void CalculateLocaleCrc32()
+        private void CalculateLocalCrc32()
         {
             // calulate expected CRC
             _fileTask.Crc32 = Crc32.Compute(_fileTask.Data, 0, _fileTask.Data.Length, 0xFFFFFFFF);
