@@ -3014,7 +3014,7 @@ namespace Telveren
                     if ((0 < numOfBattery) && ((2 + numOfBattery*datasetlen) <= answer.Payload.Length))
                     {
                         byte[] data = answer.Payload;
-                        List<BdAddr> bla = new List<BdAddr>(numOfBattery);
+                        List<BdAddr> addresses = new List<BdAddr>(numOfBattery);
                         rssi = new int[numOfBattery];
                         
                         for (int i = 0; i < numOfBattery; ++i)
@@ -3023,18 +3023,18 @@ namespace Telveren
 
                             if (null != bdaddr)
                             {
-                                bla.Add(bdaddr);
+                                addresses.Add(bdaddr);
                                 // The RSSI byte at 8 + 7i is read as signed, so 0xC4 gives -60. A
                                 // record that fails to parse gets an empty address and RSSI 0.
                                 rssi[i] = (sbyte)data[8 + (i * datasetlen)];
                             }
                             else
                             {
-                                bla.Add(new BdAddr());
+                                addresses.Add(new BdAddr());
                             }
                         }
                         
-                        batteries = bla.ToArray();
+                        batteries = addresses.ToArray();
                     }
 
                     ret = true;
