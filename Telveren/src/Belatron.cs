@@ -3308,12 +3308,12 @@ namespace Telveren
                 ret = (CMD_RESULT_OK == msg.EndAddress);
                 if (ret)
                 {
-                    byte[] temp = msg.Payload;
+                    byte[] payload = msg.Payload;
 
-                    if (4 <= temp.Length)
+                    if (4 <= payload.Length)
                     {
-                        speedPfcRpm = BufferUtilities.BufferToUInt16(ref temp, 0);
-                        speedLlcRpm = BufferUtilities.BufferToUInt16(ref temp, 2);
+                        speedPfcRpm = BufferUtilities.BufferToUInt16(ref payload, 0);
+                        speedLlcRpm = BufferUtilities.BufferToUInt16(ref payload, 2);
                     }
                 }
             }
@@ -3344,10 +3344,10 @@ namespace Telveren
 
             if ((null != msg) && (CMD_RESULT_OK == msg.EndAddress) && (4 <= msg.Payload.Length))
             {
-                byte[] temp = msg.Payload;
+                byte[] payload = msg.Payload;
                 // Value replies carry the channel at offset 0 and the value at offset 2, the same
                 // layout the set command uses.
-                gain = BufferUtilities.BufferToInt16(ref temp, 2);
+                gain = BufferUtilities.BufferToInt16(ref payload, 2);
                 ret = true;
             }
 
@@ -3368,8 +3368,8 @@ namespace Telveren
 
             if ((null != msg) && (CMD_RESULT_OK == msg.EndAddress) && (4 <= msg.Payload.Length))
             {
-                byte[] temp = msg.Payload;
-                offset = BufferUtilities.BufferToInt16(ref temp, 2);
+                byte[] payload = msg.Payload;
+                offset = BufferUtilities.BufferToInt16(ref payload, 2);
                 ret = true;
             }
 
@@ -3444,9 +3444,9 @@ namespace Telveren
                 ret = (CMD_RESULT_OK == msg.EndAddress);
                 if (ret)
                 {
-                    byte[] temp = msg.Payload;
-                    if (2 <= temp.Length)
-                        factor = BufferUtilities.BufferToUInt16(ref temp, 0);
+                    byte[] payload = msg.Payload;
+                    if (2 <= payload.Length)
+                        factor = BufferUtilities.BufferToUInt16(ref payload, 0);
                 }
             }
 
@@ -3485,8 +3485,8 @@ namespace Telveren
                 ret = (CMD_RESULT_OK == msg.EndAddress);
                 if (ret)
                 {
-                    byte[] temp = msg.Payload;
-                    if (2 <= temp.Length)
+                    byte[] payload = msg.Payload;
+                    if (2 <= payload.Length)
                         value = ChargingSession.GetChargingSession(msg.Payload);
                 }
             }
