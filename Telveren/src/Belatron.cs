@@ -2874,7 +2874,7 @@ namespace Telveren
         {
             bool ret = false;
             configuration = null;
-            IPConfiguration tmp = new IPConfiguration();
+            IPConfiguration received = new IPConfiguration();
 
             Message answer = getOutOfBandMsg();
             if (null != answer)
@@ -2885,13 +2885,13 @@ namespace Telveren
                 if (ret && (81 <= answer.Payload.Length))
                 {
                     byte[] payload = answer.Payload;
-                    tmp.State = (IPConfiguration.IPState)BufferUtilities.BufferToUInt16(ref payload, 0);
-                    tmp.IPv4Address = BufferUtilities.BufferToUInt32(ref payload, 2);
-                    tmp.IPv4Subnet = BufferUtilities.BufferToUInt32(ref payload, 6);
-                    tmp.IPv4Gateway = BufferUtilities.BufferToUInt32(ref payload, 10);
-                    tmp.DNSServer = BufferUtilities.BufferToUInt32(ref payload, 14);
-                    tmp.Hostname = GetHostnameAsString(ref payload, 18);
-                    configuration = tmp;
+                    received.State = (IPConfiguration.IPState)BufferUtilities.BufferToUInt16(ref payload, 0);
+                    received.IPv4Address = BufferUtilities.BufferToUInt32(ref payload, 2);
+                    received.IPv4Subnet = BufferUtilities.BufferToUInt32(ref payload, 6);
+                    received.IPv4Gateway = BufferUtilities.BufferToUInt32(ref payload, 10);
+                    received.DNSServer = BufferUtilities.BufferToUInt32(ref payload, 14);
+                    received.Hostname = GetHostnameAsString(ref payload, 18);
+                    configuration = received;
                     ret = true;
                 }
             }
