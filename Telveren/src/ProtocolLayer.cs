@@ -92,7 +92,7 @@ namespace Telveren
 
             debugData(telegram, "[UART] TX-Data:");
 
-            _transportLayer.SendDate(telegram);
+            _transportLayer.SendData(telegram);
 
             // Busy and the timer start only after the write returns, so a throwing write leaves
             // neither set.

@@ -60,10 +60,10 @@ namespace Telveren
         }
 
         /// <summary>
-        /// Method SendDate(byte[] data) send data to the UART port.
+        /// Method SendData(byte[] data) send data to the UART port.
         /// </summary>
         /// <param name="data"></param>
-        public void SendDate(byte[] data)
+        public void SendData(byte[] data)
         {
             _uart.Write(data, 0, data.Length);
         }

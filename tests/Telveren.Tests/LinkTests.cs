@@ -37,13 +37,13 @@ namespace Telveren.Tests
                 Assert.Equal(Crc32.Compute(frame, 0, 28, 0xFFFFFFFF), BufferUtilities.BufferToUInt32(ref frame, 28));
                 Assert.Equal(0x21436587u, BufferUtilities.BufferToUInt32(ref frame, 32));
 
-                raw.SendDate(frame);
+                raw.SendData(frame);
                 Message msg = link.GetMessage();
                 Assert.Equal(new object[] { (ushort)4, (ushort)7, 1u, 2u }, new object[] { msg.Command, msg.Id, msg.StartAddress, msg.EndAddress });
                 Assert.Equal(new byte[] { 1, 2, 3, 4, 5, 0xFF, 0xFF, 0xFF }, msg.Payload);
 
                 frame[28] ^= 1;
-                raw.SendDate(frame);
+                raw.SendData(frame);
                 Assert.Null(link.GetMessage());
             }
         }
