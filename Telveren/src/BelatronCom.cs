@@ -49,7 +49,7 @@ namespace Telveren
 
             _protoLayer.Open();
             // Cleared so the client thread blocks until the first SendMessage.
-            _treadRun.Reset();
+            _threadRun.Reset();
             _comThread.Start();
         }
 
@@ -61,7 +61,7 @@ namespace Telveren
                 // Enqueue and Set happen under the same lock as the client thread's empty check
                 // and Reset, so a new message cannot be left waiting with the event cleared.
                 _txQueue.Enqueue(new BelatronComTask(message, timeout, retry));
-                _treadRun.Set();
+                _threadRun.Set();
             }
         }
         public Message GetMessage()
@@ -198,12 +198,12 @@ namespace Telveren
                         _rxQueue.Enqueue(new BelatronComTask() { RxMessage = msg });
                         // Cleared so the wait below lasts until SendMessage queues a reply or
                         // waitTiime runs out, 40000 ms by default.
-                        _treadRun.Reset();
+                        _threadRun.Reset();
                         _waitMsg.Set();
 
                         MessageReceived(new MessageReceivedArgs(Result.OK));
 
-                        _treadRun.WaitOne(waitTiime);
+                        _threadRun.WaitOne(waitTiime);
                         if (0 < _txQueue.Count)
                         {
                             if (_txQueue.TryDequeue(out _actualTask))
@@ -256,7 +256,7 @@ namespace Telveren
 
                 for (;;)
                 {
-                    _treadRun.WaitOne();
+                    _threadRun.WaitOne();
                     if (0 < _txQueue.Count && _txQueue.TryDequeue(out _actualTask))
                     {
                         // The timeout is set per task before sending, so each GetMessage below
@@ -322,7 +322,7 @@ namespace Telveren
                     {
                         if (0 >= _txQueue.Count)
                         {
-                            _treadRun.Reset();
+                            _threadRun.Reset();
                         }
                     }
                 }
@@ -388,7 +388,7 @@ namespace Telveren
         private ManualResetEvent _waitMsg = new ManualResetEvent(false);
 
         private object _thisLock = new object();
-        private ManualResetEvent _treadRun = new ManualResetEvent(false);
+        private ManualResetEvent _threadRun = new ManualResetEvent(false);
         private ProtocolLayer _protoLayer;
         private bool _disposed; // Flag: Has Dispose already been called?
 
