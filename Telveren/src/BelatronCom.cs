@@ -182,7 +182,7 @@ namespace Telveren
             serverReceiveThread(DEF_SERVER_WAITTIME);
         }
 
-        private void serverReceiveThread(int waitTiime)
+        private void serverReceiveThread(int waitTime)
         {
             int channel = 0;
             try
@@ -197,13 +197,13 @@ namespace Telveren
                         msg.Channel = channel;
                         _rxQueue.Enqueue(new BelatronComTask() { RxMessage = msg });
                         // Cleared so the wait below lasts until SendMessage queues a reply or
-                        // waitTiime runs out, 40000 ms by default.
+                        // waitTime runs out, 40000 ms by default.
                         _threadRun.Reset();
                         _waitMsg.Set();
 
                         MessageReceived(new MessageReceivedArgs(Result.OK));
 
-                        _threadRun.WaitOne(waitTiime);
+                        _threadRun.WaitOne(waitTime);
                         if (0 < _txQueue.Count)
                         {
                             if (_txQueue.TryDequeue(out _actualTask))
@@ -248,7 +248,7 @@ namespace Telveren
             clientReceiveThread(DEF_CLIENT_WAITTIME);
         }
 
-        private void clientReceiveThread(int waitTiime)
+        private void clientReceiveThread(int waitTime)
         {
             try
             {
