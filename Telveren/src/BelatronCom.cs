@@ -86,7 +86,7 @@ namespace Telveren
         public Message GetMessage(bool wait, out int channel)
         {
             Message retval = null;
-            BelatronComTask tmpTask = null;
+            BelatronComTask task = null;
             channel = -1;
 
             if (wait)
@@ -95,13 +95,13 @@ namespace Telveren
             }
             if (0 < _rxQueue.Count)
             {
-                if (_rxQueue.TryDequeue(out tmpTask))
+                if (_rxQueue.TryDequeue(out task))
                 {
-                    if (!_asServer && tmpTask.TxMessage != null)
+                    if (!_asServer && task.TxMessage != null)
                     {
-                        channel = tmpTask.TxMessage.Channel;
+                        channel = task.TxMessage.Channel;
                     }
-                    retval = tmpTask.RxMessage;
+                    retval = task.RxMessage;
                 }
             }
             // Cleared only once the queue is empty, so later waiters block until the next result
