@@ -184,12 +184,12 @@ namespace Telveren
                             // Ende gefunden?
                             if (_index >= pos + length * sizeof(UInt32) + (2 * sizeof(UInt32)))
                             {
-                                // l is the offset of the CRC, directly after the padded message.
-                                int l = pos + length * sizeof(UInt32);
-                                uint p = BufferUtilities.BufferToUInt32(ref _rcvBuffer, l + sizeof(UInt32));
-                                if (p == END_TAG)
+                                // The CRC lies directly after the padded message.
+                                int crcOffset = pos + length * sizeof(UInt32);
+                                uint endTag = BufferUtilities.BufferToUInt32(ref _rcvBuffer, crcOffset + sizeof(UInt32));
+                                if (endTag == END_TAG)
                                 {
-                                    uint crcRx = BufferUtilities.BufferToUInt32(ref _rcvBuffer, l);
+                                    uint crcRx = BufferUtilities.BufferToUInt32(ref _rcvBuffer, crcOffset);
 
                                     // The CRC span starts back at the start tag (pos - 8),
                                     // matching what SendMessage hashed.
