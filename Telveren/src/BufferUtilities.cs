@@ -404,16 +404,16 @@ namespace Telveren
 
 
         /// <summary>
-        /// True when length bytes starting at v1 in chunk1 match those starting at v2 in chunk2.
+        /// True when length bytes starting at index1 in chunk1 match those starting at index2 in chunk2.
         /// Stops at the first difference. A length of zero or less is always true. A range past
         /// either end throws IndexOutOfRangeException unless a difference is found first.
         /// </summary>
-        public static Boolean CompareByteChunk(byte[] chunk1, int v1, byte[] chunk2, int v2, int length)
+        public static Boolean CompareByteChunk(byte[] chunk1, int index1, byte[] chunk2, int index2, int length)
         {
             Boolean ret = true;
             for (int i = 0; i < length; i++)
             {
-                if (chunk1[v1 + i] != chunk2[v2 + i])
+                if (chunk1[index1 + i] != chunk2[index2 + i])
                 {
                     ret = false;
                     break;
