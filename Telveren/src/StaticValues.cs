@@ -55,12 +55,12 @@ namespace Telveren
             return hardcfg;
         }
 
-        private HardwareConfiguration getHardwareConfigurationById( short v )
+        private HardwareConfiguration getHardwareConfigurationById( short id )
         {
             HardwareConfiguration hw = null;
             foreach( HardwareConfiguration thisHwCfg in _hardwareConfigs )
             {
-                if( thisHwCfg.Id == v )
+                if( thisHwCfg.Id == id )
                 {
                     hw = thisHwCfg;
                     break;
