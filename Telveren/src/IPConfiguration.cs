@@ -39,21 +39,21 @@ namespace Telveren
          {
             // NUL characters are removed first, so a fixed-length buffer padded with zeros still
             // gives a valid name.
-            string tmp = value.Replace("\0", string.Empty).Trim();
-            if(!string.IsNullOrWhiteSpace(tmp))
+            string hostname = value.Replace("\0", string.Empty).Trim();
+            if(!string.IsNullOrWhiteSpace(hostname))
             {
-               if(validateHostname(tmp))
+               if(validateHostname(hostname))
                {
-                  int count = tmp.Length;
+                  int count = hostname.Length;
                   if(63 < count)
                   {
                      count = 63;
                   }
-                  _hostname = tmp.Substring(0, count);
+                  _hostname = hostname.Substring(0, count);
                }
                else
                {
-                  throw new ArgumentException(string.Format("\"{0}\" is not a vaild Hostname", tmp));
+                  throw new ArgumentException(string.Format("\"{0}\" is not a vaild Hostname", hostname));
                }
             }
             else
@@ -69,11 +69,11 @@ namespace Telveren
       /// </summary>
       static readonly Regex validHostnameRegex = new Regex("^(([a-z]|[a-z][a-z0-9-]*[a-z0-9])\\.)*([a-z]|[a-z][a-z0-9-]*[a-z0-9])$", RegexOptions.IgnoreCase);
 
-      private bool validateHostname(string temp)
+      private bool validateHostname(string hostname)
       {
          // The result of this call is discarded, so only the regex decides.
-         Uri.CheckHostName(temp);
-         return validHostnameRegex.IsMatch(temp.Trim());
+         Uri.CheckHostName(hostname);
+         return validHostnameRegex.IsMatch(hostname.Trim());
       }
 
       public override string ToString()
