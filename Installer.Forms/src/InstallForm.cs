@@ -138,21 +138,21 @@ namespace Installer.Forms
 			process.FileName = winDir + "\\SysNative\\pnputil.exe";
 			process.Arguments = "-a \"" + path + "*.inf\" /i";
 			process.WindowStyle = ProcessWindowStyle.Hidden;
-			bool exceptionThrown = false;
+			bool started = false;
 
 			Process pnputil = null;
 
 			try
 			{
 				pnputil = Process.Start(process);
-				exceptionThrown = true;
+				started = true;
 			}
 			catch
 			{
 				// Unable to find file, therefore its 32bit Windows Installation => use normal pnputil/RUNDLL32
 			}
 
-			if (!exceptionThrown)
+			if (!started)
 			{
 				process.FileName = winDir + "\\System32\\pnputil.exe";
 				pnputil = Process.Start(process);
@@ -178,21 +178,21 @@ namespace Installer.Forms
 			process.FileName = winDir + "\\SysNative\\RUNDLL32.exe";
 			process.Arguments = "SETUPAPI.DLL,InstallHinfSection DefaultInstall 132 " + path;
 			process.WindowStyle = ProcessWindowStyle.Hidden;
-			bool exceptionThrown = false;
+			bool started = false;
 
 			Process pnputil = null;
 
 			try
 			{
 				pnputil = Process.Start(process);
-				exceptionThrown = true;
+				started = true;
 			}
 			catch
 			{
 				// Unable to find file, therefore its 32bit Windows Installation => use normal pnputil/RUNDLL32
 			}
 
-			if (!exceptionThrown)
+			if (!started)
 			{
 				process.FileName = winDir + "\\System32\\RUNDLL32.exe";
 				pnputil = Process.Start(process);
