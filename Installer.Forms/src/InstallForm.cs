@@ -180,11 +180,11 @@ namespace Installer.Forms
 			process.WindowStyle = ProcessWindowStyle.Hidden;
 			bool started = false;
 
-			Process pnputil = null;
+			Process rundll32 = null;
 
 			try
 			{
-				pnputil = Process.Start(process);
+				rundll32 = Process.Start(process);
 				started = true;
 			}
 			catch
@@ -195,11 +195,11 @@ namespace Installer.Forms
 			if (!started)
 			{
 				process.FileName = winDir + "\\System32\\RUNDLL32.exe";
-				pnputil = Process.Start(process);
+				rundll32 = Process.Start(process);
 			}
 
 			int count = 0;
-			while (count < 20 && !pnputil.HasExited)
+			while (count < 20 && !rundll32.HasExited)
 			{
 				count++;
 				Thread.Sleep(50);
