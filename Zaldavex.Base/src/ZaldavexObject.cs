@@ -202,10 +202,9 @@ namespace Zaldavex.Base {
                     string[] result = new string[stringCount];
                     for (Int32 iLoop = 0; iLoop < stringCount; iLoop++) {
                         StringTangible aTan = StringTangibles[iLoop];
-                        var helper = aTan.Produce(aTan.GetValue(this));
                         // A part that produces null adds nothing to the text rather than failing
                         // the concatenation.
-                        result[iLoop] = helper ?? "";
+                        result[iLoop] = aTan.Produce(aTan.GetValue(this)) ?? "";
                     }
                     _CachedZaldavexString = string.Concat(result);
                 }
