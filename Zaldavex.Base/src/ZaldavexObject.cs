@@ -262,7 +262,7 @@ namespace Zaldavex.Base {
         public Boolean TryParse(string value) {
             // Unlike the setter, a failure here does not restore the old content, so after false
             // the object may hold a partly parsed state.
-            Boolean helper = true;
+            Boolean accepted = true;
             try {
                 ZaldavexStringState aState = new ZaldavexStringState();
                 aState.String = value;
@@ -280,9 +280,9 @@ namespace Zaldavex.Base {
                     throw new Exception("Something went wrong");
                 }
             } catch (Exception) {
-                helper = false;
+                accepted = false;
             }
-            return helper;
+            return accepted;
         }
 
         /// <summary>
