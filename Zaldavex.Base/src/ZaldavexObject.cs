@@ -516,10 +516,10 @@ namespace Zaldavex.Base {
                             break;
                         }
                     } else {
-                        IList helper = child as IList;
+                        IList list = child as IList;
                         // Only the first entry of a list child is looked at.
-                        if (helper != null && helper.Count > 0 && helper[0] is ZaldavexObject) {
-                            result = ((ZaldavexObject)helper[0]).GetNextLeaf(true);
+                        if (list != null && list.Count > 0 && list[0] is ZaldavexObject) {
+                            result = ((ZaldavexObject)list[0]).GetNextLeaf(true);
                             if (result != null) {
                                 break;
                             }
