@@ -220,8 +220,8 @@ namespace Zaldavex.Base {
                     ZaldavexStringState aState = new ZaldavexStringState();
                     aState.String = value;
 
-                    Object helper = this;
-                    ZaldavexString.ZaldavexObjectConverter.Consume(aState, null, ref helper);
+                    Object aObject = this;
+                    ZaldavexString.ZaldavexObjectConverter.Consume(aState, null, ref aObject);
 
                     // The length comes from how far the parser got, not from summing the parts,
                     // and is stored even when the parse is then rejected.
@@ -243,8 +243,8 @@ namespace Zaldavex.Base {
                     ZaldavexStringState aState = new ZaldavexStringState();
                     aState.String = old;
 
-                    Object helper = this;
-                    ZaldavexString.ZaldavexObjectConverter.Consume(aState, null, ref helper);
+                    Object aObject = this;
+                    ZaldavexString.ZaldavexObjectConverter.Consume(aState, null, ref aObject);
 
                     _StringLength = aState.Offset;
 
