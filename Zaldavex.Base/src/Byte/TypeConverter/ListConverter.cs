@@ -13,7 +13,7 @@ namespace Zaldavex.Base.Byte.TypeConverter
         {
             IList list = (IList)obj;
 
-            ByteTangible tangible2 = tangible.Child;
+            ByteTangible child = tangible.Child;
 
             int output = 0;
 
@@ -21,7 +21,7 @@ namespace Zaldavex.Base.Byte.TypeConverter
             {
                 foreach (object item in list)
                 {
-                    output += tangible2.Converter.GetLength(item, tangible2);
+                    output += child.Converter.GetLength(item, child);
                 }
             }
 
@@ -32,7 +32,7 @@ namespace Zaldavex.Base.Byte.TypeConverter
         {
             IList list = (IList)obj;
 
-            ByteTangible tangible2 = tangible.Child;
+            ByteTangible child = tangible.Child;
 
             // Each item's bytes are gathered first and joined once at the end.
             byte[][] results = new byte[list != null ? list.Count : 0][];
@@ -43,7 +43,7 @@ namespace Zaldavex.Base.Byte.TypeConverter
             {
                 foreach (object item in list)
                 {
-                    results[i] = tangible2.Converter.Produce(item, tangible2);
+                    results[i] = child.Converter.Produce(item, child);
                     i++;
                 }
             }
@@ -53,7 +53,7 @@ namespace Zaldavex.Base.Byte.TypeConverter
 
         public void Consume(ZaldavexByteState state, ZaldavexObject parent, ref object obj, ByteTangible tangible)
         {
-            ByteTangible tangible2 = tangible.Child;
+            ByteTangible child = tangible.Child;
             IList list;
 
             if (obj == null)
@@ -71,9 +71,9 @@ namespace Zaldavex.Base.Byte.TypeConverter
 
             // The item count comes entirely from Child.Next, since the data itself carries no
             // length.
-            while (tangible2.Next(parent, out nextObj, state) && state.Result)
+            while (child.Next(parent, out nextObj, state) && state.Result)
             {
-                tangible2.Converter.Consume(state, parent, ref nextObj, tangible2);
+                child.Converter.Consume(state, parent, ref nextObj, child);
                 list.Add(nextObj);
             }
         }
