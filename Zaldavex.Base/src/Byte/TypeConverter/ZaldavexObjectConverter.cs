@@ -25,9 +25,9 @@ namespace Zaldavex.Base.Byte.TypeConverter
                 int beforeOffSet;
                 int zaldavexTangibleArraySize = zaldavexObject.ByteTangibleLength;
 
-                ByteTangible tangible2;
+                ByteTangible fieldTangible;
 
-                object nextObj2;
+                object nextObj;
 
                 for (int i = 0; i < zaldavexTangibleArraySize; i++)
                 {
@@ -35,39 +35,39 @@ namespace Zaldavex.Base.Byte.TypeConverter
                     // value is tried.
                     beforeOffSet = state.Offset;
 
-                    tangible2 = zaldavexObject.ByteTangibles[i];
+                    fieldTangible = zaldavexObject.ByteTangibles[i];
 
-                    if (tangible2.HasNextFunction)
+                    if (fieldTangible.HasNextFunction)
                     {
-                        tangible2.Next(zaldavexObject, out nextObj2, state);
+                        fieldTangible.Next(zaldavexObject, out nextObj, state);
                     }
                     else
                     {
-                        nextObj2 = tangible2.GetValue(zaldavexObject);
+                        nextObj = fieldTangible.GetValue(zaldavexObject);
                     }
 
-                    tangible2.Converter.Consume(state, zaldavexObject, ref nextObj2, tangible2);
+                    fieldTangible.Converter.Consume(state, zaldavexObject, ref nextObj, fieldTangible);
 
-                    if(!state.Result && tangible2.HasFallbackFunction)
+                    if(!state.Result && fieldTangible.HasFallbackFunction)
                     {
                         // The fallback clears the failure and retries from the same offset. The
                         // error from the first attempt stays in Errors.
                         state.Result = true;
                         state.Offset = beforeOffSet;
-                        nextObj2 = tangible2.Fallback(zaldavexObject, state);
-                        tangible2.Converter.Consume(state, zaldavexObject, ref nextObj2, tangible2);
+                        nextObj = fieldTangible.Fallback(zaldavexObject, state);
+                        fieldTangible.Converter.Consume(state, zaldavexObject, ref nextObj, fieldTangible);
                     }
 
                     if (!state.Result)
                     {
-                        state.AddFrame(zaldavexObject, state.Offset, tangible2.PropertyInfo);
+                        state.AddFrame(zaldavexObject, state.Offset, fieldTangible.PropertyInfo);
                         break;
                     }
                     else
                     {
                         // A value is set only when its read succeeded, so a failed field keeps its
                         // previous value.
-                        tangible2.SetValue(zaldavexObject, nextObj2);
+                        fieldTangible.SetValue(zaldavexObject, nextObj);
                     }
                 }
 
