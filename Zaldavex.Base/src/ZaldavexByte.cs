@@ -109,7 +109,7 @@ namespace Zaldavex.Base
             // properties of the same type, or a list child is built recursively. DefineType throws
             // on a duplicate name within the shared module.
             TypeBuilder TypeBuilder = ModBuilder.DefineType(
-                ByteTangibleType.Name + "_" + OwnerType.Name.ToString() + "_" + type.Name + "_" + ByteTangible.GenerateId(),
+                ByteTangibleType.Name + "_" + OwnerType.Name + "_" + type.Name + "_" + ByteTangible.GenerateId(),
                 TypeAttributes.Public, ByteTangibleType);
 
             // generate getvalue method

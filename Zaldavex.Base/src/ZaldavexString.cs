@@ -136,7 +136,7 @@ namespace Zaldavex.Base
 
 
 			//Generate class head
-			TypeBuilder newClass = ModBuilder.DefineType(newBase.Name + "_" + OwnerType.Name.ToString() + "_" + type.Name + "_" + StringTangible.GenerateId(), TypeAttributes.Public, newBase);
+			TypeBuilder newClass = ModBuilder.DefineType(newBase.Name + "_" + OwnerType.Name + "_" + type.Name + "_" + StringTangible.GenerateId(), TypeAttributes.Public, newBase);
 
 			//Generate GetValue Function
 			MethodBuilder getValMet = newClass.DefineMethod(
