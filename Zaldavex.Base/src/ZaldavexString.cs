@@ -148,21 +148,21 @@ namespace Zaldavex.Base
 			// FamANDAssem combined with Family gives protected internal. With Virtual and no
 			// NewSlot, each emitted method reuses the parent's slot and so overrides the
 			// converter's virtual of the same signature.
-			ILGenerator gettValGen = getValMet.GetILGenerator();
-			Label getValLabel = gettValGen.DefineLabel();
-			LocalBuilder getValLocal = gettValGen.DeclareLocal(typeof(object));
-			gettValGen.Emit(OpCodes.Nop);
-			gettValGen.Emit(OpCodes.Ldarg_1);
-			gettValGen.Emit(OpCodes.Castclass, OwnerType);
-			gettValGen.Emit(OpCodes.Callvirt, PropertyInfo.GetGetMethod());
+			ILGenerator getValGen = getValMet.GetILGenerator();
+			Label getValLabel = getValGen.DefineLabel();
+			LocalBuilder getValLocal = getValGen.DeclareLocal(typeof(object));
+			getValGen.Emit(OpCodes.Nop);
+			getValGen.Emit(OpCodes.Ldarg_1);
+			getValGen.Emit(OpCodes.Castclass, OwnerType);
+			getValGen.Emit(OpCodes.Callvirt, PropertyInfo.GetGetMethod());
 			// Box is a no-op for reference types, so the same sequence serves both value-type and
 			// reference-type properties.
-			gettValGen.Emit(OpCodes.Box, PropertyInfo.PropertyType);
-			gettValGen.Emit(OpCodes.Stloc_0);
-			gettValGen.Emit(OpCodes.Br_S, getValLabel);
-			gettValGen.MarkLabel(getValLabel);
-			gettValGen.Emit(OpCodes.Ldloc_0);
-			gettValGen.Emit(OpCodes.Ret);
+			getValGen.Emit(OpCodes.Box, PropertyInfo.PropertyType);
+			getValGen.Emit(OpCodes.Stloc_0);
+			getValGen.Emit(OpCodes.Br_S, getValLabel);
+			getValGen.MarkLabel(getValLabel);
+			getValGen.Emit(OpCodes.Ldloc_0);
+			getValGen.Emit(OpCodes.Ret);
 
 			//Generate SetValue Function
 			MethodBuilder setValMet = newClass.DefineMethod(
