@@ -43,14 +43,14 @@ namespace Telveren
 
             _factoryNum = UInt16.Parse(serialNumber.Substring(0, 3));
             _dateOfProgramming = 0;
-            _serialNUmber = UInt32.Parse(serialNumber.Substring(3));
+            _serialNumber = UInt32.Parse(serialNumber.Substring(3));
         }
 
         internal SerialNumber(ushort factory, uint dateOfProg, uint serialNumber )
         {
             _factoryNum = factory;
             _dateOfProgramming = dateOfProg;
-            _serialNUmber = serialNumber;
+            _serialNumber = serialNumber;
         }
 
         public override string ToString()
@@ -59,7 +59,7 @@ namespace Telveren
 
             // Build the serial number with "factory code" and "number"
             ret.AppendFormat( "{0}", _factoryNum.ToString("D3") );
-            ret.AppendFormat( "{0}", _serialNUmber.ToString("D9") );
+            ret.AppendFormat( "{0}", _serialNumber.ToString("D9") );
 
             return ret.ToString();
         }
@@ -78,7 +78,7 @@ namespace Telveren
             BufferUtilities.UInt16ToBuffer( ref data, 2, temp );
 
             // Bytes 4 to 7 hold the 32-bit number.
-            BufferUtilities.UInt32ToBuffer( ref data, 4, _serialNUmber );
+            BufferUtilities.UInt32ToBuffer( ref data, 4, _serialNumber );
 
             return data;
 
@@ -95,7 +95,7 @@ namespace Telveren
             // This is the inverse of GetAsByteStream: word 1 shifted left by six, plus the top six
             // bits of word 0.
             _dateOfProgramming = (uint)((BufferUtilities.BufferToUInt16( ref data, index + 2 ) << 6) + ((temp >> 10) & 0x3F));
-            _serialNUmber = BufferUtilities.BufferToUInt32( ref data, index + 4 );
+            _serialNumber = BufferUtilities.BufferToUInt32( ref data, index + 4 );
         }
 
         // getter for ushort _factoryNum
@@ -106,14 +106,14 @@ namespace Telveren
         public uint DateOfProgramming {
             get { return _dateOfProgramming; }
         }
-        // getter for uint _serialNUmber
+        // getter for uint _serialNumber
         public uint Number {
-            get { return _serialNUmber; }
+            get { return _serialNumber; }
         }
 
         ushort _factoryNum;
         uint _dateOfProgramming;
-        uint _serialNUmber;
+        uint _serialNumber;
 
         static readonly int MSG_LENGTH = 8; ///< the total message length is 8 byte
     }
