@@ -80,7 +80,7 @@ namespace Valtevel.Tests
         }
 
         [Fact]
-        public void DataManagerOverSQLite() => CreateGetQueryDelete(SqliteManager("sqlitejob"));
+        public void DataManagerOverSQLite() => CreateGetQueryDelete(SqliteManager("sqlite"));
 
         /// <summary>
         /// Needs a MariaDB/MySQL server: VALTEVEL_MYSQL_HOST (default 127.0.0.1[:port]), VALTEVEL_MYSQL_USER,
@@ -94,7 +94,7 @@ namespace Valtevel.Tests
             var db = new MySqlDatabase(Env("HOST", "127.0.0.1"), Env("DATABASE", "valtevel_test"), Env("USER", "valtevel"), Env("PASSWORD", "valtevel"));
             db.ExecuteStatement("DROP TABLE IF EXISTS CoreItems");
             db.ExecuteStatement("CREATE TABLE CoreItems (id INT AUTO_INCREMENT PRIMARY KEY, name VARCHAR(50), amount INT)");
-            CreateGetQueryDelete(new DataManager("mysqljob", db, Globals.Logger));
+            CreateGetQueryDelete(new DataManager("mysql", db, Globals.Logger));
         }
 
         static int FreePort()
@@ -133,7 +133,7 @@ namespace Valtevel.Tests
         [Fact]
         public void SavesEnumNotBackedByInt()
         {
-            var dm = SqliteManager("enumjob");
+            var dm = SqliteManager("enum");
             dm.ExecuteStatement("CREATE TABLE CoreLevels (id INTEGER PRIMARY KEY AUTOINCREMENT, level INT)");
             var item = dm.Create<CoreLevelItem>();
             item.Level = CoreLevel.High;
@@ -144,7 +144,7 @@ namespace Valtevel.Tests
         [Fact]
         public void LockReturnsTheTakenLock()
         {
-            var dm = SqliteManager("lockjob");
+            var dm = SqliteManager("lock");
             dm.ExecuteStatement("CREATE TABLE ObjectLocks (id INTEGER PRIMARY KEY AUTOINCREMENT, userId INT, applicationId INT, lockDate DATETIME, lockUntil DATETIME, objDataManager TEXT, objType TEXT, objPk TEXT)");
             Globals.DataManager = dm;
             var item = Add(dm, "alpha", 3);
@@ -156,7 +156,7 @@ namespace Valtevel.Tests
         [Fact]
         public void WebServerAnswersRestRequest()
         {
-            var dm = SqliteManager("webjob");
+            var dm = SqliteManager("web");
             var item = Add(dm, "Halle Süd 2 €", 5);
             var server = StartServer(dm, out string url);
             try
@@ -173,7 +173,7 @@ namespace Valtevel.Tests
         [Fact]
         public void WebServerWithGZipAnswersClientWithoutGZip()
         {
-            var dm = SqliteManager("gzipjob");
+            var dm = SqliteManager("gzip");
             var item = Add(dm, "gamma", 4);
             var server = StartServer(dm, out string url);
             server.GZipEnabled = true;
@@ -187,7 +187,7 @@ namespace Valtevel.Tests
         [Fact]
         public void WebServerSendsRequestedByteRange()
         {
-            var server = StartServer(SqliteManager("rangejob"), out string url);
+            var server = StartServer(SqliteManager("range"), out string url);
             string dir = Path.Combine(Path.GetTempPath(), "www");
             Directory.CreateDirectory(dir);
             string file = Path.Combine(dir, Guid.NewGuid().ToString("N") + ".bin");
@@ -299,7 +299,7 @@ namespace Valtevel.Tests
         [Fact]
         public void DbTranslatorTranslates()
         {
-            var dm = SqliteManager("langjob");
+            var dm = SqliteManager("lang");
             dm.ExecuteStatement("CREATE TABLE Languages (id INT PRIMARY KEY, iso2 VARCHAR(2), name VARCHAR(50), isActive INT, dateFormat VARCHAR(20), dateTimeFormat VARCHAR(30), isMaster INT)");
             dm.ExecuteStatement("CREATE TABLE Translations (languageId INT, category VARCHAR(50), shortname VARCHAR(255), value TEXT, isNew INT, isDeleted INT, lastCall DATETIME)");
             dm.ExecuteStatement("INSERT INTO Languages VALUES (2, 'de', 'Deutsch', 1, 'dd.MM.yyyy', 'dd.MM.yyyy HH:mm', 0)");
