@@ -20,7 +20,7 @@ using TmsProgram = Telveren.TMS.Desktop.Program;
 namespace TMS.Tests
 {
     /// <summary>
-    /// The Batcom jobs behind the licence check, against the battery stand-in (BatcomBatterySocket).
+    /// The program's Batcom functions behind the licence check, against the battery stand-in (BatcomBatterySocket).
     /// </summary>
     public class BatcomTests
     {
