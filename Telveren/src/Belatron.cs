@@ -3338,7 +3338,7 @@ namespace Telveren
         {
             bool ret = false;
             // 32767 is the result when no valid reply arrives.
-            gain = 32767;
+            gain = Int16.MaxValue;
 
             Message msg = getOutOfBandMsg();
 
@@ -3362,7 +3362,7 @@ namespace Telveren
         public bool GetOffsetValue(out Int16 offset)
         {
             bool ret = false;
-            offset = 32767;
+            offset = Int16.MaxValue;
 
             Message msg = getOutOfBandMsg();
 
