@@ -14,23 +14,23 @@ namespace Zaldavex.Base
         public static byte[] Concat(byte[][] values)
         {
             int i = 0;
-            int l = 0;
-            int o = 0;
+            int length = 0;
+            int offset = 0;
             while(i < values.Length)
             {
-                l += values[i].Length;
+                length += values[i].Length;
                 ++i;
             }
 
-            byte[] result = new byte[l];
+            byte[] result = new byte[length];
             
             i = 0;
             while(i < values.Length)
             {
-                l = values[i].Length;
-                Buffer.BlockCopy(values[i], 0, result, o, l);
+                length = values[i].Length;
+                Buffer.BlockCopy(values[i], 0, result, offset, length);
                 ++i;
-                o += l;
+                offset += length;
             }
 
             return result;
