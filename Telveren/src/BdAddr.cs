@@ -165,16 +165,16 @@ namespace Telveren
             return !(lhs == rhs);
         }
 
-        static bool ByteArrayCompare(byte[] a1, byte[] a2)
+        static bool ByteArrayCompare(byte[] array1, byte[] array2)
         {
-            if (a1.Length != a2.Length)
+            if (array1.Length != array2.Length)
             {
                 return false;
             }
 
-            for (int i=0; (i < a1.Length); ++i)
+            for (int i=0; (i < array1.Length); ++i)
             {
-                if (a1[i] != a2[i])
+                if (array1[i] != array2[i])
                 {
                     return false;
                 }
