@@ -138,12 +138,12 @@ namespace Zaldavex.Base {
 			if (!Types.ContainsKey(type)) {
 				ZaldavexObject.CacheType(type);
 			}
-			ZaldavexType s = ZaldavexObject.Types[type];
-			this.StringTangibles = s.StringTangibles;
-			this.StringTangibleLength = s.StringTangibleLength;
+			ZaldavexType zaldavexType = ZaldavexObject.Types[type];
+			this.StringTangibles = zaldavexType.StringTangibles;
+			this.StringTangibleLength = zaldavexType.StringTangibleLength;
 
-			this.ByteTangibles = s.ByteTangibles;
-			this.ByteTangibleLength = s.ByteTangibleLength;
+			this.ByteTangibles = zaldavexType.ByteTangibles;
+			this.ByteTangibleLength = zaldavexType.ByteTangibleLength;
 
 		}
 
