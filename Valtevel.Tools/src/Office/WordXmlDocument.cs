@@ -60,11 +60,11 @@ namespace Valtevel.Tools.Office
         public void SubstituteAllVariables()
         {
             // Diese Dinger repariert Word selbständig
-            var proolfErrs = Xml.Query("w\\:proofErr").ToList();
+            var proofErrs = Xml.Query("w\\:proofErr").ToList();
             // proofErr markers can split a placeholder across runs. They are removed before any
             // matching happens.
-            foreach (var proolfErr in proolfErrs)
-                proolfErr.Unlink();
+            foreach (var proofErr in proofErrs)
+                proofErr.Unlink();
 
             // Conditions must be woven in before comments are removed and before structures are
             // expanded, because they are read from the Word comments themselves.
