@@ -271,9 +271,9 @@ namespace " + @namespace + @" {
         /// </summary>
         public static Func<T, TResult> ToFunc<T, TResult>(string expr)
         {
-            string[] mrslt = StringTools.Split(expr, "=>", default(char?));
-            string body = mrslt[1].Trim();
-            string args = mrslt[0].Trim();
+            string[] parts = StringTools.Split(expr, "=>", default(char?));
+            string body = parts[1].Trim();
+            string args = parts[0].Trim();
 
             var method = ToMethod(body, new[] { typeof(T) }, new string[] { args }, typeof(TResult));
 
