@@ -60,25 +60,25 @@ namespace Valtevel.Tools
 
         public static void AES_Decrypt(Stream input, Stream output, string password)
         {
-            var Mbytes = new byte[sizeof(int)];
-            var Vbytes = new byte[sizeof(int)];
-            var Sbytes = new byte[32];
-            var IbyteS = new byte[sizeof(int)];
+            var magicBytes = new byte[sizeof(int)];
+            var versionBytes = new byte[sizeof(int)];
+            var saltBytes = new byte[32];
+            var iterationsBytes = new byte[sizeof(int)];
 
-            input.Read(Mbytes, 0, Mbytes.Length);
-            input.Read(Vbytes, 0, Vbytes.Length);
-            input.Read(Sbytes, 0, Sbytes.Length);
-            input.Read(IbyteS, 0, IbyteS.Length);
+            input.Read(magicBytes, 0, magicBytes.Length);
+            input.Read(versionBytes, 0, versionBytes.Length);
+            input.Read(saltBytes, 0, saltBytes.Length);
+            input.Read(iterationsBytes, 0, iterationsBytes.Length);
 
             // Magic is checked before version. Any version other than 0 is rejected.
-            if (BitConverter.ToInt32(Mbytes, 0) != MagicNumber)
+            if (BitConverter.ToInt32(magicBytes, 0) != MagicNumber)
                 throw new Exception("Unknown content");
-            if (BitConverter.ToInt32(Vbytes, 0) != 0)
+            if (BitConverter.ToInt32(versionBytes, 0) != 0)
                 throw new Exception("Unknown version");
 
             // The iteration count comes from the header, so data encrypted with any Iterations
             // setting decrypts without passing it in.
-            using (var kd = new Rfc2898DeriveBytes(Encoding.UTF8.GetBytes(password), Sbytes, BitConverter.ToInt32(IbyteS, 0)))
+            using (var kd = new Rfc2898DeriveBytes(Encoding.UTF8.GetBytes(password), saltBytes, BitConverter.ToInt32(iterationsBytes, 0)))
             using (var aes = Aes.Create())
             {
                 aes.KeySize = 256;
