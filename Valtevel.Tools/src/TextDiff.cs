@@ -176,9 +176,9 @@ namespace Valtevel.Tools
                 return "<tr><td class='line splitter' colspan='3'>" + text + "</td></tr>";
             }
 
-            public LineData(bool isOrigianl, string raw, string ident)
+            public LineData(bool isOriginal, string raw, string ident)
             {
-                this.IsOriginal = isOrigianl;
+                this.IsOriginal = isOriginal;
                 this.Raw = raw;
                 this.Ident = ident;
                 // Short is only the hash of Ident, used for fast set tests and LCS on blocks.
