@@ -1262,20 +1262,20 @@ namespace Valtevel.Tools
             // Two passes, backwards then forwards, store in Surrounding the distance to the
             // nearest non-unchanged line. int.MaxValue means no change on that side; it is never
             // incremented, so it cannot overflow.
-            int lastGegen = int.MaxValue;
+            int distanceToChange = int.MaxValue;
             results.Reverse();
 
             foreach (LineData line in results)
             {
                 if (line.IsUnchanged)
-                    lastGegen = lastGegen == int.MaxValue ? lastGegen : lastGegen + 1;
+                    distanceToChange = distanceToChange == int.MaxValue ? distanceToChange : distanceToChange + 1;
                 else
-                    lastGegen = 0;
+                    distanceToChange = 0;
 
-                line.Surrounding = lastGegen;
+                line.Surrounding = distanceToChange;
             }
 
-            lastGegen = int.MaxValue;
+            distanceToChange = int.MaxValue;
             results.Reverse();
 
             // ResultNumber is the row position in the output and is read by MovedUp to pick the
@@ -1284,11 +1284,11 @@ namespace Valtevel.Tools
             foreach (LineData line in results)
             {
                 if (line.IsUnchanged)
-                    lastGegen = lastGegen == int.MaxValue ? lastGegen : lastGegen + 1;
+                    distanceToChange = distanceToChange == int.MaxValue ? distanceToChange : distanceToChange + 1;
                 else
-                    lastGegen = 0;
+                    distanceToChange = 0;
 
-                line.Surrounding = Math.Min(lastGegen, line.Surrounding);
+                line.Surrounding = Math.Min(distanceToChange, line.Surrounding);
                 line.ResultNumber = resultNumber++;
             }
 
