@@ -74,7 +74,7 @@ namespace Valtevel.Tests
 
             // The list overload is built here, but only the string overload's round trips are
             // asserted below.
-            string emtpyList = StringTools.Html.ToUL(empty);
+            string emptyListUl = StringTools.Html.ToUL(empty);
             string nums6Ul = StringTools.Html.ToUL(nums6);
             string nums7Ul = StringTools.Html.ToUL(nums7);
 
@@ -82,7 +82,7 @@ namespace Valtevel.Tests
             List<string> multiLineUlList = StringTools.Html.FromUL(multiLineUl);
             List<string> multiLineUl2List = StringTools.Html.FromUL(multiLineUl2);
 
-            List<string> emptyList = StringTools.Html.FromUL(emtpyList);
+            List<string> emptyList = StringTools.Html.FromUL(emptyListUl);
             List<string> nums6Ullist = StringTools.Html.FromUL(nums6Ul);
             List<string> nums7Ullist = StringTools.Html.FromUL(nums7Ul);
 
