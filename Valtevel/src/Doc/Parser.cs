@@ -107,8 +107,8 @@ namespace Valtevel.Doc {
                         }
 
                         if(root != null) {
-                            foreach(var lel in all.Where(m => StringTools.ContainsViceVersa(m.RawName, root.RawName) && m.Id != root.Id)) {
-                                similarities.Add(lel);
+                            foreach(var similar in all.Where(m => StringTools.ContainsViceVersa(m.RawName, root.RawName) && m.Id != root.Id)) {
+                                similarities.Add(similar);
                             }
 
                             foreach(var see in member.ChildNodes.OfType<XmlElement>()) {
