@@ -115,18 +115,18 @@ namespace Valtevel.Tools
             for (int p = 0; p <= portRange; p++)
             {
                 int scannedPort = startPort + p;                
-                bool isAvaiable = true;
+                bool isAvailable = true;
 
                 foreach (var con in connections)
                 {
                     if (con.Port == scannedPort)
                     {
-                        isAvaiable = false;
+                        isAvailable = false;
                         break;
                     }
                 }
 
-                if (isAvaiable)
+                if (isAvailable)
                 {
                     foundPort = scannedPort;
                     break;
