@@ -128,7 +128,7 @@ namespace Valtevel.Tools.Office
                     {
                         wordOptions = new RegistryTree(@"\Microsoft\Office\" + wordver + @"\Word\Options", RegistryTree.RegistryScope.HKEY_CURRENT_USER, "SOFTWARE");
 
-                        wordOptions.Write("AlertIfNotDefault", (object)value, RegistryValueKind.DWord);
+                        wordOptions.Write("AlertIfNotDefault", value, RegistryValueKind.DWord);
                     }
                 }
                 catch { }
@@ -272,7 +272,6 @@ namespace Valtevel.Tools.Office
             object oFalse = false;
             object oTrue = true;
             object oInBg = false;
-            object azure = (object)printer;
 
             var oDefaultPrinterName = Application.ActivePrinter;
             Application.ActivePrinter = printer;
