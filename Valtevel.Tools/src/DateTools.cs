@@ -33,7 +33,7 @@ namespace Valtevel.Tools
         {
             var ci = CultureInfo.CurrentCulture;
             var cal = ci.Calendar;
-            var day = date.AddHours((double)-date.Hour).AddMinutes((double)-date.Minute).AddSeconds((double)-date.Second).AddMilliseconds((double)-date.Millisecond);
+            var day = date.AddHours(-date.Hour).AddMinutes(-date.Minute).AddSeconds(-date.Second).AddMilliseconds(-date.Millisecond);
             while (day.DayOfWeek != ci.DateTimeFormat.FirstDayOfWeek)
             {
                 day = day.AddDays(-1);
@@ -85,14 +85,14 @@ namespace Valtevel.Tools
 
         public static long ToUnixtime(DateTime date) => (long)date.Subtract(UnixEpoch).TotalSeconds;
 
-        public static DateTime FirstDateOfMonth(DateTime date) => date.AddDays((double)(1 - date.Day));
+        public static DateTime FirstDateOfMonth(DateTime date) => date.AddDays(1 - date.Day);
 
         /// <summary>
         /// Steps back to the last day of the previous month, then forward by this month's length.
         /// The 10th of February in a leap year goes to 31 January, plus 29 days. Time of day is
         /// kept.
         /// </summary>
-        public static DateTime LastDateOfMonth(DateTime date) => date.AddDays((double)-date.Day).AddDays((double)DateTime.DaysInMonth(date.Year, date.Month));
+        public static DateTime LastDateOfMonth(DateTime date) => date.AddDays(-date.Day).AddDays(DateTime.DaysInMonth(date.Year, date.Month));
 
         public static int MonthDays(DateTime date) => LastDateOfMonth(date).Day;
 
@@ -138,7 +138,7 @@ namespace Valtevel.Tools
 
         public static string GetDayName(DateTime date) => CultureInfo.CurrentCulture.DateTimeFormat.DayNames[(int)date.DayOfWeek];
 
-        public static DateTime ChangeDate(DateTime date, DateTime newDate) => newDate.Date.AddHours((double)date.Hour).AddMinutes((double)date.Minute).AddSeconds((double)date.Second).AddMilliseconds(date.Millisecond);
+        public static DateTime ChangeDate(DateTime date, DateTime newDate) => newDate.Date.AddHours(date.Hour).AddMinutes(date.Minute).AddSeconds(date.Second).AddMilliseconds(date.Millisecond);
         public static DateTime Min(DateTime dateOne, DateTime dateTwo) => (dateOne <= dateTwo) ? dateOne : dateTwo;
 
         public static DateTime Max(DateTime dateOne, DateTime dateTwo) => (dateOne >= dateTwo) ? dateOne : dateTwo;
@@ -190,7 +190,7 @@ namespace Valtevel.Tools
         /// </summary>
         public static DateTime Fix(DateTime date) => new DateTime(date.Year, date.Month, date.Day, date.Hour, date.Minute, date.Second);
 
-        public static DateTime DateAndTime(DateTime date, DateTime time) => date.Date.AddHours((double)time.Hour).AddMinutes((double)time.Minute).AddSeconds((double)time.Second);
+        public static DateTime DateAndTime(DateTime date, DateTime time) => date.Date.AddHours(time.Hour).AddMinutes(time.Minute).AddSeconds(time.Second);
 
         /// <summary>
         /// Decimal hours to "hh:mm": 7.25 gives "07:15".
@@ -289,7 +289,7 @@ namespace Valtevel.Tools
             }
             var time = ToTime(s);
             // Seconds from the parsed time are discarded.
-            return date.Date.AddHours((double)time.Hour).AddMinutes((double)time.Minute);
+            return date.Date.AddHours(time.Hour).AddMinutes(time.Minute);
         }
 
         public static string MonthName(int month)
