@@ -76,14 +76,14 @@ namespace Valtevel.Tools
             //make sure results are valid
             if (futureWidth <= minWidth)
             {
-                scaledHeightNoConstraints *= (((double)minWidth) / ((double)futureWidth));
+                scaledHeightNoConstraints *= (((double)minWidth) / futureWidth);
                 futureWidth = minWidth;
             }
             // Runs after the width adjustment, so a height fix can push the width above minWidth
             // again.
             if (scaledHeightNoConstraints <= minHeight)
             {
-                futureWidth *= (((double)minHeight) / ((double)scaledHeightNoConstraints));
+                futureWidth *= (((double)minHeight) / scaledHeightNoConstraints);
                 scaledHeightNoConstraints = minHeight;
             }
 
