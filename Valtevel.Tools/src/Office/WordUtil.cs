@@ -114,9 +114,9 @@ namespace Valtevel.Tools.Office
         /// <summary>
         /// The argument is treated as centimeters. For example, 2.54 becomes 1.
         /// </summary>
-        public static decimal CmToInch(decimal inch)
+        public static decimal CmToInch(decimal cm)
         {
-            return inch / CentimeterPerInch;
+            return cm / CentimeterPerInch;
         }
     }
 }
