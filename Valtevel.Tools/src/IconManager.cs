@@ -81,10 +81,10 @@ namespace Valtevel.Tools
                 private readonly int iIcon;
                 private readonly uint dwAttributes;
 
-                [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+                [MarshalAs(UnmanagedType.ByValTStr, SizeConst = MaxPath)]
                 private readonly string szDisplayName;
 
-                [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 80)]
+                [MarshalAs(UnmanagedType.ByValTStr, SizeConst = Namesize)]
                 private readonly string szTypeName;
             }
 
