@@ -465,7 +465,7 @@ namespace Valtevel.Tools
             {
                 Type type = obj.GetType();
                 // resolve sub properties
-                int junk = 1;
+                int segmentNumber = 1;
                 string[] props = propertyName.Split('.');
                 PropertyInfo pi = null;
                 foreach(var prop in props)
@@ -510,11 +510,11 @@ namespace Valtevel.Tools
                         // property; the catch below wraps it with the path and value.
                         type = pi.PropertyType;
                     }
-                    // junk counts 1-based steps, so the value is written only on the last path
+                    // segmentNumber counts from 1, so the value is written only on the last path
                     // segment: into the element for an indexed segment, else only if that
                     // property has any setter, private included;
                     // otherwise nothing is written and no error is raised.
-                    if(arrayIndex == null && junk == props.Length && pi.GetSetMethod(true) != null)
+                    if(arrayIndex == null && segmentNumber == props.Length && pi.GetSetMethod(true) != null)
                     {
                         if(value != null && pi.PropertyType != value.GetType())
                         {
@@ -580,7 +580,7 @@ namespace Valtevel.Tools
                             {
                                 // No bounds check here, unlike Resolve; an index past the end
                                 // throws and is wrapped below.
-                                if(junk == props.Length)
+                                if(segmentNumber == props.Length)
                                     (obj as System.Collections.IList)[arrayIndex.Value] = value;
                                 else
                                     obj = (obj as System.Collections.IList)[arrayIndex.Value];
@@ -591,7 +591,7 @@ namespace Valtevel.Tools
                     }
                     if(obj == null)
                         break;
-                    junk++;
+                    segmentNumber++;
                 }
             }
             catch(Exception ex)
