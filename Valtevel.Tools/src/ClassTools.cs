@@ -558,9 +558,7 @@ namespace Valtevel.Tools
                                     }
                                     else
                                     {
-                                        object convval = null;
-                                        convval = Convert.ChangeType(value, pi.PropertyType);
-                                        pi.SetValue(obj, convval);
+                                        pi.SetValue(obj, Convert.ChangeType(value, pi.PropertyType));
                                     }
                             }
                         }
