@@ -901,8 +901,7 @@ namespace Valtevel.Tools
             Type type = typeof(T);
             // Only a public parameterless constructor is used; without one GetConstructor returns
             // null and Invoke throws.
-            var res = (T)type.GetConstructor(new Type[] { }).Invoke(new object[] { });
-            return res;
+            return (T)type.GetConstructor(new Type[] { }).Invoke(new object[] { });
         }
 
         public static T NewInstance<T>(params object[] p) => (T)NewInstance(typeof(T), p);
