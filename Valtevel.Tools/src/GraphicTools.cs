@@ -27,8 +27,7 @@ namespace Valtevel.Tools
         {
 
             Bitmap bm = new Bitmap(width, height);
-            Graphics graphics = Graphics.FromImage(bm);
-            return graphics;
+            return Graphics.FromImage(bm);
         }
         static List<Font> Fonts = new List<Font>();
         /// <summary>
@@ -47,8 +46,7 @@ namespace Valtevel.Tools
         }
         public static SizeF GetFontSize(Font font, string str)
         {
-            var textsize = GraphicsBuffer.MeasureString(str, font);
-            return textsize;
+            return GraphicsBuffer.MeasureString(str, font);
         }
         /// <summary>
         /// Expects hex without "#": "FF8000" gives R=255, G=128, B=0.
