@@ -1229,8 +1229,7 @@ namespace Valtevel.Tools
         {
             byte[] fromBytes = from.GetBytes(str);
             byte[] toBytes = Encoding.Convert(from, to, fromBytes);
-            string txt = to.GetString(toBytes);
-            return txt;
+            return to.GetString(toBytes);
         }
 
         public static string LongestCommonPrefix(List<string> strings)
