@@ -332,8 +332,7 @@ namespace Valtevel.Extensions {
             else {
                 // Example: "abcdef" with max -2 gives "abcd". With max -6 or lower, the length
                 // would be 0 or less, so "" is returned instead of calling Substring.
-                var result = (value.Length + max) > 0 ? value.Substring(0, value.Length + max) : "";
-                return result;
+                return (value.Length + max) > 0 ? value.Substring(0, value.Length + max) : "";
             }
         }
 
