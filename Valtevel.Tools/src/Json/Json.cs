@@ -612,11 +612,11 @@ namespace Valtevel.Tools.Json
 		{
 			get
 			{
-				return this.fr;
+				return this._Number;
 			}
 			set
 			{
-				this.fr = value;
+				this._Number = value;
 			}
 		}
 
@@ -626,7 +626,7 @@ namespace Valtevel.Tools.Json
 		}
 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private decimal fr = 0;
+		private decimal _Number = 0;
 
 		public JsonNumber() : base()
 		{
