@@ -361,10 +361,10 @@ namespace Valtevel.Tools
                     if (entrys.Length < 9)
                         continue;
 
-                    string unknown      = entrys[0];
-                    string unknown2     = entrys[1];
-                    string directory    = entrys[2];
-                    string unknown3     = entrys[3];
+                    string permissions  = entrys[0];
+                    string links        = entrys[1];
+                    string owner        = entrys[2];
+                    string group        = entrys[3];
                     long filesize;
                     // A size column that does not parse leaves filesize at 0.
                     long.TryParse(entrys[4], out filesize);
@@ -400,7 +400,7 @@ namespace Valtevel.Tools
                             name,
                             filesize,
                             date,
-                            unknown.StartsWith("d"));
+                            permissions.StartsWith("d"));
                         ret.Add(child);
                     }
                 }
