@@ -332,22 +332,22 @@ namespace Valtevel.Tools
 
         public bool StartsWith(string val, StringComparison comparison = StringComparison.Ordinal)
         {
-            bool fe = false;
+            bool matches = false;
             if (Ensure(val.Length - 1))
             {
-                fe = val.Equals(Substring(0, val.Length), comparison);
+                matches = val.Equals(Substring(0, val.Length), comparison);
             }
-            return fe;
+            return matches;
         }
 
         public bool StartsWith(char val, bool ignoreCase = false)
         {
-            bool fe = false;
+            bool matches = false;
             if (Ensure(0))
             {
-                fe = (!ignoreCase && val == (char)this[0]) || (ignoreCase && char.ToLower(val, CultureInfo.InvariantCulture) == char.ToLower((char)this[0], CultureInfo.InvariantCulture));
+                matches = (!ignoreCase && val == (char)this[0]) || (ignoreCase && char.ToLower(val, CultureInfo.InvariantCulture) == char.ToLower((char)this[0], CultureInfo.InvariantCulture));
             }
-            return fe;
+            return matches;
         }
 
         public string Read(int length)
