@@ -174,10 +174,10 @@ namespace Valtevel.Extensions {
         /// comparing. Example: "Hallo Welt" contains "WELT".
         /// </summary>
         public static bool ContainsInvariant(this string input, string aspirant) {
-            var input2 = input.ToLower();
-            var asp2 = aspirant.ToLower();
+            var lowerInput = input.ToLower();
+            var lowerAspirant = aspirant.ToLower();
 
-            return input2.Contains(asp2);
+            return lowerInput.Contains(lowerAspirant);
         }
 
         /// <summary>
