@@ -13,10 +13,10 @@ namespace Valtevel.Extensions {
 			using (var task = client.GetAsync(url))
 			using (HttpResponseMessage response = task.Result)
 			using (HttpContent content = response.Content)
-			using (var task2 = content.ReadAsStringAsync()) {
+			using (var readTask = content.ReadAsStringAsync()) {
 				// Blocks on the task. Failures surface wrapped in an AggregateException. The body
 				// is returned regardless of the status code.
-				return task2.Result;
+				return readTask.Result;
 			}
 		}
 
