@@ -605,11 +605,11 @@ namespace Valtevel.Tools.Office
 
         public Paragraph NewParagraph(string txt)
         {
-            var tparagraph = this.Document.Content.Paragraphs.Add(ref WordDocument.missing);
-            tparagraph.Range.Text = txt;
-            tparagraph.Range.InsertParagraphAfter();
+            var paragraph = this.Document.Content.Paragraphs.Add(ref WordDocument.missing);
+            paragraph.Range.Text = txt;
+            paragraph.Range.InsertParagraphAfter();
 
-            return tparagraph;
+            return paragraph;
         }
 
         public Table GetTable(int index)
