@@ -308,14 +308,14 @@ namespace Valtevel.Tools.Json
 					int lastCommaIndex = -1;
 					JsonNode prevJn = null;
 					int index = 0;
-					bool founded = false;
+					bool found = false;
 					foreach (ISymbol sym in Parts)
 					{
 						FixedChar fc = sym as FixedChar;
 						if (fc != null && fc.Value == CommaChar)
 						{
 							lastCommaIndex = index;
-							if (founded)
+							if (found)
 							{
 								break;
 							}
@@ -323,7 +323,7 @@ namespace Valtevel.Tools.Json
 						JsonBase _jb = sym as JsonBase;
 						if (_jb != null && _jb == jn)
 						{
-							founded = true;
+							found = true;
 							if (lastCommaIndex != -1)
 							{
 								break;
@@ -332,7 +332,7 @@ namespace Valtevel.Tools.Json
 						JsonNode _jn = sym as JsonNode;
 						if (_jn != null)
 						{
-							if (!founded)
+							if (!found)
 							{
 								prevJn = _jn;
 							}
@@ -343,7 +343,7 @@ namespace Valtevel.Tools.Json
 					{
 						Parts.RemoveAt(lastCommaIndex);
 					}
-					if (prevJn != null && founded)
+					if (prevJn != null && found)
 					{
 						RemoveWhiteSpacesBetweenNodes(prevJn, jn);
 					}
