@@ -357,23 +357,23 @@ namespace Valtevel.Tools
             {
                 if (!String.IsNullOrEmpty(entry))
                 {
-                    string[] entrys = entry.Split(new[] { ' ' }, 9, StringSplitOptions.RemoveEmptyEntries);
-                    if (entrys.Length < 9)
+                    string[] columns = entry.Split(new[] { ' ' }, 9, StringSplitOptions.RemoveEmptyEntries);
+                    if (columns.Length < 9)
                         continue;
 
-                    string permissions  = entrys[0];
-                    string links        = entrys[1];
-                    string owner        = entrys[2];
-                    string group        = entrys[3];
+                    string permissions  = columns[0];
+                    string links        = columns[1];
+                    string owner        = columns[2];
+                    string group        = columns[3];
                     long filesize;
                     // A size column that does not parse leaves filesize at 0.
-                    long.TryParse(entrys[4], out filesize);
-                    string month        = entrys[5];
-                    string day          = entrys[6];
-                    string hour         = entrys[7];
+                    long.TryParse(columns[4], out filesize);
+                    string month        = columns[5];
+                    string day          = columns[6];
+                    string hour         = columns[7];
                     // Everything after the eighth field is the name, so names containing spaces stay
                     // whole.
-                    string name         = entrys[8];
+                    string name         = columns[8];
                     // The self and parent entries are skipped.
                     if (name != "." && name != "..")
                     {
