@@ -27,16 +27,16 @@ namespace Valtevel.Tools
         /// </summary>
         private static Assembly CurrentDomain_AssemblyResolve(object sender, ResolveEventArgs args)
         {
-            Assembly ass = null;
-            Assemblies.TryGetValue(args.Name, out ass);
-            return ass;
+            Assembly assembly = null;
+            Assemblies.TryGetValue(args.Name, out assembly);
+            return assembly;
         }
 
         private static void CurrentDomain_AssemblyLoad(object sender, AssemblyLoadEventArgs args)
         {
-            var asse = args.LoadedAssembly;
+            var assembly = args.LoadedAssembly;
             // A later load with the same full name replaces the earlier entry.
-            Assemblies[asse.FullName] = asse;
+            Assemblies[assembly.FullName] = assembly;
         }
     }
 }
