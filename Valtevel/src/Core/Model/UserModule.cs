@@ -22,9 +22,9 @@ namespace Valtevel.Core.Model
                 throw new Exception("User is not persistent");
 
             // User modules with a null Module are skipped.
-            HashSet<int> knwon = new HashSet<int>(user.Modules.Where(m => m.Module != null).Select(m => m.Module.Id));
+            HashSet<int> known = new HashSet<int>(user.Modules.Where(m => m.Module != null).Select(m => m.Module.Id));
 
-            foreach (Model.Module m in Globals.DataManager.GetAll<Model.Module>().Where(m => !knwon.Contains(m.Id)))
+            foreach (Model.Module m in Globals.DataManager.GetAll<Model.Module>().Where(m => !known.Contains(m.Id)))
             {
                 Model.UserModule um = Globals.DataManager.Create<Model.UserModule>();
                 um.User = user;

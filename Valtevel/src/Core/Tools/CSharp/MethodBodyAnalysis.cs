@@ -348,10 +348,10 @@ namespace Valtevel.Core.Tools.CSharp
         /// <param name="highlightMark">Function to highlight the marked instruction</param>
         /// <param name="highlightNormal">Function to highlight other instructions</param>
         /// <returns></returns>
-        public List<string> CreateAnalysisArray(int? mark, Func<string, string> highlightMark, Func<string, string> highlightNormal, HashSet<MethodBase> knwon = null)
+        public List<string> CreateAnalysisArray(int? mark, Func<string, string> highlightMark, Func<string, string> highlightNormal, HashSet<MethodBase> known = null)
         {
-            knwon = knwon ?? new HashSet<MethodBase>();
-            knwon.Add(MethodBase);
+            known = known ?? new HashSet<MethodBase>();
+            known.Add(MethodBase);
 
             var ret = new List<string>();
             if (Instructions != null)
@@ -496,14 +496,14 @@ namespace Valtevel.Core.Tools.CSharp
                     {
                         try
                         {
-                            if (knwon.Contains(op.Value))
+                            if (known.Contains(op.Value))
                             {
                                 ret.Add(highlightNormal(notEnding + "\t #ALREADY LISTED#"));
                             }
                             else
                             {
                                 var anonSub = new MethodBodyAnalysis(op.Value);
-                                ret.AddRange(anonSub.CreateAnalysisArray(null, highlightMark, highlightNormal, knwon).Select(l => highlightNormal(notEnding + "\t") + l));
+                                ret.AddRange(anonSub.CreateAnalysisArray(null, highlightMark, highlightNormal, known).Select(l => highlightNormal(notEnding + "\t") + l));
                             }
                         }
                         catch { }
