@@ -24,7 +24,7 @@ namespace Valtevel.Core.Tools
 			[DllImport("user32.dll", EntryPoint = "AnimateWindow")]
 			private static extern bool AnimateWindow(HWnd handle, int msec, int flags);
 
-			static private int[] directons = new int[] {
+			static private int[] directions = new int[] {
 				1, 5, 4, 6, 2, 10, 8, 9
 			};
 
@@ -36,7 +36,7 @@ namespace Valtevel.Core.Tools
 					flags |= AW_HIDE;
 					angle += 180;
 				}
-				flags |= directons[(angle % 360) / 45];
+				flags |= directions[(angle % 360) / 45];
 
 				AnimateWindow(control.Handle, ms, flags);
 				control.Visible = !control.Visible;
