@@ -44,9 +44,9 @@ namespace Valtevel.Web {
 
         public IWebPage RootOwner {
             get {
-                IWebPage parrent = this;
-                while (parrent.Owner != null) parrent = parrent.Owner;
-                return parrent;
+                IWebPage page = this;
+                while (page.Owner != null) page = page.Owner;
+                return page;
             }
         }
 
