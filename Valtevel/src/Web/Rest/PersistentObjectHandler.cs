@@ -203,7 +203,7 @@ namespace Valtevel.Web.Rest
 
         public string CreateLocation(PersistentObject obj)
         {
-            var ressources = new List<KeyValuePair<String, String>>();
+            var resources = new List<KeyValuePair<String, String>>();
 
             var type = obj.PersistentType;
             foreach (var primeCol in type.PrimeColumns)
@@ -212,24 +212,24 @@ namespace Valtevel.Web.Rest
                 var dbc = primeCol.Value;
                 var value = prop.GetValue(obj, null);
                 string name = (dbc.Name == null ? prop.Name : dbc.Name);
-                ressources.Add(new KeyValuePair<string, string>(name, ToLocation(value)));
+                resources.Add(new KeyValuePair<string, string>(name, ToLocation(value)));
             }
             foreach (var primeRef in type.PrimeRefs.Values)
             {
                 object value = PersistentObject.GetValue(obj.DataManager, obj, primeRef.MyField);
                 string name = primeRef.MyField;
-                ressources.Add(new KeyValuePair<string, string>(name, ToLocation(value)));
+                resources.Add(new KeyValuePair<string, string>(name, ToLocation(value)));
             }
 
             string location = "";
-            if (ressources.Count == 1)
+            if (resources.Count == 1)
             {
-                location = ressources[0].Value;
+                location = resources[0].Value;
             }
             else
             {
                 bool first = true;
-                foreach (var kvp in ressources)
+                foreach (var kvp in resources)
                 {
                     if (first)
                     {
