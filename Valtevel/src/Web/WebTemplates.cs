@@ -155,15 +155,15 @@ public class WebTemplates {
             }
             else {
 
-                bool suppressExecptions = WebTemplates.SuppressExceptions;
+                bool suppressExceptions = WebTemplates.SuppressExceptions;
 
                 try {
-                    suppressExecptions = (page as TemplatePage)?.SuppressExceptions ?? suppressExecptions;
+                    suppressExceptions = (page as TemplatePage)?.SuppressExceptions ?? suppressExceptions;
                 }
                 catch { }
 
 
-                if (suppressExecptions) {
+                if (suppressExceptions) {
                     html.AppendLine("Es ist ein Fehler aufgetreten.");
                     Globals.Logger.LogException("Web", e);
                 } else {
