@@ -41,13 +41,13 @@ namespace Valtevel.Core.Search
         /// <summary>
         /// The interval is given in minutes, as StartJob shows.
         /// </summary>
-        public static SearchJob Add(string name, DateTime initalStart, int interval)
+        public static SearchJob Add(string name, DateTime initialStart, int interval)
         {
             SearchJob job = DataManager.GetInstance("PAN").Create<SearchJob>(true);
 
             job.Name = name;
             job.Interval = interval;
-            job.NextExecution = initalStart;
+            job.NextExecution = initialStart;
 
             job.CreateDate = DateTime.Now;
             job.CreatedBy = Globals.User;
