@@ -646,8 +646,8 @@ namespace Valtevel
                 // Every subclass that can be popped out therefore needs a public constructor
                 // taking exactly one PanTree; without one, the constructor lookup returns null and
                 // Invoke fails.
-                System.Reflection.ConstructorInfo contructor = GetType().GetConstructor(new System.Type[] { typeof(PanTree) });
-                module = (PanModule)contructor.Invoke(new object[] { new PanTree() });
+                System.Reflection.ConstructorInfo constructor = GetType().GetConstructor(new System.Type[] { typeof(PanTree) });
+                module = (PanModule)constructor.Invoke(new object[] { new PanTree() });
                 // IsPoppedout must be set before Prepare, because Prepare uses it to decide
                 // between folder and root placement, and SelectModule uses it to skip tree
                 // selection.
