@@ -46,8 +46,7 @@ namespace Valtevel.Core.Data
 				System.Text.StringBuilder sb = new System.Text.StringBuilder(data.Length * 2);
 				// Two lowercase hex digits per byte, so { 0x0A, 0xFF } becomes 0x0aff.
 				foreach (byte b in data) sb.AppendFormat("{0:x2}", b);
-				String array = "0x"+sb.ToString();
-				return array;
+				return "0x"+sb.ToString();
 			}
 			else if (o is Boolean)
 			{
@@ -69,8 +68,7 @@ namespace Valtevel.Core.Data
 			}
 			else if (o is DateTime)
 			{
-				String r = "'" + ((DateTime)o).ToString(DateTimeFormat) + "'";
-				return r;
+				return "'" + ((DateTime)o).ToString(DateTimeFormat) + "'";
 			}
 			else if (o is String)
 			{
