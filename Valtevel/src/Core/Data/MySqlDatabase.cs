@@ -82,8 +82,7 @@ namespace Valtevel.Core.Data
                 var result = new StringBuilder(bytes.Length * 2);
                 foreach (var b in bytes)
                     result.AppendFormat("{0:x2}", b);
-                string blob = "0x" + result.ToString();
-                return blob;
+                return "0x" + result.ToString();
             }
             if (o is bool)
                 return (bool)o ? "1" : "0";
@@ -103,8 +102,7 @@ namespace Valtevel.Core.Data
                 MySqlDateTime d = (MySqlDateTime)o;
                 if (d.IsValidDateTime)
                 {
-                    string sql = "'" + d.GetDateTime().ToString(DateTimeFormat) + "'";
-                    return sql;
+                    return "'" + d.GetDateTime().ToString(DateTimeFormat) + "'";
                 }
                 return d.IsNull ? "NULL" : "'0000-00-00'";
             }
@@ -951,8 +949,7 @@ namespace Valtevel.Core.Data
         {
             // Splits on ';' outside single quotes and keeps quotes and backslashes, so each
             // statement comes back as it was written.
-            var statements = Split(content, ';', '\'', false, false);
-            return statements;
+            return Split(content, ';', '\'', false, false);
         }
 
         /// <summary>
