@@ -246,8 +246,7 @@ namespace Valtevel.Core.Data {
                 il.Emit(OpCodes.Callvirt, typeof(Dictionary<string, object>).GetMethod("set_Item", new[] { typeof(string), typeof(object) }));
             }
             il.Emit(OpCodes.Ret);
-            var retVal = lazyIl;
-            return retVal;
+            return lazyIl;
         }
 
         public static POSetter BuildType(DataManager dm, PersistentType pt, Type t) {
