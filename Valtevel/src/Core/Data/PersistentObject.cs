@@ -1040,8 +1040,7 @@ namespace " + nameSpace + @" {
                 strBuilder.AppendLine();
             }
 
-            string str = strBuilder.ToString();
-            return str;
+            return strBuilder.ToString();
         }
 
         /// <summary>
