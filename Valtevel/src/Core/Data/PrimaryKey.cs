@@ -30,8 +30,7 @@ namespace Valtevel.Core.Data
                 byte[] bytes = (byte[])o;
                 StringBuilder sb = new StringBuilder(bytes.Length * 2);
                 foreach (byte b in bytes) sb.AppendFormat("{0:x2}", b);
-                var s = "0x" + sb.ToString();
-                return s;
+                return "0x" + sb.ToString();
             }
             if (o is bool) return ((bool)o) ? "1" : "0";
             if (o is double || o is decimal || o is float) return o.ToString().Replace(',', '.');
