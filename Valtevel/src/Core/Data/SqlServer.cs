@@ -139,8 +139,7 @@ namespace Valtevel.Core.Data {
 				StringBuilder sb = new StringBuilder(bytes.Length * 2);
 				foreach (byte b in bytes)
 					sb.AppendFormat("{0:x2}", b);
-				string val = "0x" + sb.ToString();
-				return val;
+				return "0x" + sb.ToString();
 			} else if (o is bool) {
 				return ((bool)o) ? "1" : "0";
 			} else if (o is double || o is decimal || o is float) {
