@@ -90,14 +90,12 @@ namespace Valtevel.Core.Model
         {
             // An explicit filter argument replaces the stored Filter; only null falls back to it,
             // so an empty string is used as given.
-            IList list = (IList)ClassTools.GenericInvoke(CfgDatabase.DataManagerRef, "GetWhere", Type, new object[] { (filter == null) ? Filter : filter });
-            return list;
+            return (IList)ClassTools.GenericInvoke(CfgDatabase.DataManagerRef, "GetWhere", Type, new object[] { (filter == null) ? Filter : filter });
         }
 
         public IPersistent QueryEntity(string filter = null)
         {
-            IPersistent entity = (IPersistent)ClassTools.GenericInvoke(CfgDatabase.DataManagerRef, "GetEntityWhere", Type, new object[] { (filter == null) ? Filter : filter });
-            return entity;
+            return (IPersistent)ClassTools.GenericInvoke(CfgDatabase.DataManagerRef, "GetEntityWhere", Type, new object[] { (filter == null) ? Filter : filter });
         }
 
         public class DataExportTemplatePage : TemplatePage
