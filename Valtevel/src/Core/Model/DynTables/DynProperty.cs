@@ -46,8 +46,7 @@ namespace Valtevel.Core.Model.DynTables
         public PanColumnInfo GenerateDefaultColumnInfo()
         {
             // Key columns are read-only in the grid so existing rows can't get a new key.
-            PanColumnInfo info = new PanTextBoxColumnInfo(Name, !IsPrimaryKey && !IsGeneratedKey);
-            return info;
+            return new PanTextBoxColumnInfo(Name, !IsPrimaryKey && !IsGeneratedKey);
         }
     }
 }
