@@ -237,9 +237,9 @@ namespace Valtevel.Core.Data {
         /// Name and reference field OwnerId give "SELECT `Id`, `Name`, `OwnerId` FROM" followed by
         /// the table name.
         /// </summary>
-        public static string SelectBase(DataManager dataManager, Type t2) {
+        public static string SelectBase(DataManager dataManager, Type type) {
             string select = "SELECT ";
-            Type t = dataManager.GetBaseType(t2);
+            Type t = dataManager.GetBaseType(type);
             IDatabase db = dataManager.Db;
             if (db == null)
                 throw new Exception("PersistentObject::SelectBase(): " + "Database is null!");
@@ -298,8 +298,8 @@ namespace Valtevel.Core.Data {
         /// Returns only the column list, without SELECT or FROM, and ignores StarSelect. With alias
         /// "o" this gives `o`.`Id`, `o`.`Name`.
         /// </summary>
-        public static string GetSelect(DataManager dataManager, Type t2, string alias) {
-            Type t = dataManager.GetBaseType(t2);
+        public static string GetSelect(DataManager dataManager, Type type, string alias) {
+            Type t = dataManager.GetBaseType(type);
             StringBuilder select = new StringBuilder();
             IDatabase db = dataManager.Db;
             if (!Types.ContainsKey(t))
