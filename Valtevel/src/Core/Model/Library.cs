@@ -132,7 +132,7 @@ namespace Valtevel.Core.Model
         {
             get
             {
-                return new Version((int)MasterVersion, MajorVersion, MinorVersion, null);
+                return new Version(MasterVersion, MajorVersion, MinorVersion, null);
             }
             set
             {
