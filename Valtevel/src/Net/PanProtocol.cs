@@ -154,7 +154,7 @@ namespace Valtevel.Net {
 				byte[] byteType = new byte[1];
 				for( int i = 0; i < PackageBytes; i++ ) {
 					long ld = (long)Math.Pow(256,PackageBytes-(i+1));
-					long ld2 = (long)ld*256;
+					long ld2 = ld*256;
 					int length2 =(int)((length/ld)%(ld2));
 					packageSize[i] = (byte)length2;
 				}
