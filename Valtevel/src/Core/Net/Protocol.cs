@@ -140,7 +140,7 @@ namespace Valtevel.Core.Net {
                 divider = (long)Math.Pow(256, (PackageBytes - (i + 1)));
                 moduloDivider = divider * 256;
 
-                currentByte = (int)((((long)len / divider) % (moduloDivider)));
+                currentByte = (int)(((len / divider) % (moduloDivider)));
                 decoded[i] = (byte)currentByte;
             }
 
