@@ -3267,7 +3267,7 @@ namespace Valtevel.Core.Data
                         object o = GetValueByQuery("SELECT MAX(" + Quote(name) + ") FROM " + Quote(obj.PersistentType.DbTable.Name));
                         if (o is int)
                         {
-                            lastId = (long)(o == null || o is DBNull ? 1 : (int)o + 1);
+                            lastId = (o == null || o is DBNull ? 1 : (int)o + 1);
                         }
                         else
                         {
@@ -3379,7 +3379,7 @@ namespace Valtevel.Core.Data
                     ExecuteStatement(query);
                     if (IsCodeFirst)
                     {
-                        CodeFirstManager.LogInsert(t, query, (long)(DateTime.Now - before).Milliseconds);
+                        CodeFirstManager.LogInsert(t, query, (DateTime.Now - before).Milliseconds);
                     }
                 }
                 catch (Exception ex)
@@ -3397,7 +3397,7 @@ namespace Valtevel.Core.Data
                         ExecuteStatement(query);
                         if (IsCodeFirst)
                         {
-                            CodeFirstManager.LogInsert(t, query, (long)(DateTime.Now - before).Milliseconds);
+                            CodeFirstManager.LogInsert(t, query, (DateTime.Now - before).Milliseconds);
                         }
                         string primaryKeyName = keyInfo.Name;
                         if (keyInfo.PropertyType == typeof(int))
@@ -3424,7 +3424,7 @@ namespace Valtevel.Core.Data
                         object o = ExecuteInsert(obj.PersistentType.DbTable.Name, query);
                         if (IsCodeFirst)
                         {
-                            CodeFirstManager.LogInsert(t, query, (long)(DateTime.Now - before).Milliseconds);
+                            CodeFirstManager.LogInsert(t, query, (DateTime.Now - before).Milliseconds);
                         }
                         string primaryKeyName = keyInfo.Name;
                         if (keyInfo.PropertyType == typeof(int))
