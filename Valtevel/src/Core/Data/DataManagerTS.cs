@@ -275,7 +275,7 @@ namespace Valtevel.Core.Data {
           result = this.GetEntityWhere<T>(pk.Where);
           // A null result from the database is cached too, but the cached != null check above
           // still forces a reload next time.
-          cache.AddOrUpdate(pk, (IPersistent)result, (key, oldValue) => (IPersistent)result);
+          cache.AddOrUpdate(pk, result, (key, oldValue) => result);
         }
       }
       return result;
@@ -465,7 +465,7 @@ namespace Valtevel.Core.Data {
       List<T> loaded = this.GetWhere<T>("");
       List<T> result = new List<T>();
       foreach (T item in loaded) {
-        result.Add((T)CacheObject((IPersistent)item));
+        result.Add((T)CacheObject(item));
       }
       // Stores a copy, so later changes to the returned list do not change the cache.
       _GetAllCache[typeof(T)] = result.ToList();
