@@ -54,7 +54,7 @@ namespace Valtevel.Core.Data {
                         // absorbed as null.
                         retVal = ((value == null) || !((MySqlDateTime)value).IsValidDateTime || ((MySqlDateTime)value).IsNull) ? (DateTime?)null : ((MySqlDateTime)value).GetDateTime();
                     } catch (Exception) {
-                        retVal = (DateTime?)null;
+                        retVal = null;
                     }
                 } else if (value is MySqlDateTime && type == typeof(DateTime)) {
                     try {
