@@ -109,13 +109,13 @@ namespace Valtevel.Core.Data
                     {
                         if (obj is PersistentObject)
                         {
-                            return (object)m_Obj == obj;
+                            return m_Obj == obj;
                         }
                         else if (obj is PrimaryKey)
                         {
                             if (!m_Obj.IsPersistent)
                             {
-                                return obj == (object)this;
+                                return obj == this;
                             }
                             else
                             {
@@ -131,7 +131,7 @@ namespace Valtevel.Core.Data
                         }
                         else
                         {
-                            return obj == (object)this;
+                            return obj == this;
                         }
                     }
                     else return false;
