@@ -158,11 +158,11 @@ namespace Valtevel.Core.Model
                 {
                     if(refCls.Name == prop.RefType)
                     {
-                        foreach (CfgDbClassProp refuProp in refCls.CfgDbClassProps)
+                        foreach (CfgDbClassProp refClsProp in refCls.CfgDbClassProps)
                         {
-                            if(refuProp.Name.ToLower() == prop.RefField.ToLower())
+                            if(refClsProp.Name.ToLower() == prop.RefField.ToLower())
                             {
-                                refProp = refuProp;
+                                refProp = refClsProp;
                                 break;
                             }
                         }
@@ -210,11 +210,11 @@ namespace Valtevel.Core.Model
                 {
                     if (refCls.Name == prop.RefType)
                     {
-                        foreach (CfgDbClassProp refuProp in refCls.CfgDbClassProps)
+                        foreach (CfgDbClassProp refClsProp in refCls.CfgDbClassProps)
                         {
-                            if (refuProp.Name.ToLower() == prop.RefField.ToLower())
+                            if (refClsProp.Name.ToLower() == prop.RefField.ToLower())
                             {
-                                refProp = refuProp;
+                                refProp = refClsProp;
                                 break;
                             }
                         }
