@@ -33,9 +33,9 @@ namespace Valtevel.Core.Tools
                 // Bytes become a string of lowercase hex digits starting with "0x", two per byte:
                 // {1, 255} gives 0x01ff.
                 var barr = (byte[])o;
-                var sarr = new System.Text.StringBuilder(barr.Length * 2);
-                foreach (byte b in barr) sarr.AppendFormat("{0:x2}", b);
-                return "0x" + sarr.ToString();
+                var hex = new System.Text.StringBuilder(barr.Length * 2);
+                foreach (byte b in barr) hex.AppendFormat("{0:x2}", b);
+                return "0x" + hex.ToString();
             }
             else if (o is bool)
             {
