@@ -6,8 +6,8 @@ namespace Valtevel.Core.Data {
         public string DisplayMember { get; set; }
         public string Filter { get; set; }
 
-        public DbViewRef(string title, string displayMemeber) : base(title) {
-            DisplayMember = displayMemeber;
+        public DbViewRef(string title, string displayMember) : base(title) {
+            DisplayMember = displayMember;
             // Empty string, not null, means no filter.
             Filter = "";
         }
@@ -15,8 +15,8 @@ namespace Valtevel.Core.Data {
         /// <summary>
         /// Filter is stored as given, so null stays possible here.
         /// </summary>
-        public DbViewRef(string title, string displayMemeber, string filter) : base(title) {
-            DisplayMember = displayMemeber;
+        public DbViewRef(string title, string displayMember, string filter) : base(title) {
+            DisplayMember = displayMember;
             Filter = filter;
         }
     }
