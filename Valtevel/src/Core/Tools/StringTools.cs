@@ -105,9 +105,9 @@ namespace Valtevel.Core.Tools
                         buffer.Append("\"name\": \"" + type.FullName + "\", ");
                         if (o is PersistentObject)
                         {
-                            var persistenObject = o as PersistentObject;
-                            buffer.Append("\"datamanager\": \"" + persistenObject.DataManager.Name + "\", ");
-                            buffer.Append("\"primarywhere\": \"" + persistenObject.PrimaryWhere + "\", ");
+                            var persistentObject = o as PersistentObject;
+                            buffer.Append("\"datamanager\": \"" + persistentObject.DataManager.Name + "\", ");
+                            buffer.Append("\"primarywhere\": \"" + persistentObject.PrimaryWhere + "\", ");
                         }
                         
                         // References
