@@ -7,6 +7,7 @@ using System.Net.Sockets;
 using Valtevel;
 using Valtevel.Core.Data;
 using Valtevel.Core.Language;
+using Valtevel.Core.Net;
 using Valtevel.Core.Logging;
 using Valtevel.Net;
 using Valtevel.Web;
@@ -252,6 +253,28 @@ namespace Valtevel.Tests
                 client.Disconnect();
             }
             finally { listener.Stop(); }
+        }
+
+        static TcpClient[] LoopbackPair()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            var sender = new TcpClient();
+            sender.Connect(IPAddress.Loopback, ((IPEndPoint)l.LocalEndpoint).Port);
+            var receiver = l.AcceptTcpClient();
+            l.Stop();
+            return new[] { sender, receiver };
+        }
+
+        [Fact]
+        public void ProtocolReceivesCommandParameters()
+        {
+            var pair = LoopbackPair();
+            var command = new PanCommand("Print");
+            command.Parameters["file"] = "a, \"b\"=c.txt";
+            command.Parameters["copies"] = "2";
+            Protocol.SendCommand(pair[0], command);
+            Assert.Equal(command.Parameters, ((PanCommand)Protocol.Receive(pair[1])).Parameters);
         }
 
         class CountingThread : Valtevel.Core.Threading.Thread

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace Valtevel.Core.Net {
     public class PanCommand {
@@ -29,6 +30,11 @@ namespace Valtevel.Core.Net {
             this.Module = splitted[1];
             this.Method = splitted[2];
             this.Parameters = new Dictionary<string, string>();
+
+            // The rest holds the parameters as written by Protocol.SendCommand: key="value",... with \" for a quote in the value
+            foreach(Match match in Regex.Matches(String.Join("\n", splitted, 3, splitted.Length - 3), "([^=,]*)=\"((?:\\\\\"|[^\"])*)\"")) {
+                this.Parameters[match.Groups[1].Value] = match.Groups[2].Value.Replace("\\\"", "\"");
+            }
         }
 
         // Methods
