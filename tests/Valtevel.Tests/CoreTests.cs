@@ -277,6 +277,14 @@ namespace Valtevel.Tests
             Assert.Equal(command.Parameters, ((PanCommand)Protocol.Receive(pair[1])).Parameters);
         }
 
+        [Fact]
+        public void ProtocolReceivesByteArray()
+        {
+            var pair = LoopbackPair();
+            Protocol.SendBytes(pair[0], new byte[] { 1, 2, 3 });
+            Assert.Equal(new byte[] { 1, 2, 3 }, Protocol.Receive(pair[1]));
+        }
+
         class CountingThread : Valtevel.Core.Threading.Thread
         {
             public int Runs;

@@ -16,8 +16,8 @@ namespace Valtevel.Core.Net {
         /// Receives a message from client
         /// </summary>
         /// <param name="client">The client</param>
-        /// <returns>The received PanCommand</returns>
-        public static PanCommand Receive(TcpClient client) {
+        /// <returns>The received PanCommand, or the received bytes of a byte array; null when the connection has ended</returns>
+        public static object Receive(TcpClient client) {
             long messageLength = 0;
             NetworkStream stream = client.GetStream();
             int currentByte = stream.ReadByte();
@@ -44,7 +44,7 @@ namespace Valtevel.Core.Net {
             }
 
             // SECOND: Whenever there is something received (length > 0), receive it!
-            PanCommand response = null;
+            object response = null;
 
             if(messageLength > 0) {
                 // Read Request Type
@@ -78,7 +78,7 @@ namespace Valtevel.Core.Net {
                     bytes = buffer.ToArray();
                 }
 
-                response = new PanCommand(bytes);
+                response = requestType == (byte)RequestType.ByteArray ? (object)bytes : new PanCommand(bytes);
             }
 
             return response;

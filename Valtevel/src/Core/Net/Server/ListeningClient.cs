@@ -83,11 +83,11 @@ namespace Valtevel.Core.Net.Server {
             protected override void Run() {
                 while(this.Status == State.Running) {
                     try {
-                        PanCommand response = Protocol.Receive(this.Owner.Client);
-                        if(response != null) {
-                            this.Owner.Server.Handle(this.Owner, response);
+                        object response = Protocol.Receive(this.Owner.Client);
+                        if(response is PanCommand) {
+                            this.Owner.Server.Handle(this.Owner, (PanCommand)response);
                         }
-                        else {
+                        else if(response == null) {
                             this.Owner.Logger.Debug("Lost connection to client #" + this.Owner.Id);
                             this.Owner.Close();
                         }
