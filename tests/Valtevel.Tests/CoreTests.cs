@@ -285,6 +285,16 @@ namespace Valtevel.Tests
             Assert.Equal(new byte[] { 1, 2, 3 }, Protocol.Receive(pair[1]));
         }
 
+        [Fact]
+        public void ProtocolReceivesEmptyByteArrayAndNextCommand()
+        {
+            var pair = LoopbackPair();
+            Protocol.SendBytes(pair[0], new byte[0]);
+            Protocol.SendCommand(pair[0], new PanCommand("Ping"));
+            Assert.Equal(new byte[0], Protocol.Receive(pair[1]));
+            Assert.Equal("Ping", ((PanCommand)Protocol.Receive(pair[1])).Method);
+        }
+
         class CountingThread : Valtevel.Core.Threading.Thread
         {
             public int Runs;

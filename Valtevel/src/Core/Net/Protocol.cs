@@ -43,18 +43,17 @@ namespace Valtevel.Core.Net {
                 messageLength += (long)(currentByte * Math.Pow(256, (PackageBytes - (i + 1))));
             }
 
-            // SECOND: Whenever there is something received (length > 0), receive it!
+            // SECOND: Read the Request Type, which the sender writes before every message, an empty one too
+            int requestTypeByte = stream.ReadByte();
+            if(requestTypeByte < 0) {
+                return null;
+            }
+            byte requestType = (byte)requestTypeByte;
+
+            // THIRD: Whenever there is something received (length > 0) or a byte array (even an empty one), receive it!
             object response = null;
 
-            if(messageLength > 0) {
-                // Read Request Type
-
-                int requestTypeByte = stream.ReadByte();
-                if(requestTypeByte < 0) {
-                    return null;
-                }
-                byte requestType = (byte)requestTypeByte;
-
+            if(messageLength > 0 || requestType == (byte)RequestType.ByteArray) {
                 // The sender writes the length of a byte array, which never exceeds int.MaxValue
                 if(messageLength > int.MaxValue) {
                     return null;
