@@ -7,6 +7,7 @@ using System.Net.Sockets;
 using Valtevel;
 using Valtevel.Core.Data;
 using Valtevel.Core.Language;
+using Valtevel.Core.Model;
 using Valtevel.Core.Net;
 using Valtevel.Core.Logging;
 using Valtevel.Net;
@@ -293,6 +294,14 @@ namespace Valtevel.Tests
             Protocol.SendCommand(pair[0], new PanCommand("Ping"));
             Assert.Equal(new byte[0], Protocol.Receive(pair[1]));
             Assert.Equal("Ping", ((PanCommand)Protocol.Receive(pair[1])).Method);
+        }
+
+        [Fact]
+        public void ScheduleForTodayOnlyAfterItsRunTimeIsDueInAWeek()
+        {
+            var schedule = new CfgSchedule { Weekdays = 1 << (((int)DateTime.Today.DayOfWeek + 6) % 7) }; // 00:00 today has passed
+            schedule.CalcNext(false);
+            Assert.Equal(DateTime.Today.AddDays(7), schedule.NextDate);
         }
 
         class CountingThread : Valtevel.Core.Threading.Thread

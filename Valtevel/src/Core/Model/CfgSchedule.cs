@@ -91,35 +91,38 @@ namespace Valtevel.Core.Model
 			}
 			else
 			{
-				// These checks run once each in week order, so several skipped days in a row are
-				// only passed over when they follow one another within that order.
-				if (newTime.DayOfWeek == DayOfWeek.Monday && !IsMonday)
+				// These checks run in week order; a second round passes over the skipped days that
+				// follow Sunday, up to the first selected day.
+				for (int round = 0; round < 2; round++)
 				{
-					newTime = newTime.AddDays(1);
-				}
-				if (newTime.DayOfWeek == DayOfWeek.Tuesday && !IsTuesday)
-				{
-					newTime = newTime.AddDays(1);
-				}
-				if (newTime.DayOfWeek == DayOfWeek.Wednesday && !IsWednesday)
-				{
-					newTime = newTime.AddDays(1);
-				}
-				if (newTime.DayOfWeek == DayOfWeek.Thursday && !IsThursday)
-				{
-					newTime = newTime.AddDays(1);
-				}
-				if (newTime.DayOfWeek == DayOfWeek.Friday && !IsFriday)
-				{
-					newTime = newTime.AddDays(1);
-				}
-				if (newTime.DayOfWeek == DayOfWeek.Saturday && !IsSaturday)
-				{
-					newTime = newTime.AddDays(1);
-				}
-				if (newTime.DayOfWeek == DayOfWeek.Sunday && !IsSunday)
-				{
-					newTime = newTime.AddDays(1);
+					if (newTime.DayOfWeek == DayOfWeek.Monday && !IsMonday)
+					{
+						newTime = newTime.AddDays(1);
+					}
+					if (newTime.DayOfWeek == DayOfWeek.Tuesday && !IsTuesday)
+					{
+						newTime = newTime.AddDays(1);
+					}
+					if (newTime.DayOfWeek == DayOfWeek.Wednesday && !IsWednesday)
+					{
+						newTime = newTime.AddDays(1);
+					}
+					if (newTime.DayOfWeek == DayOfWeek.Thursday && !IsThursday)
+					{
+						newTime = newTime.AddDays(1);
+					}
+					if (newTime.DayOfWeek == DayOfWeek.Friday && !IsFriday)
+					{
+						newTime = newTime.AddDays(1);
+					}
+					if (newTime.DayOfWeek == DayOfWeek.Saturday && !IsSaturday)
+					{
+						newTime = newTime.AddDays(1);
+					}
+					if (newTime.DayOfWeek == DayOfWeek.Sunday && !IsSunday)
+					{
+						newTime = newTime.AddDays(1);
+					}
 				}
 			}
 			NextDate = newTime;
