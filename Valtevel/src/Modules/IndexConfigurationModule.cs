@@ -259,13 +259,11 @@ namespace Valtevel.Modules
                 job.MaxProgress = searchJob.ClassSettings.Where(cs => cs.AllowIndexing).Count();
                 foreach (SearchClassSetting cs in searchJob.ClassSettings.Where(cs => cs.AllowIndexing))
                 {
-                    foreach (DataManager dm in cs.DataManagers)
-                    {
-                        job.SetProgress(job.CurrentProgress + 1, "Indiziere " + cs.SearchClass.Name);
-                        // The type is resolved at run time from the stored assembly name and type
-                        // name, so both must still match a loadable assembly.
-                        Indexer.Index(Assembly.Load(cs.SearchClass.AssemblyName).GetType(cs.SearchClass.TypeName), searchJob);
-                    }
+                    job.SetProgress(job.CurrentProgress + 1, "Indiziere " + cs.SearchClass.Name);
+                    // The type is resolved at run time from the stored assembly name and type
+                    // name, so both must still match a loadable assembly. The indexer reads the
+                    // rows of every data manager assigned to the class setting itself.
+                    Indexer.Index(Assembly.Load(cs.SearchClass.AssemblyName).GetType(cs.SearchClass.TypeName), searchJob);
                 }
             }, "Indizierung");
             Globals.Loading = false;
