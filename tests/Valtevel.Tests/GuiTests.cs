@@ -294,6 +294,27 @@ namespace Valtevel.Tests
         }
 
         [Fact]
+        public void FolderExplorer_PutsANewFolderAndAddedFilesInsideTheChosenFolder()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "explorer" + Guid.NewGuid().ToString("N"));
+            var folder = Path.Combine(root, "a");
+            Directory.CreateDirectory(folder);
+            var file = Path.Combine(Path.GetTempPath(), "added" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(file, "x");
+            using (var explorer = new FolderExplorer())
+            {
+                var answered = Answer<StringInputForm>(f => { Field<TextBox>(f, "inputTextBoxX").Text = "neu"; Click(f, "okButtonX"); });
+                explorer.CreateFolder(folder);
+                Check(answered);
+                explorer.AddFiles(new List<string> { file }, folder);
+            }
+            Assert.True(Directory.Exists(Path.Combine(folder, "neu")));
+            Assert.True(File.Exists(Path.Combine(folder, Path.GetFileName(file))));
+            Directory.Delete(root, true);
+            File.Delete(file);
+        }
+
+        [Fact]
         public void ColumnEditor_HidesAColumnAndKeepsItInTheView()
         {
             var dm = Database();

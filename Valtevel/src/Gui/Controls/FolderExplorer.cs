@@ -105,8 +105,8 @@ namespace Valtevel.Gui.Controls
 			var name = Globals.GetString("Name", "Neuer Ordner");
 			if (!string.IsNullOrWhiteSpace(name))
 			{
-				// The name is appended without a separator, so the path must already end with one.
-				Directory.CreateDirectory(path + name);
+				// The folder is made inside path, whether or not path ends with a separator.
+				Directory.CreateDirectory(System.IO.Path.Combine(path, name));
 				RebuildTree();
 			}
 		}
@@ -181,7 +181,7 @@ namespace Valtevel.Gui.Controls
                     {
 						// The folder keeps its own name under the target, e.g.
 						// "C:\src\img\a\b.png" becomes folderPath + "img\a\b.png".
-						var outTuple = new Tuple<string, string>(file, folderPath + prefix + file.Substring(path.Length));
+						var outTuple = new Tuple<string, string>(file, System.IO.Path.Combine(folderPath, prefix + file.Substring(path.Length)));
 						conflict |= File.Exists(outTuple.Item2);
 						outFiles.Add(outTuple);
 					}
@@ -190,7 +190,7 @@ namespace Valtevel.Gui.Controls
                 {
 					var name = new FileInfo(path).Name;
 					var commonSegment = path.Substring(commonPath.Length).LimitLength(-name.Length);
-					var outTuple = new Tuple<string, string>(path, folderPath + commonSegment + name); // the file may be located deeper than the common path
+					var outTuple = new Tuple<string, string>(path, System.IO.Path.Combine(folderPath, commonSegment + name)); // the file may be located deeper than the common path
 					conflict |= File.Exists(outTuple.Item2);
 					outFiles.Add(outTuple);
 				}
