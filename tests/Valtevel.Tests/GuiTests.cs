@@ -315,6 +315,19 @@ namespace Valtevel.Tests
         }
 
         [Fact]
+        public void JsonExplorer_IsDirtyOnlyAfterAnEdit()
+        {
+            var node = new Valtevel.Tools.Json.JsonObject("{\"a\": {\"b\": 1}}").BaseElements.First();
+            using (var explorer = new JsonExplorer { PropertyName = "Node.JsonValue" })
+            {
+                explorer.Init(null, new JsonExplorer.JsonNodePO(node));
+                Assert.False(explorer.IsDirty);
+                explorer.Root["b"] = "zwei";
+                Assert.True(explorer.IsDirty);
+            }
+        }
+
+        [Fact]
         public void ColumnEditor_HidesAColumnAndKeepsItInTheView()
         {
             var dm = Database();

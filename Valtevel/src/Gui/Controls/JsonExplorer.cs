@@ -147,7 +147,7 @@ namespace Valtevel.Gui.Controls
 		public string PropertyName { get; set; }
 		public string PropertyDescription { get; set; }
 		public bool ReadOnly { get; set; }
-		public bool IsDirty { get => _InitObject?.Equals(Root) ?? false; }
+		public bool IsDirty { get => !(_InitObject?.Equals(Root) ?? true); }
 		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public string DiffString { get => ""; }
 
@@ -168,9 +168,10 @@ namespace Valtevel.Gui.Controls
 			if (PropertyName != null && obj != null)
 			{
 				// The cast throws if the property holds anything other than a JsonObject. With no
-				// property name or record, the previous Root stays.
-				_InitObject = (JsonObject)ClassTools.Resolve(obj, PropertyName);
-				this.Root = _InitObject;
+				// property name or record, the previous Root stays. Root is edited in place, so
+				// _InitObject keeps a copy of the content as it was read, for IsDirty.
+				this.Root = (JsonObject)ClassTools.Resolve(obj, PropertyName);
+				_InitObject = Root == null ? null : new JsonObject(Root.JsonString);
 			}
 		}
 		public void Apply(IPersistent obj)
