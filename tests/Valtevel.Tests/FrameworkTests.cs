@@ -135,6 +135,19 @@ namespace Valtevel.Tests
         }
 
         [Fact]
+        public void DataExportModule_ASelectedExportCanBeDeleted() {
+            Start(Database("INSERT INTO DataExports (Name, IsDeleted) VALUES ('Marker', 0)"), typeof(DataExportModule), (form, module) => {
+                form.SelectModule(nameof(DataExportModule));
+                var exports = (DataExportModule)module;
+                exports.DataExport = exports.DataManager.GetAll<DataExport>().Single();
+                var delete = (DevComponents.DotNetBar.ButtonItem)typeof(DataExportModule).GetField("deleteButtonItem", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(exports);
+                Assert.True(delete.Enabled);
+                delete.RaiseClick();
+                Assert.True(exports.DataExport.IsDeleted);
+            });
+        }
+
+        [Fact]
         public void SwitchingScreens_HidesThePreviousScreensRibbonPanels() {
             Start(Database(""), typeof(LogViewer), (form, module) => {
                 var panels = module.RibbonTabItems.OfType<DevComponents.DotNetBar.RibbonTabItem>().Select(t => t.Panel).ToList();

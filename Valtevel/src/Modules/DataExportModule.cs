@@ -87,6 +87,7 @@ namespace Valtevel.Modules
         public void RefreshButtons()
         {
             saveButtonItem.Enabled = DataExport != null;
+            deleteButtonItem.Enabled = DataExport != null;
             chooseObjectButton.Enabled = DataExport != null;
             panCodeEditor.executeButtonItem.Enabled = DataExport != null;
             // The property browser needs a resolved Type, not just a selection.
