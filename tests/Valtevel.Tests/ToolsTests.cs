@@ -60,6 +60,13 @@ namespace Valtevel.Tests
         }
 
         [Fact]
+        public void JsonObject_CreatesOnlyTheTypeAskedFor()
+        {
+            Assert.IsType<Marked>(JsonObject.Deserialize(JsonObject.Serialize(new Marked()), null, typeof(Marked)));
+            Assert.Throws<InvalidCastException>(() => JsonObject.Deserialize(JsonObject.Serialize(new Row()), null, typeof(Marked)));
+        }
+
+        [Fact]
         public void Html_ReadsAndWritesBack()
         {
             string text = "<!DOCTYPE html><html><body class=\"x y\" id=main><p>Hi <b>there</b><br/>&amp;</p><!-- c --><div data-x='1'>a</div></body></html>";

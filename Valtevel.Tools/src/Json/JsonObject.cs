@@ -95,6 +95,8 @@ namespace Valtevel.Tools.Json
 			{
 				case JsonObject jo:
 					Type typeOfObj = new CSharpType((string)jo["$type"]).Type;
+					if (targetType != null && !targetType.IsAssignableFrom(typeOfObj))
+						throw new InvalidCastException($"{typeOfObj} is no {targetType}");
 					object obj = Activator.CreateInstance(typeOfObj);
 					if (jo["$values"].Exists)
 					{
