@@ -156,6 +156,12 @@ namespace Valtevel.Tests
         }
 
         [Fact]
+        public void AutoCreate_GivesValueTypeArgumentsTheirDefault()
+        {
+            Assert.Equal(Tuple.Create(0, false), Valtevel.Extensions.ExtendedType.AutoCreate(typeof(Tuple<int, bool>)));
+        }
+
+        [Fact]
         public void Excel_ExportsObjectsAndReadsThemBack()
         {
             string file = Temp(".xls");

@@ -54,6 +54,9 @@ namespace Valtevel.Extensions {
             else if (type.Name == "IDictionary`2") {
                 result = typeof(Dictionary<,>).MakeGenericType(type.GetGenericArguments()).CreateInstance();
             }
+            else if (type.IsValueType) {
+                result = Activator.CreateInstance(type);
+            }
             else {
                 throw new NotImplementedException();
             }
