@@ -129,7 +129,7 @@ namespace " + @namespace + @" {
 
         /// <summary>
         /// Throws AggregateException with one PanCompilerException per diagnostic, errors first and
-        /// then by line and column. Warnings also count, so a warning alone makes compilation fail.
+        /// then by line and column. Warnings are listed with errors; a warning alone does not fail.
         /// </summary>
         public static Assembly CompileCode(string file, string code, bool generateInMemory = true)
         {
@@ -150,7 +150,7 @@ namespace " + @namespace + @" {
             parameters.IncludeDebugInformation = false;
 
             CompilerResults res = cpr.CompileAssemblyFromSource(parameters, code);
-            if (res.Errors.Count > 0)
+            if (res.Errors.HasErrors)
             {
                 List<Exception> exceptions = new List<Exception>();
                 foreach (CompilerError error in res.Errors.Cast<CompilerError>().OrderBy(e => e.IsWarning).ThenBy(e => e.Line).ThenBy(e => e.Column))
@@ -198,7 +198,7 @@ namespace " + @namespace + @" {
 
 
             CompilerResults res = cpr.CompileAssemblyFromFile(parameters, mapping.Keys.ToArray());
-            if (res.Errors.Count > 0)
+            if (res.Errors.HasErrors)
             {
                 List<Exception> exceptions = new List<Exception>();
                 foreach (CompilerError error in res.Errors.Cast<CompilerError>().OrderBy(e => e.IsWarning).ThenBy(e => e.Line).ThenBy(e => e.Column))

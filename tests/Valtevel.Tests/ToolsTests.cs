@@ -202,6 +202,12 @@ namespace Valtevel.Tests
         }
 
         [Fact]
+        public void PanCompiler_CompilesCodeThatHasOnlyWarnings()
+        {
+            Assert.NotNull(PanCompiler.CompileCode("f.cs", "public class Warned { void M() { int unused; } }").GetType("Warned"));
+        }
+
+        [Fact]
         public void PanCompilerException_ShowsErrorLineWhenColumnIsJustPastItsEnd()
         {
             var error = new System.CodeDom.Compiler.CompilerError("f.cs", 2, 10, "CS1002", "; expected");
