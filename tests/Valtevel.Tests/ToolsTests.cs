@@ -264,10 +264,11 @@ namespace Valtevel.Tests
             File.WriteAllText(file, "<?xml version=\"1.0\"?><doc><assembly><name>Lib</name></assembly><members>"
                 + "<member name=\"T:Lib.Calc\"><summary>Adds numbers.</summary></member>"
                 + "<member name=\"M:Lib.Calc.Add(System.Int32)\"><summary>Adds one.</summary><param name=\"x\">The number.</param><returns>x + 1</returns></member>"
+                + "<member name=\"F:Lib.Calc.Zero\"><summary>No value.</summary></member>"
                 + "</members></doc>");
             new Valtevel.Doc.Parser(dm).ParseXml(file);
             var members = dm.GetAll<Valtevel.Doc.Model.Member>();
-            Assert.Equal(new[] { "Lib", "Lib.Calc", "Lib.Calc.Add(System.Int32)" }, members.Select(m => m.Name));
+            Assert.Equal(new[] { "Lib", "Lib.Calc", "Lib.Calc.Add(System.Int32)", "Lib.Calc.Zero" }, members.Select(m => m.Name));
             Assert.Equal("x + 1", members[2].Returns);
             Assert.Equal("The number.", dm.GetAll<Valtevel.Doc.Model.Parameter>().Single().Description);
         }

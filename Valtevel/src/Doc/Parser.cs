@@ -68,7 +68,7 @@ namespace Valtevel.Doc {
                         else {
                             Property property = DataManager.Create<Property>(true);
                             property.Type = Model.Type.Property;
-                            property.Name = name.Replace("P:", "");
+                            property.Name = name.Replace("P:", "").Replace("F:", "").Replace("E:", "");
                             property.Parent = cls;
                             property.Save();
                             current = property;
@@ -113,7 +113,7 @@ namespace Valtevel.Doc {
 
                             foreach(var see in member.ChildNodes.OfType<XmlElement>()) {
                                 if(see.Name == "seealso") {
-                                    var child2 = DataManager.GetEntityWhere<Member>("name = '" + Escape(see.Attributes[0].InnerText.Replace("M:", "").Replace("P:", "")) + "'");
+                                    var child2 = DataManager.GetEntityWhere<Member>("name = '" + Escape(see.Attributes[0].InnerText.Replace("M:", "").Replace("P:", "").Replace("F:", "").Replace("E:", "")) + "'");
 
                                     if(child2 != null && !similarities.Contains(child2)) {
                                         similarities.Add(child2);
