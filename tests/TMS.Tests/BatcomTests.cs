@@ -121,16 +121,17 @@ namespace TMS.Tests
         }
 
         [Fact]
-        public void ImportOfAFileThatIsNoArchive_Throws_AndStoresNothing()
+        public void ImportOfAFileThatIsNoArchive_ShowsTheErrorDialog_AndStoresNothing()
         {
             var path = Path.Combine(Path.GetTempPath(), "no-archive." + Constants.ExportExtension);
             File.WriteAllText(path, "not a zip");
-            StartTests.StartBehindLicence(new string[0], form =>
+            var dialogs = StartTests.StartBehindLicence(new string[0], form =>
             {
                 int before = TmsProgram.DataManager.GetAll<Battery>().Count;
-                Assert.ThrowsAny<Exception>(() => BatcomModule.Instance.Import(path, false));
+                Assert.Null(BatcomModule.Instance.Import(path, false));
                 Assert.Equal(before, TmsProgram.DataManager.GetAll<Battery>().Count);
             });
+            Assert.Contains(dialogs, d => d.StartsWith("Error:"));
         }
 
         [Fact]

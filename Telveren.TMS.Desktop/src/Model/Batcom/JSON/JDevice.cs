@@ -40,7 +40,7 @@ namespace Telveren.TMS.Desktop.Model.Batcom.JSON
         /// <summary>
         /// Returns true only when an archive in this tool's format was read into this object. It
         /// returns false when the dialog is cancelled, when a Belatron file was handed off, or when
-        /// the optional entries fail to extract.
+        /// the archive or its entries fail to read.
         /// </summary>
         public bool ReadFromFile(string pathToFile = null, bool askUser = false)
         {
@@ -107,14 +107,14 @@ namespace Telveren.TMS.Desktop.Model.Batcom.JSON
                 }
                 else
                 {
-                    // Extracting and reading the "data" entry happen outside the try block, so any
-                    // exception here reaches the caller instead of the error dialog.
-                    Zipper.ExtractFile(pathToFile, "data", Globals.TempDir + "\\data.json", "ZIP_PASSWORD_PLACEHOLDER");
-                    // PopulateObject fills this instance in place; properties absent from the file
-                    // keep their current values.
-                    Json = System.IO.File.ReadAllText(Globals.TempDir + "\\data.json");
                     try
                     {
+                        // A file that is no archive or holds no readable "data" entry shows the
+                        // error dialog, like a failing optional entry.
+                        Zipper.ExtractFile(pathToFile, "data", Globals.TempDir + "\\data.json", "ZIP_PASSWORD_PLACEHOLDER");
+                        // PopulateObject fills this instance in place; properties absent from the file
+                        // keep their current values.
+                        Json = System.IO.File.ReadAllText(Globals.TempDir + "\\data.json");
                         // License and info entries are optional, so archives without them still
                         // load.
                         if (Zipper.Contains(pathToFile, "license.dat"))
