@@ -244,6 +244,26 @@ namespace TMS.Tests
         }
 
         [Fact]
+        public void RuleSet_AutoCreatedForAPropertyWithRules_IsSaved()
+        {
+            StartTests.StartBehindLicence(new string[0], form =>
+            {
+                var dm = TmsProgram.DataManager;
+                // property 3 has green up to 10 and yellow up to 20; red up to 30 is added
+                var created = dm.GetAll<Telveren.TMS.Desktop.Model.RuleSet>().First().GetOrCreateRuleset("3", "30", "False", "3", "2", true);
+                try
+                {
+                    Assert.Equal(30, created.MaxValue);
+                    Assert.Contains(dm.GetAll<Telveren.TMS.Desktop.Model.RuleSet>(), r => r.Id == created.Id && r.Property.Id == 3);
+                }
+                finally
+                {
+                    dm.Delete(created);
+                }
+            });
+        }
+
+        [Fact]
         public void EventTable_ListsTheHandlersLogsWithTheirClassification()
         {
             StartTests.StartBehindLicence(new string[0], form =>

@@ -121,11 +121,11 @@ namespace Telveren.TMS.Desktop.Model
                     // Picks the last Property with that Id, or null if none exists. A non-numeric
                     // propertyId makes Convert throw FormatException.
                     ruleSet.Property = Program.DataManager.GetAll<Property>().Where(x => x.Id == Convert.ToDouble(propertyId)).LastOrDefault();
-                    ruleSet.MaxValue = Convert.ToDouble(MaxValue);
                     ruleSet.Asc = Convert.ToBoolean(Asc);
                     // The level and the group are new objects that carry only an Id.
                     ruleSet.ColorWarnLevel = new ColorWarnLevelLookup();
                     ruleSet.ColorWarnLevel.Id = Convert.ToInt64(ColorWarnLevelId);
+                    ruleSet.MaxValue = Convert.ToDouble(MaxValue);
                     ruleSet.RuleSetGroup = new RuleSetGroup();
                     ruleSet.RuleSetGroup.Id = Convert.ToInt64(ruleSetGroupId);
 
