@@ -497,7 +497,7 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
             pieSeries1.SeriesPoints.Add(pieSeriesPoint4);
             pieSeries1.SeriesPoints.Add(pieSeriesPoint5);
             pieSeries1.SeriesPoints.Add(pieSeriesPoint6);
-            pieSeries1.SeriesType = DevComponents.DotNetBar.Charts.SeriesType.Line;
+            pieSeries1.SeriesType = DevComponents.DotNetBar.Charts.SeriesType.Pie;
             chartPie1.ChartSeries.Add(pieSeries1);
             Background background39 = new Background();
             background39.Color1 = System.Drawing.Color.White;
