@@ -244,6 +244,20 @@ namespace TMS.Tests
         }
 
         [Fact]
+        public void Report_ChargeFactorOfUnloadingAmpereHoursAlone_ShowsADash()
+        {
+            StartTests.StartBehindLicence(new string[0], form =>
+            {
+                var socket = NewBattery();
+                socket.EventLogs.Where(e => e._CategoryId == 0x02).ToList().ForEach(e => e._AmpereHours = 50);
+                var report = new ReportForm(ConnectAndRead(socket, "00-0B-57-00-00-17"));
+                report.Show();
+                Assert.EndsWith("= -", Field<Control>(report, "avLFLabel").Text);
+                report.Close();
+            });
+        }
+
+        [Fact]
         public void RuleSet_AutoCreatedForAPropertyWithRules_IsSaved()
         {
             StartTests.StartBehindLicence(new string[0], form =>

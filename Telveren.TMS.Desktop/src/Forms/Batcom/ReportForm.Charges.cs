@@ -84,8 +84,8 @@ namespace Telveren.TMS.Desktop.Forms.Batcom
             sumLoadingAmpereHours.Text = Translator.Translate("∑ $1 Ah", new object[] { Math.Round(dischargedAh, 0) });
             sumUnLoadingTimeLabel.Text = Translator.Translate("∑ $1 h", new object[] { Math.Round(totalLoadingTime.TotalHours, 0) });
             sumUnLoadingAmpereHours.Text = Translator.Translate("∑ $1 Ah", new object[] { Math.Round(chargedAh, 0) });
-            // Shows "-" when nothing was discharged.
-            avLFLabel.Text = Translator.Translate("Ø LF = $1", new object[] { dischargedAh != 0 ? (dischargedAh / chargedAh).ToString("#,##0.00") : "-" });
+            // Shows "-" when chargedAh is 0, rather than dividing by it.
+            avLFLabel.Text = Translator.Translate("Ø LF = $1", new object[] { chargedAh != 0 ? (dischargedAh / chargedAh).ToString("#,##0.00") : "-" });
 
             this.Chart.ChartCrosshair.ShowValueXLabels = false;
             this.Chart.ChartCrosshair.ShowValueYLabels = false;
