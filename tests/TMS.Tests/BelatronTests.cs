@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using BelatronCharger;
 using Telveren;
@@ -289,6 +290,28 @@ namespace TMS.Tests
             {
                 File.Delete(path);
             }
+        }
+
+        [Fact]
+        public void AScanStartedAgainRightAfterItWasStopped_PollsInOneLoop_TheOldLoopEnds()
+        {
+            var log = new StringWriter();
+            var listener = new TextWriterTraceListener(log);
+            Debug.Listeners.Add(listener);
+            var adapter = new Telveren.TMS.Desktop.Hardware.FTDI.USBAdapter();
+            try
+            {
+                // Each poll fails here (Mono has no WMI), writes the error and waits 5 s.
+                Task.Run(() => { adapter.StartScan(); adapter.StopScan(); adapter.StartScan(); }).Wait();
+                Thread.Sleep(7500);
+                adapter.StopScan();
+            }
+            finally
+            {
+                Debug.Listeners.Remove(listener);
+            }
+            // one poll per start, then one more by the new loop alone after 5 s
+            Assert.Equal(3, log.ToString().Split('\n').Count(l => l.Contains("not implemented")));
         }
 
         /// <summary>Two linked pseudo-terminals (socat): what is written to A is read from B and back.</summary>

@@ -19,6 +19,7 @@ namespace Telveren.TMS.Desktop.Hardware.FTDI
     internal class USBAdapter : IAdapter
     {
         private bool stopWork = false;
+        private object scan = null;
 
         public USBAdapter()
         {
@@ -70,7 +71,7 @@ namespace Telveren.TMS.Desktop.Hardware.FTDI
             else this.DeviceMap.Clear();
 
             stopWork = false;
-            // Not awaited. The loop keeps running until StopScan sets stopWork.
+            // Not awaited. The loop keeps running until StopScan sets stopWork or StartScan starts another.
             DoWorkAsync();
         }
 
@@ -81,7 +82,9 @@ namespace Telveren.TMS.Desktop.Hardware.FTDI
 
         private async Task DoWorkAsync()
         {
-            while (!stopWork)
+            // Each loop has its own mark, so an older loop ends once a newer one has started.
+            var thisScan = scan = new object();
+            while (!stopWork && scan == thisScan)
             {
                 try
                 {
