@@ -111,9 +111,9 @@ namespace Telveren.TMS.Desktop.Hardware.FTDI
                             {
                                 device = new BelatronDevice(new USBSocket(portName));
                                 device.Name = !String.IsNullOrEmpty(caption) ? caption : "Battery charger NG";
-                                device.Manufacturer = !String.IsNullOrEmpty(manufacturer) ? manufacturer : queryObj["Manufacturer"].ToString();
-                                device.Status = queryObj["Status"].ToString();
-                                device.HardwareId = queryObj["HardwareId"].ToString();
+                                device.Manufacturer = !String.IsNullOrEmpty(manufacturer) ? manufacturer : queryObj["Manufacturer"]?.ToString();
+                                device.Status = queryObj["Status"]?.ToString();
+                                device.HardwareId = queryObj["HardwareId"]?.ToString();
                                 device.HardwareInterface = portName;
                                 device.IsInRange = true;
                                 var charger = Charger.Create(device);
@@ -126,8 +126,8 @@ namespace Telveren.TMS.Desktop.Hardware.FTDI
                             }
                             else
                             {
-                                caption = queryObj["Caption"].ToString();
-                                manufacturer = queryObj["Manufacturer"].ToString();
+                                caption = queryObj["Caption"]?.ToString();
+                                manufacturer = queryObj["Manufacturer"]?.ToString();
                             }
                         }
                     }
