@@ -96,7 +96,8 @@ namespace Valtevel.Tests
             var db = new MySqlDatabase(Env("HOST", "127.0.0.1"), Env("DATABASE", "valtevel_test"), Env("USER", "valtevel"), Env("PASSWORD", "valtevel"));
             db.ExecuteStatement("DROP TABLE IF EXISTS CoreItems");
             db.ExecuteStatement("CREATE TABLE CoreItems (id INT AUTO_INCREMENT PRIMARY KEY, name VARCHAR(50), amount INT)");
-            CreateGetQueryDelete(new DataManager("mysql", db, Globals.Logger));
+            try { CreateGetQueryDelete(new DataManager("mysql", db, Globals.Logger)); }
+            finally { db.Disconnect(); } // Mono does not unload the tests' AppDomain while a TLS connection is open
         }
 
         static int FreePort()

@@ -25,7 +25,11 @@ namespace Valtevel.Core.Data
         private string m_User;
         private string m_Password;
 
-        public static string ConnectionParameters = "pooling=false; Allow Zero Datetime=true;charset=utf8;SslMode=none;allowPublicKeyRetrieval=true;";
+        /// <summary>
+        /// TLS is used where the server offers it; a server without TLS is still reached, and for
+        /// that case the public key may be fetched for caching_sha2_password logins.
+        /// </summary>
+        public static string ConnectionParameters = "pooling=false; Allow Zero Datetime=true;charset=utf8;SslMode=Preferred;allowPublicKeyRetrieval=true;";
 
         /// <summary>
         /// The host ip of this database
