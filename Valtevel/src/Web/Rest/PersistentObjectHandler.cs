@@ -296,6 +296,16 @@ namespace Valtevel.Web.Rest
                                 string where = (string)json[kvp.Key]["class"]["primarywhere"];
                                 if (where != null)
                                 {   
+                                    // The where is taken only in the form PrimaryWhere writes for the
+                                    // class's key: each key column compared with a number, hex or quoted
+                                    // text, joined by AND, so no other text of the request is queried.
+                                    var otherKey = PersistentType.Get(baseOtherType);
+                                    if (!Regex.IsMatch(where, "^" + string.Join(" AND ", otherKey.PrimeColumns.Select(c => c.Value.Name ?? c.Key.Name)
+                                        .Concat(otherKey.PrimeRefs.Values.Select(r => r.MyField))
+                                        .Select(n => Regex.Escape(dataManager.Quote(n)) + @"(?: IS NULL| = (?:-?[0-9.]+|0x[0-9a-f]*|'(?:[^'\\]|''|\\\\)*'))")) + @"\z"))
+                                    {
+                                        throw new Exception("Invalid primarywhere for " + kvp.Key);
+                                    }
                                     var val = (PersistentObject) dataManager.GenericInvoke(
                                         "GetEntityWhere",
                                         otherType,
