@@ -42,6 +42,23 @@ namespace Valtevel.Tests
         public CoreLevel Level { get; set; }
     }
 
+    [DbTable(Name = "CfChildren")]
+    public class CfChild : PersistentObject
+    {
+        [DbColumn(IsPrimaryKey = true, IsGeneratedKey = true, ReadOnly = true)]
+        public int Id { get; set; }
+    }
+
+    [DbTable(Name = "CfParents")]
+    public class CfParent : PersistentObject
+    {
+        [DbColumn(IsPrimaryKey = true, IsGeneratedKey = true, ReadOnly = true)]
+        public int Id { get; set; }
+
+        [DbList(MyField = "id", ToField = "parentId")]
+        public List<CfChild> Children { get; set; }
+    }
+
     public class CoreTests
     {
         static CoreTests()
@@ -98,6 +115,23 @@ namespace Valtevel.Tests
             db.ExecuteStatement("CREATE TABLE CoreItems (id INT AUTO_INCREMENT PRIMARY KEY, name VARCHAR(50), amount INT)");
             try { CreateGetQueryDelete(new DataManager("mysql", db, Globals.Logger)); }
             finally { db.Disconnect(); } // Mono does not unload the tests' AppDomain while a TLS connection is open
+        }
+
+        /// <summary>A child table's key of a parent's list stays when code first checks the child before the parent (needs the MySQL server above).</summary>
+        [Fact]
+        public void CodeFirstKeepsListKeyOfChildCheckedFirst()
+        {
+            string Env(string key, string def) => Environment.GetEnvironmentVariable("VALTEVEL_MYSQL_" + key) ?? def;
+            var db = new MySqlDatabase(Env("HOST", "127.0.0.1"), Env("DATABASE", "valtevel_test"), Env("USER", "valtevel"), Env("PASSWORD", "valtevel"));
+            try
+            {
+                db.ExecuteStatement("DROP TABLE IF EXISTS CfChildren");
+                db.ExecuteStatement("CREATE TABLE CfChildren (id INT AUTO_INCREMENT PRIMARY KEY, parentId INT)");
+                db.ExecuteStatement("INSERT INTO CfChildren (parentId) VALUES (1)");
+                new DataManager("PAN", db, Globals.Logger) { IsCodeFirst = true }.GetWhere<CfChild>("1=1");
+                Assert.Equal(1, db.Count("CfChildren", "parentId = 1"));
+            }
+            finally { db.Disconnect(); }
         }
 
         static int FreePort()

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using Valtevel.Core.Data.CodeFirst;
 using Valtevel.Core.Model;
 using Valtevel.Extensions;
@@ -80,6 +81,17 @@ namespace Valtevel.Core.Data {
                 if (!Model.Meta.TABLE.Exists(kvp.Value.Over)) {
                     dataManager.Db.CreateTable(kvp.Value.Over, columnDefinitions2);
                     Log("Creating generic reference table " + kvp.Value.Over + " with following columns: { " + columnDefinitions2.Select(c => c.Name).Join(", ") + " }");
+                }
+            }
+            // Every list of a table class that holds t keeps its foreign key in this table, also
+            // when this check does not come through that list (a reference or a direct call came
+            // first), so each such key is defined here and not dropped with its data.
+            foreach (var prop in ClassTools.GetImplementationsOf(typeof(PersistentObject)).Where(p => p.GetCustomAttributes(typeof(DbTable), true).Any())
+                .SelectMany(p => p.GetProperties(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
+                .Where(p => t.IsAssignableFrom(p.PropertyType.GetGenericArguments().Any() ? p.PropertyType.GetGenericArguments()[0] : p.PropertyType))) {
+                foreach (var list in prop.GetCustomAttributes<DbList>().Where(l => !(l is DbJoinList) && string.IsNullOrWhiteSpace(l.Over))) {
+                    if (!columnDefinitions.Any(c => c.Name.ToLower() == (list.ToField ?? prop.ReflectedType.Name + "Id").ToLower()))
+                        columnDefinitions.Add(new SqlColumnDefinition(typeof(int), list.ToField ?? prop.ReflectedType.Name + "Id", isNullable: true));
                 }
             }
             // Adds the child-side foreign key for a parent's list, unless a mapped column already
