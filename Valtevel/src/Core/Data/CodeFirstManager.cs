@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Valtevel.Core.Data.CodeFirst;
 using Valtevel.Core.Model;
 using Valtevel.Extensions;
@@ -86,13 +85,11 @@ namespace Valtevel.Core.Data {
             // Every list of a table class that holds t keeps its foreign key in this table, also
             // when this check does not come through that list (a reference or a direct call came
             // first), so each such key is defined here and not dropped with its data.
-            foreach (var prop in ClassTools.GetImplementationsOf(typeof(PersistentObject)).Where(p => p.GetCustomAttributes(typeof(DbTable), true).Any())
-                .SelectMany(p => p.GetProperties(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
-                .Where(p => t.IsAssignableFrom(p.PropertyType.GetGenericArguments().Any() ? p.PropertyType.GetGenericArguments()[0] : p.PropertyType))) {
-                foreach (var list in prop.GetCustomAttributes<DbList>().Where(l => !(l is DbJoinList) && string.IsNullOrWhiteSpace(l.Over))) {
-                    if (!columnDefinitions.Any(c => c.Name.ToLower() == (list.ToField ?? prop.ReflectedType.Name + "Id").ToLower()))
-                        columnDefinitions.Add(new SqlColumnDefinition(typeof(int), list.ToField ?? prop.ReflectedType.Name + "Id", isNullable: true));
-                }
+            foreach (var list in ClassTools.GetImplementationsOf(typeof(PersistentObject)).Where(p => p.GetCustomAttributes(typeof(DbTable), true).Any())
+                .SelectMany(p => PersistentType.Get(p).DbLists).Where(kvp => string.IsNullOrWhiteSpace(kvp.Value.Over)
+                    && t.IsAssignableFrom(kvp.Key.PropertyType.GetGenericArguments().Any() ? kvp.Key.PropertyType.GetGenericArguments()[0] : kvp.Key.PropertyType))) {
+                if (!columnDefinitions.Any(c => c.Name.ToLower() == list.Value.ToField.ToLower()))
+                    columnDefinitions.Add(new SqlColumnDefinition(typeof(int), list.Value.ToField, isNullable: true));
             }
             // Adds the child-side foreign key for a parent's list, unless a mapped column already
             // has that name. The comparison ignores case.
