@@ -106,11 +106,16 @@ namespace Valtevel.Tests
         /// VALTEVEL_MYSQL_PASSWORD (default valtevel/valtevel) and VALTEVEL_MYSQL_DATABASE (default
         /// valtevel_test), a database the user may create tables in.
         /// </summary>
+        static MySqlDatabase TestMySql()
+        {
+            string Env(string key, string def) => Environment.GetEnvironmentVariable("VALTEVEL_MYSQL_" + key) ?? def;
+            return new MySqlDatabase(Env("HOST", "127.0.0.1"), Env("DATABASE", "valtevel_test"), Env("USER", "valtevel"), Env("PASSWORD", "valtevel"));
+        }
+
         [Fact]
         public void DataManagerOverMySql()
         {
-            string Env(string key, string def) => Environment.GetEnvironmentVariable("VALTEVEL_MYSQL_" + key) ?? def;
-            var db = new MySqlDatabase(Env("HOST", "127.0.0.1"), Env("DATABASE", "valtevel_test"), Env("USER", "valtevel"), Env("PASSWORD", "valtevel"));
+            var db = TestMySql();
             db.ExecuteStatement("DROP TABLE IF EXISTS CoreItems");
             db.ExecuteStatement("CREATE TABLE CoreItems (id INT AUTO_INCREMENT PRIMARY KEY, name VARCHAR(50), amount INT)");
             try { CreateGetQueryDelete(new DataManager("mysql", db, Globals.Logger)); }
@@ -121,8 +126,7 @@ namespace Valtevel.Tests
         [Fact]
         public void CodeFirstKeepsListKeyOfChildCheckedFirst()
         {
-            string Env(string key, string def) => Environment.GetEnvironmentVariable("VALTEVEL_MYSQL_" + key) ?? def;
-            var db = new MySqlDatabase(Env("HOST", "127.0.0.1"), Env("DATABASE", "valtevel_test"), Env("USER", "valtevel"), Env("PASSWORD", "valtevel"));
+            var db = TestMySql();
             try
             {
                 db.ExecuteStatement("DROP TABLE IF EXISTS CfChildren");
