@@ -6,6 +6,7 @@ using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Management;
 using System.Threading;
 using System.Threading.Tasks;
@@ -113,7 +114,7 @@ namespace Telveren.TMS.Desktop.Hardware.FTDI
                                 device.Name = !String.IsNullOrEmpty(caption) ? caption : "Battery charger NG";
                                 device.Manufacturer = !String.IsNullOrEmpty(manufacturer) ? manufacturer : queryObj["Manufacturer"]?.ToString();
                                 device.Status = queryObj["Status"]?.ToString();
-                                device.HardwareId = queryObj["HardwareId"]?.ToString();
+                                device.HardwareId = (queryObj["HardwareId"] as string[])?.FirstOrDefault();
                                 device.HardwareInterface = portName;
                                 device.IsInRange = true;
                                 var charger = Charger.Create(device);
