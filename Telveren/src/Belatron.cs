@@ -1475,7 +1475,7 @@ namespace Telveren
                             case DeviceStates.SYNCING:
                                 // The initial sync goes on only once the static value "Valid" is
                                 // positive. Until then the timer is set to the short COMTASK_FAST
-                                // interval, so static values are polled again sooner.
+                                // interval, and its tick polls the static values again.
                                 MeasuredValue valid = _staticValues.getMeasuredValueByName("Valid");
                                 if (null != valid && 0 < valid.getAsInt16())
                                 {
@@ -2000,7 +2000,9 @@ namespace Telveren
         private void _timer_Elapsed(object sender, ElapsedEventArgs e)
         {
             // In INIT, ASYNC and SYNC, each tick sends the next poll. In QUERY, an expired tick
-            // counts as no answer and picks BELATRON. Every other state counts as stuck and raises
+            // counts as no answer and picks BELATRON. In SYNCING, a COMTASK_FAST tick (static values
+            // not yet valid) polls them again and waits COMTASK_DEFAULT for the answers; any other
+            // tick there raises SYNCING_TIMEOUT. Every other state counts as stuck and raises
             // SYNC_TIMEOUT.
             switch (getDeviceState())
             {
@@ -2015,7 +2017,13 @@ namespace Telveren
                     triggerMessageLoop();
                     break;
                 case DeviceStates.SYNCING:
-                    setErrorDeviceState(ErrorCause.SYNCING_TIMEOUT);
+                    if (COMTASK_FAST == _timer.Interval)
+                    {
+                        changeTimeout(COMTASK_DEFAULT);
+                        triggerMessageLoop();
+                    }
+                    else
+                        setErrorDeviceState(ErrorCause.SYNCING_TIMEOUT);
                     break;
                 case DeviceStates.FOUND:
                 case DeviceStates.ERASE:

@@ -36,6 +36,19 @@ namespace Telveren.Tests
         }
 
         [Fact]
+        public void SyncWaitsForTheStaticValuesToBecomeValid()
+        {
+            // "Valid" (static values at 90) turns positive only after a second, so the client polls them again until then
+            Timer valid = null;
+            synced(charger =>
+            {
+                charger.SetInt16(ChargerDevice.StaticValues, 90, 0);
+                valid = new Timer(_ => charger.SetInt16(ChargerDevice.StaticValues, 90, 1), null, 1000, Timeout.Infinite);
+            }, (client, charger) => Assert.Equal(Belatron.ErrorCause.NONE, client.GetErrorCause()));
+            valid.Dispose();
+        }
+
+        [Fact]
         public void AnUploadIsAcceptedOnlyWhenTheChargersCrcMatches()
         {
             // a charging characteristic container: 16-byte head (body length at 8, body CRC at 12), 300-byte body
