@@ -394,11 +394,11 @@ namespace Valtevel.Tools
                         pi = type.GetProperty(arrayprop);
                         if(nextKey == null)
                             nextKey = "";
-                        // The index part stays at the front of the remaining key
+                        // The index part stays at the front of the remaining key, with its dot
                         // ("Items[key].Name" continues as "[key].Name"), so the next call sees an
                         // empty property name and reads it as a dictionary key on the collection
                         // value.
-                        nextKey = currentKey.Substring(arrayprop.Length) + nextKey;
+                        nextKey = currentKey.Substring(arrayprop.Length) + (nextKey.Length > 0 ? "." + nextKey : "");
                         currentObj = pi?.GetValue(obj);
                     }
                     else
@@ -409,16 +409,15 @@ namespace Valtevel.Tools
                         // holds ']' or '.' is cut at that character.
                         string part = indexDictParts[0].Substring(1);
                         // Anything after the closing bracket (a further "[..]") is carried into
-                        // nextKey; for "[a][b]" part is "a" and nextKey becomes "[b]" ahead of any
-                        // dotted remainder.
+                        // nextKey; for "[a][b]" part is "a" and nextKey becomes "[b]", for
+                        // "[a][b].Name" it becomes "[b].Name".
                         if(part.Length + 2 < currentKey.Length)
                         {
                             if(nextKey == null)
                                 nextKey = "";
-                            // Substring starts at part.Length + 1, so the leading ']' is also
-                            // consumed when the remainder begins with the closing bracket of this
-                            // index.
-                            nextKey = currentKey.Substring(part.Length + 1) + nextKey;
+                            // Substring starts at part.Length + 2, past "[", the key and this
+                            // index's closing ']'.
+                            nextKey = currentKey.Substring(part.Length + 2) + (nextKey.Length > 0 ? "." + nextKey : "");
                         }
 
                         IDictionary dict = obj as IDictionary;

@@ -156,6 +156,14 @@ namespace Valtevel.Tests
         }
 
         [Fact]
+        public void TryResolvePropertyAccess_ReadsMemberAfterIndexedProperty()
+        {
+            var holder = new { Items = new Dictionary<string, object> { ["k"] = new Row { Name = "A" }, ["a"] = new Dictionary<string, Row> { ["b"] = new Row { Name = "B" } } } };
+            Assert.Equal("A", ClassTools.TryResolvePropertyAccess(holder, "Items[k].Name").Value);
+            Assert.Equal("B", ClassTools.TryResolvePropertyAccess(holder, "Items[a][b].Name").Value);
+        }
+
+        [Fact]
         public void AutoCreate_GivesValueTypeArgumentsTheirDefault()
         {
             Assert.Equal(Tuple.Create(0, false), Valtevel.Extensions.ExtendedType.AutoCreate(typeof(Tuple<int, bool>)));
