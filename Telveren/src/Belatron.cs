@@ -916,10 +916,13 @@ namespace Telveren
         {
             if (disposing)
             {
-                // Closes the timer created in Start. Dispose expects Start to have run, because
-                // _timer is only created there.
+                // A running instance is stopped first (Stop aborts and joins the receive thread),
+                // so the thread has ended before its wait handles are closed. The timer is only
+                // created in Start, so an instance never started has none to close.
+                if (_receiveThread.IsAlive)
+                    Stop();
                 _stopThread.Close();
-                _timer.Close();
+                _timer?.Close();
                 _wait4Task.Close();
                 _wait4OutOfBandMsg.Close();
                 _wait4DbusTunnelMsg.Close();
