@@ -114,6 +114,14 @@ namespace Valtevel.Tests
         }
 
         [Fact]
+        public void Csv_ExportsCoreColumnInfoWithFormatAndForceText()
+        {
+            var csv = new CsvFile(';', '"');
+            csv.SetData(new[] { new Row { Name = "A", Value = 1.5m } }, new List<XlsColumnInfo> { new Valtevel.Core.Tools.Excel.XlsColumnInfo("Name", "N", true), new Valtevel.Core.Tools.Excel.XlsColumnInfo("Value", "V", "0.00") }, false);
+            Assert.Equal("=\"A\";\"" + 1.5m.ToString("0.00") + "\"\r\n", csv.CsvString);
+        }
+
+        [Fact]
         public void Csv_ExportsMethodCallColumn()
         {
             var csv = new CsvFile(';', '"');

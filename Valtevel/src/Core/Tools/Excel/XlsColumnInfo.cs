@@ -7,7 +7,7 @@ namespace Valtevel.Core.Tools.Excel
     {
         public XlsColumnInfo(string attribute, string title) : base(attribute, title) { }
 
-        public XlsColumnInfo(string attribute, string title, bool forceText) : base(attribute, title) { }
-        public XlsColumnInfo(string attribute, string title, string format, bool forceText = false) : base(attribute, title) { }
+        public XlsColumnInfo(string attribute, string title, bool forceText) : base(attribute, title, forceText) { }
+        public XlsColumnInfo(string attribute, string title, string format, bool forceText = false) : base(attribute, title, format, forceText) { }
     }
 }
