@@ -203,6 +203,15 @@ namespace Valtevel.Tests
         }
 
         [Fact]
+        public void ExcelDocument_SubstitutesVariableWhoseNameStartsWithAnother()
+        {
+            var excel = new ExcelDocument(Temp(".xls"));
+            excel.RegisterVariable("row", new Row { Name = "A" });
+            excel.RegisterVariable("rowLine", new Row { Name = "B" });
+            Assert.Equal("A B", excel.SubstituteVariables("${row.Name} ${rowLine.Name}"));
+        }
+
+        [Fact]
         public void PanCompiler_ToFuncCompilesOutsideTheProgramFolder()
         {
             string dir = Environment.CurrentDirectory;

@@ -58,7 +58,7 @@ namespace Valtevel.Tools.Excel
                     // Matches placeholders such as ${order.Total[N2]}. Group 1 is the name plus an
                     // optional dotted property path. Group 2 is the bracketed text passed to
                     // ToString, here "N2".
-                    var patternRegex = @"\${(" + varName + @"[\w.]*)(?:\[([^\]]*)\])?}";
+                    var patternRegex = @"\${(" + varName + @"\b[\w.]*)(?:\[([^\]]*)\])?}";
                     var regex = new Regex(patternRegex, RegexOptions.None);
 
                     for (Match mc = regex.Match(content); mc.Success; mc = mc.NextMatch())
@@ -104,7 +104,7 @@ namespace Valtevel.Tools.Excel
 
                 if (!string.IsNullOrEmpty(content))
                 {
-                    var patternRegex = @"\${(" + varName + @"[\w.]*)(?:\[([^\]]*)\])?}";
+                    var patternRegex = @"\${(" + varName + @"\b[\w.]*)(?:\[([^\]]*)\])?}";
                     var regex = new Regex(patternRegex, RegexOptions.None);
 
                     for (Match mc = regex.Match(content); mc.Success; mc = mc.NextMatch())

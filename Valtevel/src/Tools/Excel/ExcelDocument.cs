@@ -90,7 +90,7 @@ namespace Valtevel.Tools.Excel
                     // The key goes into the pattern unescaped, so regex characters in a key change
                     // what it matches. For example, ${order.Total[N2]} gives group 1 "order.Total"
                     // and group 2 "N2".
-                    Regex rgx = new Regex(@"\${(" + key + @"[\w.]*)(?:\[([^\]]*)\])?}", RegexOptions.None);
+                    Regex rgx = new Regex(@"\${(" + key + @"\b[\w.]*)(?:\[([^\]]*)\])?}", RegexOptions.None);
 
                     for (Match m = rgx.Match(content); m.Success; m = m.NextMatch())
                     {
@@ -139,7 +139,7 @@ namespace Valtevel.Tools.Excel
                 string value = "";
                 if (!String.IsNullOrEmpty(content))
                 {
-                    Regex rgx = new Regex(@"\${(" + key + @"[\w.]*)(?:\[([^\]]*)\])?}", RegexOptions.None);
+                    Regex rgx = new Regex(@"\${(" + key + @"\b[\w.]*)(?:\[([^\]]*)\])?}", RegexOptions.None);
 
                     for (Match m = rgx.Match(content); m.Success; m = m.NextMatch())
                     {

@@ -264,7 +264,7 @@ namespace Valtevel.Tools.Office
                 // The key goes into the pattern unescaped. It matches ${key.Member.Sub} with an
                 // optional [format] part. Group 1 holds the member path and group 2 holds the
                 // format argument that is passed to ToString.
-                Regex hlMatch = new Regex(@"\${(" + key + @"[\w.]*)(?:\[([^\]]*)\])?}", RegexOptions.IgnoreCase);
+                Regex hlMatch = new Regex(@"\${(" + key + @"\b[\w.]*)(?:\[([^\]]*)\])?}", RegexOptions.IgnoreCase);
                 for (Match m = hlMatch.Match(this.Text); m.Success; m = m.NextMatch())
                 {
                     field = m.Groups[1].Value.Replace(key + ".", "");
@@ -310,7 +310,7 @@ namespace Valtevel.Tools.Office
                 string key = docVar.Key;
                 string field = "";
                 object val = null;
-                Regex hlMatch = new Regex(@"\${(" + key + @"[\w.]*)(?:\[([^\]]*)\])?}", RegexOptions.IgnoreCase);
+                Regex hlMatch = new Regex(@"\${(" + key + @"\b[\w.]*)(?:\[([^\]]*)\])?}", RegexOptions.IgnoreCase);
                 // Matches are taken from the text as it stood before any replacement. Each Replace
                 // is a replace-all, so a placeholder that repeats is handled on the first match
                 // and the later matches find nothing left.

@@ -94,9 +94,9 @@ namespace Valtevel.Core.Tools.Excel
                     object cell = (f != null && f.StartsWith("=")) ? f : v;
 
                     string value = v?.ToString();
-                    // Only cells holding "${" followed by str are evaluated; the prefix is
-                    // rewritten to "this" so that obj is evaluated as "this".
-                    if (value != null && value.Contains("${" + str))
+                    // Only cells holding "${" followed by str and "." or "}" are evaluated; the
+                    // prefix is rewritten to "this" so that obj is evaluated as "this".
+                    if (value != null && (value.Contains("${" + str + ".") || value.Contains("${" + str + "}")))
                     {
                         string expr = value.Replace("${" + str + ".", "${this.");
                         expr = expr.Replace("${" + str + "}", "${this}");
