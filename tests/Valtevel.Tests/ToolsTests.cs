@@ -8,9 +8,11 @@ using Valtevel.Tools;
 using Valtevel.Tools.Excel;
 using Valtevel.Tools.HTML;
 using Valtevel.Tools.Json;
+using Valtevel.Tools.Office;
 using Valtevel.Tools.Syntax;
 using Valtevel.Tools.Xml;
 using Xunit;
+using Word = Microsoft.Office.Interop.Word;
 
 namespace Valtevel.Tests
 {
@@ -209,6 +211,35 @@ namespace Valtevel.Tests
             excel.RegisterVariable("row", new Row { Name = "A" });
             excel.RegisterVariable("rowLine", new Row { Name = "B" });
             Assert.Equal("A B", excel.SubstituteVariables("${row.Name} ${rowLine.Name}"));
+        }
+
+        /// <summary>
+        /// Word is not installed here: a proxy stands in for an interop interface and answers
+        /// each of its members with what the test gives for the member's name.
+        /// </summary>
+        class WordFake : System.Runtime.Remoting.Proxies.RealProxy
+        {
+            readonly Func<string, object> member;
+            WordFake(Type type, Func<string, object> member) : base(type) { this.member = member; }
+            public static T Of<T>(Func<string, object> member) => (T)new WordFake(typeof(T), member).GetTransparentProxy();
+            public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage msg)
+            {
+                var call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)msg;
+                return new System.Runtime.Remoting.Messaging.ReturnMessage(member(call.MethodName), null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        [Fact]
+        public void WordDocument_ReportsTableRowsItCannotExpand()
+        {
+            var cell = WordFake.Of<Word.Cell>(m => WordFake.Of<Word.Range>(n => "@foreach(missing as o)\r\a"));
+            var row = WordFake.Of<Word.Row>(m => WordFake.Of<Word.Cells>(n => cell));
+            var table = WordFake.Of<Word.Table>(m => WordFake.Of<Word.Rows>(n => new[] { row }.GetEnumerator()));
+            var word = new WordDocument((Word.Application)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Word.Application)))
+            {
+                Document = WordFake.Of<Word.Document>(m => WordFake.Of<Word.Tables>(n => new[] { table }.GetEnumerator()))
+            };
+            Assert.IsType<KeyNotFoundException>(Assert.Throws<Exception>(() => word.SubstituteAllVariables(false)).InnerException);
         }
 
         [Fact]

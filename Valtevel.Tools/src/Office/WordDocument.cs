@@ -707,6 +707,7 @@ namespace Valtevel.Tools.Office
             foreach (Table t in Document.Tables)
             {
                 int i = 1;
+                bool expanding = false;
                 try
                 {
                     foreach (_Word.Row r in t.Rows)
@@ -723,6 +724,7 @@ namespace Valtevel.Tools.Office
 
                         if (cmd.StartsWith("@foreach"))
                         {
+                            expanding = true;
                             // Takes the text between the first '(' and the last ')', e.g. "orders
                             // as o" gives the collection "orders" and the item name "o".
                             string args = cmd.SplitFirst('(')[1].SplitLast(')')[0];
@@ -802,9 +804,14 @@ namespace Valtevel.Tools.Office
                         i++;
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    // A table without @foreach whose rows cannot be walked is left as it is; a
+                    // failed expansion is reported, with the original exception inside.
+                    if (expanding)
+                    {
+                        throw new Exception("Fehler beim Erweitern der Tabelle [row = " + i + "]", ex);
+                    }
                 }
             }
         }
