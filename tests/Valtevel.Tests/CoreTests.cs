@@ -101,6 +101,10 @@ namespace Valtevel.Tests
         [Fact]
         public void DataManagerOverSQLite() => CreateGetQueryDelete(SqliteManager("sqlite"));
 
+        /// <summary>An ODBC instance's host is a DSN name, so Ping asks the database behind it; a DSN that does not exist gives false.</summary>
+        [Fact]
+        public void OdbcPingOfUnknownDsnIsFalse() => Assert.False(new ODBC("NoSuchValtevelDsn", "valtevel_test").Ping());
+
         /// <summary>
         /// Needs a MariaDB/MySQL server: VALTEVEL_MYSQL_HOST (default 127.0.0.1[:port]), VALTEVEL_MYSQL_USER,
         /// VALTEVEL_MYSQL_PASSWORD (default valtevel/valtevel) and VALTEVEL_MYSQL_DATABASE (default

@@ -99,13 +99,16 @@ namespace Valtevel.Core.Data {
             }
         }
 
+        /// <summary>
+        /// m_Host holds a DSN name, not a network host, so the database behind the DSN is asked
+        /// through the connection. Any failure, such as a DSN that does not exist, gives false.
+        /// </summary>
         public override bool Ping() {
-            var p = new Ping();
-            var r = p.Send(m_Host);
-            if(r.Status == IPStatus.Success) {
+            try {
+                Query("SELECT 1");
                 return true;
             }
-            else {
+            catch {
                 return false;
             }
         }
