@@ -195,10 +195,21 @@ namespace Valtevel
                 UpdateLog = "Checking updates...\r\n";
 
                 // Each series runs only while all earlier ones succeeded. If a series fails, v
-                // stays at the last step it entered and the later series are not entered.
-                updated &= Update_1_0_X(v);
-                if (updated) updated &= Update_1_1_X(v);
-                if (updated) updated &= Update_1_2_X(v);
+                // stays at the last step it entered and the later series are not entered. A step
+                // that throws (CreateTable, AddColumn) fails the same way, with its error in
+                // UpdateLog.
+                try
+                {
+                    updated &= Update_1_0_X(v);
+                    if (updated) updated &= Update_1_1_X(v);
+                    if (updated) updated &= Update_1_2_X(v);
+                }
+                catch (Exception ex)
+                {
+                    updated = false;
+                    UpdateLog += "Fehler: " + ex.Message + "\r\n";
+                    Globals.Logger.LogException(ex);
+                }
 
                 // Example: stored 1.1.3 with all steps passing. 1.0.x changes nothing and v stays
                 // 1.0.0. 1.1.x raises v to 1.1.15. 1.2.x raises it to 1.2.39, which is saved.
@@ -489,9 +500,11 @@ namespace Valtevel
             }
             else
             {
-                // Example: stored 1.2.5 gives v 1.0.0 on entry. This sets 1.2.0, and the steps
-                // from 1.2.6 on raise the minor part to 39.
+                // Example: stored 1.2.5 gives v 1.0.0 on entry. This sets 1.2.5, and the steps
+                // from 1.2.6 on raise the minor part to 39. A step that fails before it raises v
+                // leaves the stored version, not 1.2.0.
                 v.MajorRelease = 2;
+                v.MinorRelease = Library.MinorVersion;
             }
 
             if (result && Library.Version < new Version(1, 2, 1))
@@ -682,8 +695,8 @@ namespace Valtevel
             if (result && Library.Version < "1.2.22")
             {
                 // From this step the database object builds the DDL itself through CreateTable and
-                // AddColumn. The calls are not wrapped, so an exception here leaves Update and
-                // CheckVersion.
+                // AddColumn. The calls are not wrapped here; an exception ends the series, and
+                // Update records it as a failed step.
                 Globals.DataManager.Db.CreateTable("DynTables", new List<SqlColumnDefinition>()
                 {
                     new SqlColumnDefinition(typeof(int), "id", null, false, null, true, true)
@@ -759,8 +772,8 @@ namespace Valtevel
                 Globals.DataManager.Db.AddColumn("UserModules", new SqlColumnDefinition(typeof(int), "StartupTime", null, false, "0", false, false));
             }
 
-            // Only MySQL and SQL Server are handled. Any other database throws here and aborts the
-            // whole update.
+            // Only MySQL and SQL Server are handled. Any other database throws here, which ends
+            // the series as a failed step.
             if (result && Library.Version < "1.2.28")
             {
                 v.MinorRelease = 28;

@@ -114,6 +114,28 @@ namespace Valtevel.Tests
             });
         }
 
+        [Fact]
+        public void AdminUpdate_AStepThatThrowsIsSavedAsAFailedUpdate() {
+            // SQLite has no CreateTable, so step 1.2.22 throws; the version reached stays 1.2.21.
+            var dm = Database("INSERT INTO Libraries (Title, MasterVersion, MajorVersion, MinorVersion, Updated) VALUES ('Pan', 1, 2, 21, 1)");
+            Globals.DataManager = dm;
+            var lib = new ValtevelLib { Library = dm.Get<Library>("Pan") };
+            string shown = null, details = null;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 }) {
+                timer.Tick += (s, e) => {
+                    foreach (var f in System.Windows.Forms.Application.OpenForms.OfType<Gui.Forms.ErrorForm>().ToList()) { shown = f.Error; details = f.ErrorInfo; f.Close(); }
+                };
+                timer.Start();
+                lib.Update();
+            }
+            dm.ClearCache(typeof(Library));
+            var saved = dm.Get<Library>("Pan");
+            Assert.Equal(new[] { 1, 2, 21 }, new[] { saved.MasterVersion, saved.MajorVersion, saved.MinorVersion });
+            Assert.False(saved.Updated);
+            Assert.Equal("Update auf 1.2.21 fehlgeschlagen!", shown);
+            Assert.Contains(new NotSupportedException().Message, details);
+        }
+
         [Theory]
         [InlineData(typeof(LocksModule), "INSERT INTO ObjectLocks (LockDate, ObjDataManager, ObjType, ObjPk) VALUES (datetime('now'), 'Pan', 'Marker', '1')", "Marker")]
         [InlineData(typeof(LogViewer), "INSERT INTO LogEntries (Category, DateTime, Level, Message) VALUES ('Test', datetime('now', 'localtime'), 3, 'Marker')", "Marker")]
