@@ -51,22 +51,15 @@ namespace Telveren.Tests
         [Fact]
         public void DisposeEndsAStartedClientWithoutStop()
         {
-            using (var pty = new PtyPair())
-            using (var charger = new ChargerDevice(pty.B))
+            new Belatron("/dev/null").Dispose(); // never started
+            synced(charger => { }, (client, charger) =>
             {
-                new Belatron(pty.A).Dispose(); // never started
-                charger.Start();
-                var client = new Belatron(pty.A);
-                client.Start();
-                for (int i = 0; i < 100 && Belatron.DeviceStates.SYNC != client.DeviceState; i++)
-                    Thread.Sleep(100);
-                Assert.Equal(Belatron.DeviceStates.SYNC, client.DeviceState);
                 client.Dispose();
                 Assert.Equal(Belatron.DeviceStates.STOPPED, client.DeviceState);
                 int requests = charger.Requests.Count;
                 Thread.Sleep(1500);
                 Assert.Equal(requests, charger.Requests.Count);
-            }
+            });
         }
 
         [Fact]
