@@ -121,13 +121,9 @@ namespace Valtevel.Tests
             Globals.DataManager = dm;
             var lib = new ValtevelLib { Library = dm.Get<Library>("Pan") };
             string shown = null, details = null;
-            using (var timer = new System.Windows.Forms.Timer { Interval = 100 }) {
-                timer.Tick += (s, e) => {
-                    foreach (var f in System.Windows.Forms.Application.OpenForms.OfType<Gui.Forms.ErrorForm>().ToList()) { shown = f.Error; details = f.ErrorInfo; f.Close(); }
-                };
-                timer.Start();
-                lib.Update();
-            }
+            var answered = GuiTests.Answer<Gui.Forms.ErrorForm>(f => { shown = f.Error; details = f.ErrorInfo; f.Close(); });
+            lib.Update();
+            GuiTests.Check(answered);
             dm.ClearCache(typeof(Library));
             var saved = dm.Get<Library>("Pan");
             Assert.Equal(new[] { 1, 2, 21 }, new[] { saved.MasterVersion, saved.MajorVersion, saved.MinorVersion });

@@ -90,7 +90,7 @@ namespace Valtevel.Tests
         /// would. Should answer fail, the form is closed so the test does not hang; Check stops
         /// waiting and throws the failure.
         /// </summary>
-        private static Answered Answer<TForm>(Action<TForm> answer, Func<TForm, bool> when = null) where TForm : Form
+        internal static Answered Answer<TForm>(Action<TForm> answer, Func<TForm, bool> when = null) where TForm : Form
         {
             var answered = new Answered();
             answered.Timer.Tick += (s, e) =>
@@ -106,14 +106,14 @@ namespace Valtevel.Tests
             return answered;
         }
 
-        private class Answered
+        internal class Answered
         {
             public Timer Timer = new Timer { Interval = 100 };
             public Exception Failure;
             public int Count;
         }
 
-        private static void Check(Answered answered)
+        internal static void Check(Answered answered)
         {
             answered.Timer.Dispose();
             if (answered.Failure != null) throw answered.Failure;
